@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class EnemyAreaBoss : MonoBehaviour {
+    public EnemyAreaBoss() {
+		affected = new List<GameObject>() ;
+	}
+	
+	public List<GameObject> affected ;
+	
+	public BossMeshAni BossMesh ;
+	
+	public virtual void   OnTriggerEnter ( Collider other  ){
+		if( other.tag == "Player" )
+		{
+			StartCoroutine(ActivateAffected(true));
+			BossMesh.bFlag = true ;
+		}
+	}
+	
+	public virtual void   OnTriggerExit ( Collider other  ){
+		if( other.tag == "Player" )
+		{
+			StartCoroutine(ActivateAffected(false));
+			BossMesh.bFlag = false ;
+		}
+	}
+	
+	public virtual IEnumerator  ActivateAffected ( bool state  ){
+		
+		foreach (GameObject go  in  affected) {
+			if( go == null )
+				continue ;
+			
+			go.SetActiveRecursively(state);
+			yield return null ;
+		}
+		
+		foreach (Transform tr  in  transform) {
+			tr.gameObject.SetActiveRecursively(state);
+			yield return null ;
+		}
+	}
+	
+	
+	public virtual void   Main (  ){
+		StartCoroutine(ActivateAffected(false));
+	}
+}

@@ -1,0 +1,183 @@
+using UnityEngine;
+
+[RequireComponent (typeof(Rigidbody))]
+public class NPCControl_Darker : MonoBehaviour {
+
+	private GameObject player;
+	public  Transform[] path;
+	public int MobLife = 100; //this is just a variable who you can change your mind in the inspector.
+	public DarkerMissaileLauncher missaile;
+	private FSMSystem fsm;
+	
+	public int CurMobLife;
+	public GameObject HitEffect;
+	
+	private GameObject objSpawn;
+	private int SpawnerID;
+	
+	public void SetTransition(Transition t) {
+	
+		fsm.PerformTransition(t);
+	}
+
+	// Use this for initialization
+	public void Start () {
+		
+		MakeFSM();
+
+		objSpawn = GameObject.FindWithTag("Spawner");
+		player = GameObject.FindWithTag("Player");
+		
+		// AttackEvent
+		AnimationEvent attackEvent0 = new AnimationEvent();
+		attackEvent0.time = 0.1f;
+		attackEvent0.functionName = "NormalAttacks";
+		animation["attack_1"].clip.AddEvent(attackEvent0);
+		
+		AnimationEvent attackEvent1 = new AnimationEvent();
+		attackEvent1.time = 0.8f;
+		attackEvent1.functionName = "SkillAttackTwo";
+		animation["attack_2"].clip.AddEvent(attackEvent1);
+		
+		AnimationEvent attackEvent2 = new AnimationEvent();
+		attackEvent2.time = 0.8f;
+		attackEvent2.functionName = "SkillAttackThree";
+		animation["attack_3"].clip.AddEvent(attackEvent2);
+		
+		AnimationEvent attackEvent3 = new AnimationEvent();
+		attackEvent3.time = 0.9f;
+		attackEvent3.functionName = "BigImpact";
+		animation["bigimpact"].clip.AddEvent(attackEvent3);
+		
+		AnimationEvent attackEvent4 = new AnimationEvent();
+		attackEvent4.time = 0.3f;
+		attackEvent4.functionName = "Die";
+		animation["die"].clip.AddEvent(attackEvent4);
+		
+		// setLife
+		CurMobLife = MobLife;
+		
+		//레이어끼리 무시설정
+		Physics.IgnoreLayerCollision(10, 10);
+		
+	}
+	
+	public void NormalAttacks()
+	{
+		missaile.LauncherMissaile();
+	}
+
+	// setLife
+	public int GetLifeValue()
+	{
+		return  CurMobLife;	
+	}
+
+	// setLife
+	public void SetLife(int value)
+	{
+		CurMobLife = CurMobLife - (value * 2);
+		
+		Debug.Log("MobLife(SetLife) = " + CurMobLife);
+		GetComponent<NPCControl_Darker>().SetTransition(Transition.SufferPlayer);
+		if(CurMobLife <=0)
+		{
+			  animation.Play("die");
+			  removeMe();
+		}
+	}
+	
+	public void SkillAttackTwo()
+	{
+		missaile.LauncherMissaile2(transform);
+	}
+	
+	public void SkillAttackThree()
+	{
+		missaile.LauncherMissaile3();
+	}
+	
+	public void SkillAttackFour()
+	{
+		missaile.LauncherMissaile4();
+	}
+	
+	public void Die()
+	{
+		removeMe();
+	}
+	
+	
+	public void BigImpact()
+	{
+		Debug.Log("MobLife(BigImpact_Helim) = " + MobLife);
+		
+		if(CurMobLife <= 0)
+		{
+			animation.Play("die");
+		}	 
+		else
+		{
+		GameObject fly =  Instantiate(HitEffect, transform.position, HitEffect.transform.rotation) as GameObject; 
+		Destroy(fly, 2.0f);
+		
+		GetComponent<NPCControl_Darker>().SetTransition(Transition.SawPlayer);
+		}
+	}
+		
+	public void FixedUpdate () {
+	
+		fsm.CurrentState.Reason(player, gameObject);
+		fsm.CurrentState.Act(player, gameObject);
+		
+		
+		if(CurMobLife != MobLife) {
+            MobLife = CurMobLife;
+            GetComponent<NPCControl_Darker>().SetTransition(Transition.SufferPlayer);
+        }
+        	
+	}
+	
+	private void MakeFSM()
+	{
+	
+	FollowPathState_Darker followPathState = new FollowPathState_Darker(path);
+	followPathState.AddTransition(Transition.SawPlayer, StateID.ChasingPlayer_ID);
+	followPathState.AddTransition(Transition.SufferPlayer, StateID.Suffer_ID);
+	
+	ChasePlayerState_Darker chasePlayerState = new ChasePlayerState_Darker();
+	chasePlayerState.AddTransition(Transition.LostPlayer, StateID.FollowingPath_ID);
+	chasePlayerState.AddTransition(Transition.ReachPlayer, StateID.AttackPlayer_ID);
+	
+	AttackPlayerState_Darker attackPlayerState = new AttackPlayerState_Darker(missaile);
+	attackPlayerState.AddTransition(Transition.SawPlayer, StateID.ChasingPlayer_ID);
+	attackPlayerState.AddTransition(Transition.LostPlayer, StateID.FollowingPath_ID);
+	
+	SufferPlayerState_Darker sufferPlayerState = new SufferPlayerState_Darker();
+	sufferPlayerState.AddTransition(Transition.SawPlayer, StateID.FollowingPath_ID);
+	sufferPlayerState.AddTransition(Transition.SufferPlayer, StateID.Suffer_ID);
+	sufferPlayerState.AddTransition(Transition.ReachPlayer, StateID.AttackPlayer_ID);	
+	
+	fsm = new FSMSystem();
+	fsm.AddState(followPathState);
+	fsm.AddState(chasePlayerState);
+	fsm.AddState(attackPlayerState);
+	fsm.AddState(sufferPlayerState);
+	
+}
+		
+	
+	private void removeMe() {
+    		//broadcast to the parent
+    	objSpawn.BroadcastMessage("killEnemy", SpawnerID);
+        Destroy(gameObject);
+    }
+
+
+    private void setName(int sName) {
+    	SpawnerID = sName;
+    }
+
+
+
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+	public class SufferPlayerState_Helim : FSMState
+	{
+		public SufferPlayerState_Helim()
+		{
+			stateID = StateID.Suffer_ID;
+		}
+	
+		public override void Reason(GameObject player, GameObject npc)
+		{
+			Debug.Log("suffer");
+			Vector3 velocity = npc.rigidbody.velocity * 0.0f;
+			npc.rigidbody.velocity = velocity;
+			npc.animation.Blend("suffer");
+		}
+		
+		public override void Act(GameObject player, GameObject npc)
+		{
+		}
+	}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class ChasePlayerState : FSMState{
+
+  public ChasePlayerState()
+  {
+    stateID = StateID.ChasingPlayer;
+  }
+
+  public override void Reason(GameObject player, GameObject npc)
+  {
+    // transition to attack when player is within range 
+    if (Vector3.Distance(npc.transform.position, 
+      player.transform.position) < 8) {
+		
+		npc.GetComponent<NPCControl>().SetTransition(Transition.ReachPlayer);
+      
+    }
+    // transition to patrol if the player gets too far away
+    else if (Vector3.Distance(npc.transform.position, 
+      player.transform.position) >= 15) {
+		
+       npc.GetComponent<NPCControl>().SetTransition(Transition.LostPlayer);
+    }
+
+	npc.animation.Play ("move");
+
+  }	
+
+  public override void Act(GameObject player, GameObject npc)
+  {
+    // follow the player
+    Vector3 velocity = npc.rigidbody.velocity;
+	
+	Vector3 moveDirection = player.transform.position - npc.transform.position;
+
+    // rotate towards the player
+		int rotSpeed = 2; 
+		Quaternion targetRot = Quaternion.LookRotation(moveDirection, Vector3.up);
+		targetRot = Quaternion.Slerp(npc.transform.rotation, targetRot, Time.deltaTime * rotSpeed);
+		targetRot.x = npc.transform.rotation.x;
+		targetRot.z = npc.transform.rotation.z;
+		npc.transform.rotation = targetRot;		
+
+	  
+    velocity = moveDirection.normalized * 2f;
+
+    npc.rigidbody.velocity = velocity;
+  }
+}
