@@ -1,0 +1,108 @@
+// Engine stand-in (Unity 4 is not here): animations as timed clips. Nothing moves; a playing clip advances,
+// stops (or loops) at its length, and sends its AnimationEvents to the object when its time passes them.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
+
+	[Serializable]
+	public sealed partial class AnimationEvent
+	{
+		public string functionName = "";
+		public float time, floatParameter;
+		public int intParameter;
+		public string stringParameter = "";
+		public Object objectReferenceParameter;
+	}
+
+	public partial class AnimationClip : Object
+	{
+		/// <summary>A clip that the level did not give a length plays one second.</summary>
+		public float length = 1;
+		public WrapMode wrapMode;
+		[NonSerialized] internal List<AnimationEvent> events = new List<AnimationEvent>();
+		public void AddEvent(AnimationEvent e) { events.Add(e); }
+	}
+
+	public sealed partial class AnimationState
+	{
+		public string name;
+		public AnimationClip clip;
+		public float time, speed = 1, weight = 1;
+		public bool enabled;
+		public WrapMode wrapMode;
+		public float length { get { return clip.length; } }
+		public float normalizedTime { get { return length > 0 ? time / length : 1; } set { time = value * length; } }
+	}
+
+	public partial class Animation : Behaviour, IEnumerable
+	{
+		public AnimationClip clip;
+		public bool playAutomatically = true;
+		public WrapMode wrapMode;
+		[NonSerialized] readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public void AddClip(AnimationClip c, string name) { states[name] = new AnimationState { name = name, clip = c, wrapMode = c.wrapMode }; }
+		public AnimationClip GetClip(string name) { return State(name).clip; }
+		AnimationState State(string name)
+		{
+			if (!states.TryGetValue(name, out AnimationState s)) AddClip(new AnimationClip { name = name }, name);
+			return states[name];
+		}
+		public AnimationState this[string name] { get { return State(name); } }
+		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
+		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
+		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.enabled; }
+		public string Playing { get { return string.Join(",", states.Values.Where(s => s.enabled).Select(s => s.name)); } }
+
+		public bool Play() { return clip != null && Play(clip.name); }
+		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
+		public bool Play(PlayMode mode) { return Play(); }
+		public bool Play(string name, PlayMode mode)
+		{
+			AnimationState s = State(name);
+			foreach (AnimationState o in states.Values) if (o != s) o.enabled = false;
+			if (!s.enabled) s.time = 0;
+			s.enabled = true;
+			return true;
+		}
+		public void CrossFade(string name) { Play(name); }
+		public void CrossFade(string name, float fade) { Play(name); }
+		public void CrossFade(string name, float fade, PlayMode mode) { Play(name); }
+		public void Blend(string name) { Blend(name, 1, 0.3f); }
+		public void Blend(string name, float weight) { Blend(name, weight, 0.3f); }
+		public void Blend(string name, float weight, float fade) { AnimationState s = State(name); if (!s.enabled) s.time = 0; s.enabled = true; s.weight = weight; }
+		public AnimationState PlayQueued(string name) { Play(name); return State(name); }
+		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
+		public void Stop(string name) { if (states.TryGetValue(name, out AnimationState s)) { s.enabled = false; s.time = 0; } }
+		public void Rewind(string name) { State(name).time = 0; }
+		public void Sample() { }
+
+		internal void Advance(float dt)
+		{
+			if (!enabled) return;
+			foreach (AnimationState s in states.Values.Where(s => s.enabled).ToArray())
+			{
+				float from = s.time;
+				s.time += dt * s.speed;
+				foreach (AnimationEvent e in s.clip.events.Where(e => e.time >= from && e.time < s.time))
+				{
+					object arg = e.objectReferenceParameter != null ? e.objectReferenceParameter : e.stringParameter != "" ? e.stringParameter : e.intParameter != 0 ? (object)e.intParameter : e.floatParameter;
+					gameObject.SendMessage(e.functionName, arg, SendMessageOptions.DontRequireReceiver);
+				}
+				WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
+				if (s.time >= s.length)
+				{
+					if (w == WrapMode.Loop || w == WrapMode.PingPong) s.time -= s.length;
+					else if (w != WrapMode.ClampForever) { s.enabled = false; s.time = 0; }
+				}
+			}
+		}
+	}
+}
