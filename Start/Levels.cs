@@ -14,11 +14,13 @@ public static partial class Levels
 	{
 		builders["StartTouch"] = StartTouchLevel;
 		builders["StartMain"] = StartMainLevel;
-		RegisterMore();
+		RegisterSelect();
+		RegisterGame();
 		Engine.LevelLoader = level => builders.TryGetValue(level, out Action b) ? b : null;
 		Engine.Prepare = Placeholders;
 	}
-	static partial void RegisterMore();
+	static partial void RegisterSelect();	// Levels.Select.cs: CharicSelect, CreateCharicter
+	static partial void RegisterGame();		// Levels.Game.cs: MainGame and the towns
 
 	static GameObject Make(string name, string tag = "Untagged", GameObject parent = null)
 	{

@@ -88,8 +88,10 @@ public class TitleTests : Play
 		Do("frames 1");
 		Assert.True(com.galrarex.wrapper.module.Notice.BannerShown);
 		Click("BtnOk");
+		AudioSource sound = Get<AudioSource>("StartMain");
 		Do("click NewButtonStyle", "frames 1");
-		Assert.Equal(1, Get<AudioSource>("StartMain").playCount);
+		Assert.Equal(1, sound.playCount);
+		Assert.Equal("CharicSelect", Application.loadedLevelName);
 		Assert.False(com.galrarex.wrapper.module.Notice.BannerShown);
 		Assert.True(File.Exists(Path.Combine(DataDir, "CrystalOption.xml")));
 	}
