@@ -77,7 +77,7 @@ public static partial class Levels
 
 	static readonly Type[] assetTypes = { typeof(Texture), typeof(AudioClip), typeof(GUISkin), typeof(Material), typeof(Font), typeof(AnimationClip), typeof(Mesh) };
 
-	/// <summary>Public asset fields that a level leaves empty get a blank placeholder named after the field.</summary>
+	/// <summary>Public asset fields that a level leaves empty get a blank placeholder named after the field; other empty serialized fields are filled as Unity's serializer does.</summary>
 	static void Placeholders(GameObject g)
 	{
 		foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
@@ -92,6 +92,9 @@ public static partial class Levels
 				}
 				else if (Array.Exists(assetTypes, a => a.IsAssignableFrom(t)) && v == null)
 					f.SetValue(b, Blank(t, f.Name));
+				else if (v == null && (t == typeof(string) || t.IsArray || (t.IsClass && t.IsSerializable && !typeof(UnityEngine.Object).IsAssignableFrom(t))))
+					// Unity's serializer leaves no public string, array or serializable class empty
+					f.SetValue(b, t == typeof(string) ? "" : t.IsArray ? Array.CreateInstance(t.GetElementType(), 0) : Activator.CreateInstance(t));
 				else if (t.IsArray && v is Array arr && (t.GetElementType() == typeof(GUIStyle) || Array.Exists(assetTypes, a => a.IsAssignableFrom(t.GetElementType()))))
 					for (int i = 0; i < arr.Length; i++)
 						if (arr.GetValue(i) == null) arr.SetValue(t.GetElementType() == typeof(GUIStyle) ? new GUIStyle { name = f.Name + "[" + i + "]" } : Blank(t.GetElementType(), f.Name + "[" + i + "]"), i);
