@@ -85,7 +85,13 @@ public static partial class Levels
 			{
 				Type t = f.FieldType;
 				object v = f.GetValue(b);
-				if (t == typeof(GUIStyle))
+				if (typeof(MonoBehaviour).IsAssignableFrom(t) && v == null)
+				{
+					// a script reference the scene held: the level's one script of that type
+					Component[] found = UnityEngine.Object.FindObjectsOfType(t) as Component[] ?? new Component[0];
+					if (found.Length == 1) f.SetValue(b, found[0]);
+				}
+				else if (t == typeof(GUIStyle))
 				{
 					if (v == null) f.SetValue(b, new GUIStyle { name = f.Name });
 					else if (((GUIStyle)v).name == "") ((GUIStyle)v).name = f.Name;

@@ -10,6 +10,7 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
+		Engine.Verbose = Environment.GetEnvironmentVariable("GAME_VERBOSE") == "1";
 		Levels.Register();
 		Engine.Load(Levels.First, false);
 		Console.WriteLine("level " + Levels.First + " loaded; type commands (load, frames, gui, click, type, touch, key, move, show, objects)");
@@ -20,7 +21,7 @@ public static class Program
 			if (line == "" || line.StartsWith("#")) continue;
 			Console.WriteLine("> " + line);
 			try { Run(line); }
-			catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+			catch (Exception e) { Console.WriteLine("error: " + e.Message + (Engine.Verbose ? "\n" + e.StackTrace : "")); }
 			if (Engine.QuitRequested) { Console.WriteLine("the game quit"); return 0; }
 		}
 		return 0;

@@ -247,7 +247,7 @@ namespace UnityEngine
 			if (!additive)
 				foreach (GameObject g in Scene.Where(g => g.transform.parent == null && !g.transform.root.gameObject.keep).ToArray()) DestroyNow(g);
 			Build(builder);
-			Application.loadedLevelName = level;
+			if (!additive) Application.loadedLevelName = level;
 			foreach (MonoBehaviour b in Live().ToArray()) Invoke(b, "OnLevelWasLoaded", 0);
 			return true;
 		}
@@ -256,12 +256,12 @@ namespace UnityEngine
 		public static void RunFrame()
 		{
 			FrameCount++;
-			Action[] todo;
-			lock (posted) { todo = posted.ToArray(); posted.Clear(); }
-			foreach (Action a in todo) a();
 			WakePending();
 			foreach (MonoBehaviour b in Live().ToArray())
 				if (!b.started && !b.destroyed) { b.started = true; Invoke(b, "Start", null); }
+			Action[] todo;
+			lock (posted) { todo = posted.ToArray(); posted.Clear(); }
+			foreach (Action a in todo) a();
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.frameCount = FrameCount;

@@ -159,7 +159,7 @@ namespace UnityEngine
 	{
 		/// <summary>Whether a screen point (touch position) falls on the element's pixel rectangle.</summary>
 		public bool HitTest(Vector3 screen) { return HitTest(screen, null); }
-		public bool HitTest(Vector3 screen, Camera camera) { return enabled && gameObject.activeInHierarchy && GetScreenRect().Contains(screen); }
+		public bool HitTest(Vector3 screen, Camera camera) { return GetScreenRect().Contains(screen); }
 		public virtual Rect GetScreenRect() { return new Rect(); }
 	}
 	public partial class GUITexture : GUIElement
