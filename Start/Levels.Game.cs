@@ -164,7 +164,7 @@ public static partial class Levels
 		invens.LvUpEffect = Prefab("LvUpEffect");
 		invens.UpperMesh = Make("UpperMesh", "Untagged", player).AddComponent<MeshRenderer>().gameObject;
 		invens.LowerMesh = Make("LowerMesh", "Untagged", player).AddComponent<MeshRenderer>().gameObject;
-		invens.TalkList = new string[56];
+		invens.TalkList = new string[36];
 		invens.EqUseItemID = new int[2];
 		invens.EqUseItemSize = new int[2];
 		invens.SaveSkillEqIndexArray = new int[3];
@@ -181,6 +181,8 @@ public static partial class Levels
 		invens.ItemInvenJacketIconSlot = new Texture[inven.SteamTongItem1.Length + 1];
 		invens.ItemInvenUseItemIconSlot = new Texture[inven.UseIteminfo.Length + 1];
 		invens.TexItemCombinLev = new Texture[4];
+		invens.UpperTextureList = new Texture[3];
+		invens.LowerTextureList = new Texture[3];
 		invens.TexSmItemCombinLev = new Texture[4];
 		invens.SkilIconTx = new Texture[15];
 		invens.SkilNoIconTx = new Texture[15];
@@ -232,7 +234,8 @@ public static partial class Levels
 		bar.TexWeaponBtnPress = Button("WeaponBtnPress", 420, 30, 64);
 		bar.Namebar_Kor = Objects("Namebar_Kor", 14, npcs);
 		bar.Namebar_En = Objects("Namebar_En", 14, npcs);
-		bar.CurminiMapPos = new Vector2[7];
+		// where the minimap marks each zone (0-3 Morina's town and fields, 4-6 Moel's)
+		bar.CurminiMapPos = new[] { new Vector2(-250, -60), new Vector2(-150, -100), new Vector2(-50, -20), new Vector2(40, 80), new Vector2(120, -40), new Vector2(200, 40), new Vector2(260, -120) };
 		bar.LoadingImg = new Texture[3];
 		bar.LoadingImgEn = new Texture[3];
 		bar.MapNameListImg = new Texture[7];
@@ -250,17 +253,17 @@ public static partial class Levels
 	{
 		// guns: the id is the catalog index + 1, as the Weapon_Type objects and IconIndex
 		inven.WeaponItemInfo = Fill(6, i => new WeaponinfoData { IconIndex = i + 1, Level = 1, Damage = 20 + 15 * i, ReLoad = 0.5f, BulletSpeed = 20, BulletLifeTime = 0.5f, BulletDist = 10, BulletCount = 1, Money = 1000 * (i + 1), SellMoney = 500 * (i + 1) });
-		// the steam box (worn at EqItemIdList[5]), the upper and the lower jacket
-		inven.SteamTongItem1 = Fill(3, i => new ItemJacketinfoData { Iconid = i + 1, Type = i, ChgTexID = i == 0 ? 0 : 1, AddHp = 50 - 15 * i, AddMp = 20 - 5 * i, AttackRate = 5, money = 2000, SellMoney = 1000 });
-		// HP potion, MP potion, revive, crystal, combine stone: Flage1 is the amount, Flage2 the shop pack, Flage3 the stack
-		int[] types = { 1, 2, 5, 3, 6 }, amounts = { 50, 30, 1, 1, 1 }, prices = { 100, 100, 500, 1000, 300 };
-		inven.UseIteminfo = Fill(5, i => new UseIteminfoData { ID = i + 1, Type = types[i], Iconid = i + 1, Flage1 = amounts[i], Flage2 = 5, Flage3 = 1, CoolTime = 1, money = prices[i], SellMoney = prices[i] / 2, CombinMoney = 500 });
-		inven.CashMoneyIteminfoData = new[]
-		{
-			new CashMoneyinfoData { ID = 1, Type = 1, Nums = "cp_100", Cp = 100, CashBuyMoney = 0.99f },
-			new CashMoneyinfoData { ID = 2, Type = 2, Nums = "gold_10000", Gold = 10000, CashBuyMoney = 1.99f },
-		};
-		inven.Crystalinfo = new[] { new CrystalinfoData { HealthUp = 20, ManaUp = 10, DropItemRateUp = 5, CombinRateUp = 5, RareDropRateUp = 10 } };
+		// the steam tank (worn at EqItemIdList[5]), the jacket and the pants; then their steel kinds
+		inven.SteamTongItem1 = Fill(6, i => new ItemJacketinfoData { Iconid = i + 1, Type = i % 3, ChgTexID = i % 3 == 0 ? 0 : i / 3 + 1, AddHp = (50 - 15 * (i % 3)) * (i / 3 + 1), AddMp = (20 - 5 * (i % 3)) * (i / 3 + 1), AttackRate = 5 * (i / 3 + 1), money = 2000 * (i / 3 + 1), SellMoney = 1000 * (i / 3 + 1) });
+		// as itemtable names them: HP and MP potions (small, plain, large), crystals (Type 3, Flage1 = Crystalinfo index + 1),
+		// the revival stone (5), the event ticket (4), shards (7) that combine into crystals (6); Flage1 is a potion's amount
+		int[] types = { 1, 2, 1, 2, 1, 2, 3, 3, 5, 3, 4, 3, 7, 7, 7, 6, 6, 6, 3, 3, 3 };
+		int[] amounts = { 30, 20, 60, 40, 100, 70, 1, 2, 1, 3, 0, 4, 0, 0, 0, 0, 0, 0, 5, 6, 7 };
+		int[] prices = { 100, 100, 250, 250, 500, 500, 3000, 3000, 500, 3000, 0, 3000, 200, 200, 200, 1000, 1000, 1000, 5000, 5000, 5000 };
+		inven.UseIteminfo = Fill(21, i => new UseIteminfoData { ID = i + 1, Type = types[i], Iconid = i + 1, Flage1 = amounts[i], Flage2 = 5, Flage3 = 1, CoolTime = 1, money = prices[i], SellMoney = prices[i] / 2, CombinMoney = 500 });
+		int[] cp = { 100, 500, 1000, 0, 0, 0 }, gold = { 0, 0, 0, 10000, 50000, 100000 };
+		inven.CashMoneyIteminfoData = Fill(6, i => new CashMoneyinfoData { ID = i + 1, Type = i < 3 ? 1 : 2, Nums = i < 3 ? "cp_" + cp[i] : "gold_" + gold[i], Cp = cp[i], Gold = gold[i], CashBuyMoney = 0.99f * (i % 3 + 1) });
+		inven.Crystalinfo = Fill(7, i => new CrystalinfoData { HealthUp = i == 0 || i > 3 ? 20 : 0, ManaUp = i == 1 || i > 3 ? 10 : 0, DropItemRateUp = i == 2 || i > 3 ? 5 : 0, CombinRateUp = i == 3 || i > 3 ? 5 : 0, RareDropRateUp = i > 3 ? 10 : 0 });
 		inven.SkillTreeList = Fill(11, i => new SkillTreeinfoData { ID = i + 1, MaxLv = 3, Icon = i + 1, BtnIcon = i + 1, UseMana = 10, Damage = 20, CoolTime = 5, ObjPrpId = i + 1, ObjPrpCount = 1, UseSkillPoint = 1, ObjScale = 1 });
 		inven.SkillUpData = Fill(11, i => new SkillUpinfoData
 		{

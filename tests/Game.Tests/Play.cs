@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,32 @@ public abstract class Play : IDisposable
 	protected void Click(string name, int frames = 1) { Do("click " + name, "frames " + frames); }
 	protected bool Drawn(string text) { return GUI.LastFrame.Any(i => i.Text == text); }
 	protected T Get<T>(string obj) where T : Component { return GameObject.Find(obj).GetComponent<T>(); }
+
+	/// <summary>Create on the slot shown in CharicSelect: the name typed in CreateCharicter, OK, and back.</summary>
+	protected void Create(string name)
+	{
+		Click("CreatePlayerBtn", 2);
+		Assert.Equal("CreateCharicter", Application.loadedLevelName);
+		Do("type " + name, "frames 1");
+		Click("BtnOk", 3);
+		Assert.Equal("CharicSelect", Application.loadedLevelName);
+	}
+
+	/// <summary>Changes values of a slot's save, as earlier play would have: "MyLevel=2", "UseItemSlotSize[1]=3".</summary>
+	protected void EditSave(int slot, params string[] values)
+	{
+		string path = Path.Combine(DataDir, "WriteLines" + slot + ".xml");
+		XDocument doc = XDocument.Load(path);
+		foreach (string v in values)
+		{
+			string[] kv = v.Split('=');
+			string[] name = kv[0].TrimEnd(']').Split('[');
+			XElement e = doc.Root.Element(name[0]);
+			if (name.Length > 1) e = e.Elements().ElementAt(int.Parse(name[1]));
+			e.Value = kv[1];
+		}
+		doc.Save(path);
+	}
 
 	public void Dispose()
 	{

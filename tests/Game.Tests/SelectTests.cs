@@ -7,16 +7,6 @@ public class SelectTests : Play
 {
 	CharicSelect Select { get { return Get<CharicSelect>("CharicSelect"); } }
 
-	// Create on the slot shown: the name typed in CreateCharicter, OK, and back in CharicSelect
-	void Create(string name)
-	{
-		Click("CreatePlayerBtn", 2);
-		Assert.Equal("CreateCharicter", Application.loadedLevelName);
-		Do("type " + name, "frames 1");
-		Click("BtnOk", 3);
-		Assert.Equal("CharicSelect", Application.loadedLevelName);
-	}
-
 	string Save(int slot) { return File.ReadAllText(Path.Combine(DataDir, "WriteLines" + slot + ".xml")); }
 
 	[Fact]
