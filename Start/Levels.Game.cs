@@ -204,6 +204,8 @@ public static partial class Levels
 		Make("CoinDengeon_Area").AddComponent<EnemyArea_TimeAttack>();
 		Make("Potal_Morina").AddComponent<PotalBox>();
 		WebConnect rank = Make("RankBoard").AddComponent<WebConnect>();
+		// the ranking server: the setting GAME_RANK_URL, on this machine by default (never the address the code names)
+		rank.WebURL = Environment.GetEnvironmentVariable("GAME_RANK_URL") ?? "http://127.0.0.1:8080/rank.php";
 		rank.Score = new string[10];
 		rank.NickName = new string[10];
 		CashShop cash = Make("CashShop").AddComponent<CashShop>();
