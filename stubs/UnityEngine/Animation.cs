@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	[Serializable]
 	public sealed partial class AnimationEvent
@@ -38,18 +37,15 @@ namespace UnityEngine
 		public bool enabled;
 		public WrapMode wrapMode;
 		public float length { get { return clip.length; } }
-		public float normalizedTime { get { return length > 0 ? time / length : 1; } set { time = value * length; } }
 	}
 
 	public partial class Animation : Behaviour, IEnumerable
 	{
 		public AnimationClip clip;
-		public bool playAutomatically = true;
 		public WrapMode wrapMode;
 		[NonSerialized] readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public void AddClip(AnimationClip c, string name) { states[name] = new AnimationState { name = name, clip = c, wrapMode = c.wrapMode }; }
-		public AnimationClip GetClip(string name) { return State(name).clip; }
 		AnimationState State(string name)
 		{
 			if (!states.TryGetValue(name, out AnimationState s)) AddClip(new AnimationClip { name = name }, name);
@@ -59,7 +55,6 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
 		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.enabled; }
-		public string Playing { get { return string.Join(",", states.Values.Where(s => s.enabled).Select(s => s.name)); } }
 
 		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
@@ -78,11 +73,8 @@ namespace UnityEngine
 		public void Blend(string name) { Blend(name, 1, 0.3f); }
 		public void Blend(string name, float weight) { Blend(name, weight, 0.3f); }
 		public void Blend(string name, float weight, float fade) { AnimationState s = State(name); if (!s.enabled) s.time = 0; s.enabled = true; s.weight = weight; }
-		public AnimationState PlayQueued(string name) { Play(name); return State(name); }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
 		public void Stop(string name) { if (states.TryGetValue(name, out AnimationState s)) { s.enabled = false; s.time = 0; } }
-		public void Rewind(string name) { State(name).time = 0; }
-		public void Sample() { }
 
 		internal void Advance(float dt)
 		{

@@ -6,7 +6,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum SystemLanguage { Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, Unknown }
-	public enum RuntimePlatform { Android = 11 }
 
 	public static partial class Application
 	{
@@ -27,7 +26,6 @@ namespace UnityEngine
 		{
 			get { return Enum.TryParse(Environment.GetEnvironmentVariable("GAME_LANGUAGE"), true, out SystemLanguage l) ? l : SystemLanguage.English; }
 		}
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static string loadedLevelName { get; internal set; } = "";
 		public static void LoadLevel(string name) { Engine.RequestLoad(name, false); }
 		public static void LoadLevelAdditive(string name) { Engine.RequestLoad(name, true); }
@@ -38,10 +36,7 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static int frameCount { get; internal set; }
 		public static float timeScale = 1;
-		public static float fixedDeltaTime { get { return Engine.FrameTime; } }
-		public static float realtimeSinceStartup { get { return time; } }
 	}
 
 	public static partial class Debug
@@ -51,7 +46,6 @@ namespace UnityEngine
 		public static void Log(object message) { Out.WriteLine(message); }
 		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Log(message); }
-		public static void LogError(object message) { Log(message); }
 		public static void LogException(Exception e) { Log(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 	}
 
@@ -61,7 +55,6 @@ namespace UnityEngine
 		public static int height { get { return 480; } }
 		public static int sleepTimeout;
 	}
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static partial class Resources
 	{
@@ -98,11 +91,9 @@ namespace UnityEngine
 		public Material() { }
 		public Material(Material m) { name = m.name; shader = m.shader; color = m.color; mainTexture = m.mainTexture; foreach (var p in m.props) props[p.Key] = p.Value; }
 		public void SetColor(string prop, Color c) { if (prop == "_Color") color = c; props[prop] = c; }
-		public Color GetColor(string prop) { return prop == "_Color" ? color : props.TryGetValue(prop, out object v) ? (Color)v : Color.white; }
 		public void SetTexture(string prop, Texture t) { if (prop == "_MainTex") mainTexture = t; props[prop] = t; }
 		public void SetTextureOffset(string prop, Vector2 o) { props[prop + "_ST"] = o; }
 		public Vector2 GetTextureOffset(string prop) { return props.TryGetValue(prop + "_ST", out object v) ? (Vector2)v : Vector2.zero; }
-		public void SetFloat(string prop, float v) { props[prop] = v; }
 		Object ICloneAsset.CloneAsset() { return new Material(this); }
 	}
 
@@ -110,16 +101,11 @@ namespace UnityEngine
 	public partial class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1;
-		public bool loop, mute, playOnAwake;
+		public float volume = 1;
 		public bool isPlaying { get; private set; }
 		/// <summary>How many times a sound was started here (the stand-in plays no sound).</summary>
 		[NonSerialized] public int playCount;
 		public void Play() { if (clip) { isPlaying = true; playCount++; } }
-		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { if (c) playCount++; }
-		public void PlayOneShot(AudioClip c, float v) { PlayOneShot(c); }
 	}
 	public partial class AudioListener : Behaviour
 	{

@@ -31,7 +31,6 @@ namespace UnityEngine
 		/// <summary>Called for every object a level builds, before Awake (the start fills the inspector's blank assets).</summary>
 		public static Action<GameObject> Prepare;
 		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount { get; private set; }
 
 		internal static readonly List<GameObject> Scene = new List<GameObject>();
 		static readonly List<MonoBehaviour> toAwake = new List<MonoBehaviour>();
@@ -47,7 +46,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Scene.Clear(); toAwake.Clear(); coroutines.Clear(); posted.Clear(); destroys.Clear(); invokes.Clear(); pendingLoads.Clear();
-			building = 0; Time.time = 0; Time.timeScale = 1; FrameCount = 0; QuitRequested = false;
+			building = 0; Time.time = 0; Time.timeScale = 1; QuitRequested = false;
 			Application.loadedLevelName = ""; AudioListener.volume = 1; Input.Clear(); GUI.Reset();
 			ResetHooks?.Invoke();
 		}
@@ -255,7 +254,6 @@ namespace UnityEngine
 		/// <summary>One frame of Unity's loop.</summary>
 		public static void RunFrame()
 		{
-			FrameCount++;
 			WakePending();
 			foreach (MonoBehaviour b in Live().ToArray())
 				if (!b.started && !b.destroyed) { b.started = true; Invoke(b, "Start", null); }
@@ -264,7 +262,6 @@ namespace UnityEngine
 			foreach (Action a in todo) a();
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.frameCount = FrameCount;
 			foreach (MonoBehaviour b in Live().ToArray()) if (b.started && !b.destroyed) Invoke(b, "FixedUpdate", null);
 			Physics.Step();
 			foreach (MonoBehaviour b in Live().ToArray()) if (b.started && !b.destroyed) Invoke(b, "Update", null);

@@ -4,16 +4,6 @@ namespace UnityEngine
 {
 	public partial class ParticleEmitter : Component
 	{
-		public bool emit = true;
-		public float minSize, maxSize, minEmission, maxEmission;
-		public void Emit() { }
-		public void Emit(int count) { }
-		public void ClearParticles() { }
-	}
-	public partial class ParticleSystem : Component
-	{
-		public void Play() { }
-		public void Stop() { }
 	}
 	public partial class GameObject
 	{
@@ -67,7 +57,6 @@ namespace UnityEngine
 	public enum iPhoneScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 	public static partial class iPhoneSettings { public static iPhoneScreenOrientation screenOrientation; }
 	public static partial class iPhoneUtils { public static void Vibrate() { } }
-	public static partial class Handheld { public static void Vibrate() { } }
 
 	public static partial class Gizmos
 	{

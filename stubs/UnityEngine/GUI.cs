@@ -6,12 +6,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	[Serializable]
-	public partial class GUIStyleState { public Texture2D background; public Color textColor = Color.black; }
+	public partial class GUIStyleState { public Texture2D background; }
 
 	[Serializable]
 	public partial class GUIStyle
@@ -20,11 +17,8 @@ namespace UnityEngine
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
 		public Font font;
 		public int fontSize;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool wordWrap;
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { name = other.name; normal = other.normal; font = other.font; fontSize = other.fontSize; alignment = other.alignment; }
+		public GUIStyle(GUIStyle other) { name = other.name; normal = other.normal; font = other.font; fontSize = other.fontSize; }
 		public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
 	}
 
@@ -41,7 +35,6 @@ namespace UnityEngine
 		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
 	}
 
 	/// <summary>One thing an OnGUI call drew: kind is label, button, texture, box or field.</summary>
@@ -59,7 +52,6 @@ namespace UnityEngine
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
 		public static bool enabled = true, changed;
 		public static int depth;
-		public static Matrix4x4 matrix = Matrix4x4.identity;
 
 		static List<GuiItem> current = new List<GuiItem>();
 		static string clickName, typedText;
@@ -96,17 +88,12 @@ namespace UnityEngine
 		static void Record(string kind, string text, Rect r) { current.Add(new GuiItem { Kind = kind, Text = text, Enabled = enabled, Position = r }); }
 
 		public static void DrawTexture(Rect r, Texture t) { Record("texture", TexName(t), r); }
-		public static void DrawTexture(Rect r, Texture t, ScaleMode m) { DrawTexture(r, t); }
-		public static void DrawTexture(Rect r, Texture t, ScaleMode m, bool alphaBlend) { DrawTexture(r, t); }
 		public static void Label(Rect r, string text) { Record("label", text, r); }
 		public static void Label(Rect r, string text, GUIStyle style) { Record("label", text, r); }
 		public static void Label(Rect r, Texture t) { Record("texture", TexName(t), r); }
 		public static void Label(Rect r, Texture t, GUIStyle style) { Label(r, t); }
 		public static void Label(Rect r, GUIContent c) { Label(r, c, null); }
 		public static void Label(Rect r, GUIContent c, GUIStyle style) { if (c.image) Label(r, c.image); if (!string.IsNullOrEmpty(c.text)) Label(r, c.text); }
-		public static void Box(Rect r, string text) { Record("box", text, r); }
-		public static void Box(Rect r, string text, GUIStyle style) { Record("box", Describe(text, null, style), r); }
-		public static void Box(Rect r, Texture t) { Record("box", TexName(t), r); }
 
 		public static bool Button(Rect r, string text) { return Button(r, text, null, null); }
 		public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, text, null, style); }
@@ -123,7 +110,6 @@ namespace UnityEngine
 			clickName = null;
 			return enabled;
 		}
-		public static bool RepeatButton(Rect r, string text, GUIStyle style) { return Button(r, text, style); }
 
 		public static string TextField(Rect r, string text) { return TextField(r, text, -1, null); }
 		public static string TextField(Rect r, string text, int maxLength) { return TextField(r, text, maxLength, null); }
@@ -142,11 +128,6 @@ namespace UnityEngine
 
 		public static void BeginGroup(Rect r) { }
 		public static void EndGroup() { }
-	}
-
-	public partial struct Matrix4x4
-	{
-		public static Matrix4x4 identity { get { return new Matrix4x4(); } }
 	}
 
 	public static partial class Graphics

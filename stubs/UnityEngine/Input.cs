@@ -12,7 +12,6 @@ namespace UnityEngine
 		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 		public float deltaTime;
 	}
 
@@ -24,7 +23,7 @@ namespace UnityEngine
 		/// <summary>A touch for the next frame, at screen pixels (origin at the bottom left, as Unity's touches).</summary>
 		public static void AddTouch(float x, float y, TouchPhase phase)
 		{
-			touchList.Add(new Touch { fingerId = touchList.Count, position = new Vector2(x, y), phase = phase, tapCount = 1 });
+			touchList.Add(new Touch { fingerId = touchList.Count, position = new Vector2(x, y), phase = phase });
 		}
 		/// <summary>A key pressed and released in the next frame.</summary>
 		public static void PressKey(KeyCode key) { keys.Add(key); }
@@ -33,10 +32,6 @@ namespace UnityEngine
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int i) { return touchList[i]; }
-		public static bool GetKeyDown(KeyCode k) { return keys.Contains(k); }
 		public static bool GetKeyUp(KeyCode k) { return keys.Contains(k); }
-		public static bool GetKey(KeyCode k) { return keys.Contains(k); }
-		public static bool GetMouseButtonDown(int b) { return touchList.Any(t => t.phase == TouchPhase.Began); }
-		public static Vector3 mousePosition { get { return touchList.Count > 0 ? (Vector3)touchList[0].position : Vector3.zero; } }
 	}
 }

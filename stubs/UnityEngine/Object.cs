@@ -10,7 +10,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 
 	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
@@ -21,7 +20,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool destroyed;
 		public string name;
 
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -38,13 +36,11 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { if (obj) Engine.ScheduleDestroy(obj, t); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0); }
 		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { if (obj) Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
 			if (go) go.transform.root.gameObject.keep = true;
 		}
-		public static Object FindObjectOfType(Type t) { return Engine.Components(true).FirstOrDefault(c => t.IsInstanceOfType(c)); }
 		public static Object[] FindObjectsOfType(Type t) { return Engine.Components(true).Where(c => t.IsInstanceOfType(c)).ToArray(); }
 	}
 
@@ -83,7 +79,6 @@ namespace UnityEngine
 			foreach (Transform c in transform.Children()) c.gameObject.SetActiveRecursively(value);
 			SetActive(value);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public Component AddComponent(Type t)
 		{
@@ -131,10 +126,6 @@ namespace UnityEngine
 			if (!hit && options == SendMessageOptions.RequireReceiver && Engine.Verbose)
 				Debug.Log("SendMessage " + method + " has no receiver on " + name);
 		}
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			for (Transform t = transform; t != null; t = t.parent) t.gameObject.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
-		}
 		public void BroadcastMessage(string method) { BroadcastMessage(method, null, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string method, object value) { BroadcastMessage(method, value, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string method, object value, SendMessageOptions options)
@@ -157,7 +148,6 @@ namespace UnityEngine
 		}
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject FindGameObjectWithTag(string tag) { return Engine.Scene.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Scene.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 
 	public partial class Component : Object
@@ -175,11 +165,9 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string t) { return go.tag == t; }
 		public void SendMessage(string method) { go.SendMessage(method); }
 		public void SendMessage(string method, object value) { go.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions options) { go.SendMessage(method, value, options); }
-		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(method, value, options); }
 		public void BroadcastMessage(string method) { go.BroadcastMessage(method); }
 		public void BroadcastMessage(string method, object value) { go.BroadcastMessage(method, value); }
 	}
@@ -197,7 +185,6 @@ namespace UnityEngine
 	public partial class MonoBehaviour : Behaviour
 	{
 		[NonSerialized] internal bool awoken, started;
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
@@ -207,17 +194,10 @@ namespace UnityEngine
 			object r = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 			return r is IEnumerator e ? Engine.StartCoroutine(this, e, method) : null;
 		}
-		public void StopCoroutine(string method) { Engine.StopCoroutines(this, method); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 		public void Invoke(string method, float time) { Engine.Schedule(this, method, time, -1); }
-		public void InvokeRepeating(string method, float time, float rate) { Engine.Schedule(this, method, time, rate); }
-		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-		public void CancelInvoke(string method) { Engine.CancelInvoke(this, method); }
-		public bool IsInvoking(string method) { return Engine.IsInvoking(this, method); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public enum Space { World = 0, Self = 1 }
 
 	public partial class Transform : Component, IEnumerable
 	{
@@ -229,8 +209,6 @@ namespace UnityEngine
 
 		internal IEnumerable<Transform> Children() { return children.Where(c => !c.destroyed).ToArray(); }
 		public IEnumerator GetEnumerator() { return Children().GetEnumerator(); }
-		public int childCount { get { return Children().Count(); } }
-		public Transform GetChild(int i) { return Children().ElementAt(i); }
 		public Transform Find(string n)
 		{
 			Transform t = this;
@@ -240,10 +218,7 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string n) { return Find(n); }
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (Transform c in Children()) c.parent = null; }
 
 		public Transform parent
 		{
@@ -273,7 +248,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
@@ -284,20 +258,6 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public void Translate(Vector3 d) { Translate(d, Space.Self); }
-		public void Translate(Vector3 d, Space s) { position += s == Space.Self ? rotation * d : d; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-		public void Rotate(Vector3 euler, Space s) { rotation = s == Space.Self ? rotation * Quaternion.Euler(euler) : Quaternion.Euler(euler) * rotation; }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 axis, float angle) { rotation = rotation * Quaternion.AngleAxis(angle, axis); }
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 p) { if ((p - position).sqrMagnitude > 0) rotation = Quaternion.LookRotation(p - position); }
 	}

@@ -7,14 +7,12 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
 
 	public partial class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag;
-		public bool isKinematic, useGravity = true, freezeRotation, detectCollisions = true;
-		public RigidbodyConstraints constraints;
+		public Vector3 velocity;
+		public float mass = 1;
+		public bool isKinematic, useGravity = true;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
@@ -24,11 +22,6 @@ namespace UnityEngine
 			velocity += mode == ForceMode.Impulse ? f / mass : mode == ForceMode.VelocityChange ? f : mode == ForceMode.Acceleration ? f * Time.deltaTime : f / mass * Time.deltaTime;
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion r) { transform.rotation = r; }
-		public void Sleep() { velocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
 	public partial class Collider : Component
@@ -57,16 +50,6 @@ namespace UnityEngine
 		public int direction = 1;
 		public override Bounds bounds { get { Vector3 s = transform.lossyScale; float r = radius * Math.Abs(s.x) * 2, h = Math.Max(height * Math.Abs(s.y), r); return new Bounds(transform.TransformPoint(center), new Vector3(r, h, r)); } }
 	}
-	public partial class MeshCollider : Collider { }
-	public partial class CharacterController : Collider
-	{
-		public float radius = 0.5f, height = 2;
-		public override Bounds bounds { get { return new Bounds(transform.position, new Vector3(radius * 2, height, radius * 2)); } }
-		public CollisionFlags Move(Vector3 motion) { transform.position += motion; return CollisionFlags.None; }
-		public bool SimpleMove(Vector3 speed) { transform.position += speed * Time.deltaTime; return true; }
-		public bool isGrounded { get { return true; } }
-	}
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public partial struct Bounds
 	{
@@ -112,12 +95,10 @@ namespace UnityEngine
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
-		public Vector3 relativeVelocity;
 	}
 
 	public static partial class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 		static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
 		static readonly HashSet<Tuple<int, int>> ignoredLayers = new HashSet<Tuple<int, int>>();

@@ -9,9 +9,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 	}
 	public partial class Component
 	{
@@ -21,8 +18,5 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Collider collider { get { return go.collider; } }
 		public Camera camera { get { return go.camera; } }
-		public GUITexture guiTexture { get { return go.guiTexture; } }
-		public GUIText guiText { get { return go.guiText; } }
-		public Light light { get { return go.light; } }
 	}
 }
