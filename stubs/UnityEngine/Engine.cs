@@ -1,5 +1,5 @@
 // Engine stand-in (Unity 4 is not here): the frame loop that plays Unity's part, the scene, level loads,
-// coroutines, Invoke, delayed Destroy and Instantiate's deep copy. The start drives it with RunFrame().
+// coroutines, delayed Destroy and Instantiate's deep copy. The start drives it with RunFrame().
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +11,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waiting;
 		internal float resumeAt;
@@ -37,7 +36,6 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Action> posted = new List<Action>();
 		static readonly List<Tuple<Object, float>> destroys = new List<Tuple<Object, float>>();
-		static readonly List<Tuple<MonoBehaviour, string, float, float>> invokes = new List<Tuple<MonoBehaviour, string, float, float>>();
 		static readonly List<Tuple<string, bool>> pendingLoads = new List<Tuple<string, bool>>();
 		static int building;
 		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
@@ -45,7 +43,7 @@ namespace UnityEngine
 		/// <summary>Empties the world: a fresh start of the game (tests use it between cases).</summary>
 		public static void Reset()
 		{
-			Scene.Clear(); toAwake.Clear(); coroutines.Clear(); posted.Clear(); destroys.Clear(); invokes.Clear(); pendingLoads.Clear();
+			Scene.Clear(); toAwake.Clear(); coroutines.Clear(); posted.Clear(); destroys.Clear(); pendingLoads.Clear();
 			building = 0; Time.time = 0; Time.timeScale = 1; QuitRequested = false;
 			Application.loadedLevelName = ""; AudioListener.volume = 1; Input.Clear(); GUI.Reset();
 			ResetHooks?.Invoke();
@@ -162,13 +160,13 @@ namespace UnityEngine
 			object r;
 			try { r = m.Invoke(c, ps.Length == 0 ? null : new[] { arg }); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return true; }
-			if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2, name);
+			if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2);
 			return true;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method = null)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			var co = new Coroutine { owner = owner, method = method };
+			var co = new Coroutine { owner = owner };
 			co.stack.Push(routine);
 			Step(co);
 			if (!co.done) coroutines.Add(co);
@@ -202,14 +200,6 @@ namespace UnityEngine
 			}
 			co.done = true;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, string method)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.owner == owner && (method == null || c.method == method)).ToArray()) { co.done = true; coroutines.Remove(co); }
-		}
-
-		internal static void Schedule(MonoBehaviour b, string method, float time, float rate) { invokes.Add(Tuple.Create(b, method, Time.time + time, rate)); }
-		internal static void CancelInvoke(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.Item1 == b && (method == null || i.Item2 == method)); }
-		internal static bool IsInvoking(MonoBehaviour b, string method) { return invokes.Any(i => i.Item1 == b && i.Item2 == method); }
 
 		internal static void ScheduleDestroy(Object o, float t) { destroys.Add(Tuple.Create(o, Time.time + t)); }
 		internal static void DestroyNow(Object o)
@@ -224,7 +214,6 @@ namespace UnityEngine
 				g.transform.SetParentLocal(null);
 				Scene.Remove(g);
 				coroutines.RemoveAll(co => co.owner.go == g);
-				invokes.RemoveAll(i => i.Item1.go == g);
 			}
 			else if (o is Component c)
 			{
@@ -232,7 +221,6 @@ namespace UnityEngine
 				c.destroyed = true;
 				c.go?.components.Remove(c);
 				coroutines.RemoveAll(co => co.owner == c);
-				invokes.RemoveAll(i => i.Item1 == c);
 			}
 			else o.destroyed = true;
 		}
@@ -265,12 +253,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Live().ToArray()) if (b.started && !b.destroyed) Invoke(b, "FixedUpdate", null);
 			Physics.Step();
 			foreach (MonoBehaviour b in Live().ToArray()) if (b.started && !b.destroyed) Invoke(b, "Update", null);
-			foreach (var inv in invokes.Where(i => Time.time >= i.Item3).ToArray())
-			{
-				invokes.Remove(inv);
-				if (inv.Item4 >= 0) invokes.Add(Tuple.Create(inv.Item1, inv.Item2, inv.Item3 + Math.Max(inv.Item4, 1e-4f), inv.Item4));
-				if (!inv.Item1.destroyed && inv.Item1.go.activeInHierarchy) Invoke(inv.Item1, inv.Item2, null);
-			}
 			foreach (Coroutine co in coroutines.ToArray())
 			{
 				if (co.done || co.owner.destroyed) { coroutines.Remove(co); continue; }

@@ -187,17 +187,8 @@ namespace UnityEngine
 		[NonSerialized] internal bool awoken, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
-		public Coroutine StartCoroutine(string method, object value)
-		{
-			MethodInfo m = Engine.Method(GetType(), method);
-			object r = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-			return r is IEnumerator e ? Engine.StartCoroutine(this, e, method) : null;
-		}
-		public void Invoke(string method, float time) { Engine.Schedule(this, method, time, -1); }
 		public static void print(object message) { Debug.Log(message); }
 	}
-
 
 	public partial class Transform : Component, IEnumerable
 	{
