@@ -11,7 +11,17 @@ public static partial class Levels
 		builders["MainGame"] = MainGameLevel;
 		builders["Town_Morina"] = () => Town("Town_Morina");
 		builders["Town_Moel"] = () => Town("Town_Moel");
+		RegisterTravel();
+		RegisterDungeons();
 	}
+	// the levels and scene parts of each area of the game, in files of their own
+	static partial void RegisterTravel();	// Levels.Travel.cs: Town_Filed, the dungeons' roots
+	static partial void RegisterDungeons();	// Levels.Dungeons.cs: Dengeon_Morina, Dengeon_Moel, CoinDengeon
+	static partial void ShopParts(GameObject player, GameObject cam);	// Levels.Shops.cs
+	static partial void TravelParts(GameObject player, GameObject cam);	// Levels.Travel.cs
+	static partial void DungeonParts(GameObject player, GameObject cam);	// Levels.Dungeons.cs
+	static partial void QuestParts(GameObject player, GameObject cam);	// Levels.Quests.cs
+	static partial void RankParts(GameObject player, GameObject cam);	// Levels.Rank.cs
 
 	/// <summary>A town is added to MainGame: a root tagged with its name (once).</summary>
 	static void Town(string name)
@@ -243,6 +253,12 @@ public static partial class Levels
 		bar.MapNameListImg = new Texture[7];
 		bar.MapNameListImg_En = new Texture[7];
 		bar.DisBtnList = new[] { left, right };
+
+		ShopParts(player, cam);
+		TravelParts(player, cam);
+		DungeonParts(player, cam);
+		QuestParts(player, cam);
+		RankParts(player, cam);
 	}
 
 	static void Set(MonoBehaviour b, string field, object value) { b.GetType().GetField(field)?.SetValue(b, value); }

@@ -5,27 +5,7 @@ using Xunit;
 
 public class GameTests : Play
 {
-	Health Health { get { return Get<Health>("PlayerMain"); } }
-	playerInventoryList Inven { get { return Get<playerInventoryList>("PlayerMain"); } }
-	Vector3 PlayerAt { get { return GameObject.Find("Player").transform.position; } }
-
-	// a character made in slot 1, its save changed as play would have, then Play and the loading screen
-	void Enter(params string[] save)
-	{
-		Restart("CharicSelect");
-		Create("Hunter");
-		if (save.Length > 0) EditSave(1, save);
-		Restart("CharicSelect");
-		Click("PlayBtn", 3);
-		Assert.Equal("MainGame", Application.loadedLevelName);
-		Do("frames 110");
-	}
-
 	static readonly string[] Potions = { "UseItemSlotIndex[1]=1", "UseItemSlotSize[1]=2", "UseItemSlotIndex[2]=2", "UseItemSlotSize[2]=1", "EqItemIdList[3]=1", "EqItemIdList[4]=2", "JacketSlotIndex[0]=2" };
-
-	void Touch(string at) { Do("touch " + at, "frames 1", "touch " + at + " Ended", "frames 1"); }
-
-	void Menu(params string[] buttons) { Click("BackBtn", 2); foreach (string b in buttons) Click(b, 2); }
 
 	[Fact]
 	public void ANewCharacterEntersMorinaWithTheHudAfterTheLoadingScreen()

@@ -43,6 +43,28 @@ public abstract class Play : IDisposable
 		Assert.Equal("CharicSelect", Application.loadedLevelName);
 	}
 
+	protected Health Health { get { return Get<Health>("PlayerMain"); } }
+	protected playerInventoryList Inven { get { return Get<playerInventoryList>("PlayerMain"); } }
+	protected Vector3 PlayerAt { get { return GameObject.Find("Player").transform.position; } }
+
+	/// <summary>A character made in slot 1, its save changed as play would have, then Play and the loading screen.</summary>
+	protected void Enter(params string[] save)
+	{
+		Restart("CharicSelect");
+		Create("Hunter");
+		if (save.Length > 0) EditSave(1, save);
+		Restart("CharicSelect");
+		Click("PlayBtn", 3);
+		Assert.Equal("MainGame", Application.loadedLevelName);
+		Do("frames 110");
+	}
+
+	/// <summary>A touch that begins and ends.</summary>
+	protected void Touch(string at) { Do("touch " + at, "frames 1", "touch " + at + " Ended", "frames 1"); }
+
+	/// <summary>The HUD's menu, then its buttons.</summary>
+	protected void Menu(params string[] buttons) { Click("BackBtn", 2); foreach (string b in buttons) Click(b, 2); }
+
 	/// <summary>Changes values of a slot's save, as earlier play would have: "MyLevel=2", "UseItemSlotSize[1]=3".</summary>
 	protected void EditSave(int slot, params string[] values)
 	{
