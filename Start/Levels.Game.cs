@@ -20,6 +20,7 @@ public static partial class Levels
 	static partial void ShopParts(GameObject player, GameObject cam);	// Levels.Shops.cs
 	static partial void TravelParts(GameObject player, GameObject cam);	// Levels.Travel.cs
 	static partial void DungeonParts(GameObject player, GameObject cam);	// Levels.Dungeons.cs
+	static partial void CoinParts(GameObject player, GameObject cam);	// Levels.Coin.cs: the coin dungeon's area, the results
 	static partial void QuestParts(GameObject player, GameObject cam);	// Levels.Quests.cs
 	static partial void RankParts(GameObject player, GameObject cam);	// Levels.Rank.cs
 
@@ -257,6 +258,7 @@ public static partial class Levels
 		ShopParts(player, cam);
 		TravelParts(player, cam);
 		DungeonParts(player, cam);
+		CoinParts(player, cam);
 		QuestParts(player, cam);
 		RankParts(player, cam);
 	}
