@@ -156,8 +156,8 @@ public static partial class Levels
 			Set(q, "OrgCamera", cam);
 			Set(q, "PlayerTrans", player);
 			Set(q, "NumberIcon", new Texture[10]);
-			Set(q, "BgQuestinfoShotTex", new Texture[8]);
-			Set(q, "BgQuestinfoShotTex_En", new Texture[8]);
+			Set(q, "BgQuestinfoShotTex", new Texture[11]);
+			Set(q, "BgQuestinfoShotTex_En", new Texture[11]);
 		}
 		QuestManager manager = Make("QuestManager").AddComponent<QuestManager>();
 		manager.QuestArray_NPC01 = new int[36]; manager.QuestArray_NPC02 = new int[36]; manager.QuestArray_NPC03 = new int[36];

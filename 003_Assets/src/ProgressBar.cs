@@ -409,6 +409,12 @@ public class ProgressBar : MonoBehaviour
 		Quest03.SelectCharicID = SelectCharicterID;
 		Quest04.SelectCharicID = SelectCharicterID;
 		Quest05.SelectCharicID = SelectCharicterID;
+		MoelNpc1.SelectCharicID = SelectCharicterID;
+		MoelNpc3.SelectCharicID = SelectCharicterID;
+		MoelNpc4.SelectCharicID = SelectCharicterID;
+		MoelNpc5.SelectCharicID = SelectCharicterID;
+		FiledNpc1.SelectCharicID = SelectCharicterID;
+		FiledNpc2.SelectCharicID = SelectCharicterID;
 		
 		InvenInit();
 		

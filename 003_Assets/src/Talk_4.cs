@@ -285,7 +285,7 @@ public class Talk_4 : MonoBehaviour {
 				if(CompleteID != temp) {
 					if(FindData.Flag01 == 1) { //수초처치 몬스터
 						if(QuestPlayer.Questinfo.bQuestHelMobKillCount) {
-							if(FindData.Flag02 < QuestPlayer.Questinfo.QuestHelMobKillCount) {
+							if(FindData.Flag02 <= QuestPlayer.Questinfo.QuestHelMobKillCount) {
 								CompensationItemType = FindData._itemID;
 								CompensationItemID = FindData._CompensationItemID;
 								CompensationMoney = FindData._Compensation;
@@ -305,7 +305,7 @@ public class Talk_4 : MonoBehaviour {
 					
 					if(FindData.Flag01 == 2) {
 						if(QuestPlayer.Questinfo.bQuestOreMobKillCount) {
-							if(FindData.Flag02 < QuestPlayer.Questinfo.QuestOreMobKillCount) {
+							if(FindData.Flag02 <= QuestPlayer.Questinfo.QuestOreMobKillCount) {
 								CompensationItemType = FindData._itemID;
 								CompensationItemID = FindData._CompensationItemID;
 								CompensationMoney = FindData._Compensation;
@@ -814,15 +814,15 @@ public class Talk_4 : MonoBehaviour {
 								//8번째 던전 몹 퀘스트
 								if(SelectWordEntity.Flag01 == 8) {
 									QuestPlayer.Questinfo.bQuestmoiMobKillCount = true;
-									QuestPlayer.Questinfo.QuestKelterMobKillStage = SelectWordEntity.Flag03;
-									QuestPlayer.Questinfo.QuestKelterMobKillDengeon = SelectWordEntity.Flag04;
+									QuestPlayer.Questinfo.QuestMoiMobKillStage = SelectWordEntity.Flag03;
+									QuestPlayer.Questinfo.QuestMoiMobKillDengeon = SelectWordEntity.Flag04;
 								}
 								
 								//9번째 던전 몹 퀘스트
 								if(SelectWordEntity.Flag01 == 9) {
 									QuestPlayer.Questinfo.bQuestKelterMobKillCount = true;
-									QuestPlayer.Questinfo.QuestMoiMobKillStage = SelectWordEntity.Flag03;
-									QuestPlayer.Questinfo.QuestMoiMobKillDengeon = SelectWordEntity.Flag04;
+									QuestPlayer.Questinfo.QuestKelterMobKillStage = SelectWordEntity.Flag03;
+									QuestPlayer.Questinfo.QuestKelterMobKillDengeon = SelectWordEntity.Flag04;
 								}
 								
 								int shopIndex = 0;

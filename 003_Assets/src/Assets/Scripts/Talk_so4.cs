@@ -355,7 +355,7 @@ public class Talk_so4 : MonoBehaviour
 								if(FindUserData.Flag01 == 1)
 								{
 									
-									if((QuestPlayer.Questinfo.bQuestHelMobKillCount == true) && (FindUserData.Flag02 < QuestPlayer.Questinfo.QuestHelMobKillCount))
+									if((QuestPlayer.Questinfo.bQuestHelMobKillCount == true) && (FindUserData.Flag02 <= QuestPlayer.Questinfo.QuestHelMobKillCount))
 									{
 										CompensationItemType = FindUserData._itemID;
 										CompensationItemID = FindUserData._CompensationItemID;
@@ -376,7 +376,7 @@ public class Talk_so4 : MonoBehaviour
 										if(FindUserData.Flag01 == 2)
 								{
 									
-									if((QuestPlayer.Questinfo.bQuestOreMobKillCount == true) && (FindUserData.Flag02 < QuestPlayer.Questinfo.QuestOreMobKillCount))
+									if((QuestPlayer.Questinfo.bQuestOreMobKillCount == true) && (FindUserData.Flag02 <= QuestPlayer.Questinfo.QuestOreMobKillCount))
 									{
 										CompensationItemType = FindUserData._itemID;
 										CompensationItemID = FindUserData._CompensationItemID;
@@ -1016,15 +1016,15 @@ public class Talk_so4 : MonoBehaviour
 						if(SelectWordEntity.Flag01 == 8)
 						{
 							QuestPlayer.Questinfo.bQuestmoiMobKillCount = true;
-							QuestPlayer.Questinfo.QuestKelterMobKillStage = SelectWordEntity.Flag03;
-							QuestPlayer.Questinfo.QuestKelterMobKillDengeon = SelectWordEntity.Flag04;
+							QuestPlayer.Questinfo.QuestMoiMobKillStage = SelectWordEntity.Flag03;
+							QuestPlayer.Questinfo.QuestMoiMobKillDengeon = SelectWordEntity.Flag04;
 						}
 						
 						if(SelectWordEntity.Flag01 == 9)
 						{
 							QuestPlayer.Questinfo.bQuestKelterMobKillCount = true;
-							QuestPlayer.Questinfo.QuestMoiMobKillStage = SelectWordEntity.Flag03;
-							QuestPlayer.Questinfo.QuestMoiMobKillDengeon = SelectWordEntity.Flag04;
+							QuestPlayer.Questinfo.QuestKelterMobKillStage = SelectWordEntity.Flag03;
+							QuestPlayer.Questinfo.QuestKelterMobKillDengeon = SelectWordEntity.Flag04;
 						}
 						
 						int DropMob = 0;

@@ -244,7 +244,7 @@ public class Talk_Filed1 : MonoBehaviour
 			int ProgressListID = QuestPlayer.Questinfo.QuestProgressListID[i];
 			WordEntity FindData = QuestData.GetInfo(ProgressListID);
 			
-			if(FindData.NPCID == 2)
+			if(FindData.NPCID == 9)
 			{
                 if (CompleteID != ProgressListID)
                 {
@@ -1058,13 +1058,16 @@ public class Talk_Filed1 : MonoBehaviour
 			
 			int SizeUseItem = QuestPlayer.UseItemSlotIndex.GetLength(0);
             Debug.Log("InvenSaveItem1 SizeUseItem=" + SizeUseItem);
-			for(int i=0;i<SizeUseItem;i++)
+			int SameSlot = Array.IndexOf(QuestPlayer.UseItemSlotIndex, ID);
+			if(SameSlot >= 0) QuestPlayer.UseItemSlotSize[SameSlot]++;
+			for(int i=0;i<SizeUseItem && SameSlot < 0;i++)
 			{
 				
 				if(QuestPlayer.UseItemSlotIndex[i] == 0)
 				{
                     Debug.Log("InvenSaveItem1 InvenUseCount=" + i);
 					QuestPlayer.UseItemSlotIndex[i] = ID;
+					QuestPlayer.UseItemSlotSize[i] = 1;
 					break;
 				}
 			}

@@ -1015,14 +1015,14 @@ public class Talk_so1 : MonoBehaviour
 						if(SelectWordEntity.Flag01==8 )
 						{
 							QuestPlayer.Questinfo.bQuestmoiMobKillCount = true;
-							QuestPlayer.Questinfo.QuestKelterMobKillStage = SelectWordEntity.Flag03;
-							QuestPlayer.Questinfo.QuestKelterMobKillDengeon= SelectWordEntity.Flag04;
+							QuestPlayer.Questinfo.QuestMoiMobKillStage = SelectWordEntity.Flag03;
+							QuestPlayer.Questinfo.QuestMoiMobKillDengeon= SelectWordEntity.Flag04;
 						}
 						if(SelectWordEntity.Flag01==9 )
 						{
 							QuestPlayer.Questinfo.bQuestKelterMobKillCount = true;
-							QuestPlayer.Questinfo.QuestMoiMobKillStage = SelectWordEntity.Flag03;
-							QuestPlayer.Questinfo.QuestMoiMobKillDengeon= SelectWordEntity.Flag04;
+							QuestPlayer.Questinfo.QuestKelterMobKillStage = SelectWordEntity.Flag03;
+							QuestPlayer.Questinfo.QuestKelterMobKillDengeon= SelectWordEntity.Flag04;
 						}
 						
 						if(SelectWordEntity.Flag01==10 )
