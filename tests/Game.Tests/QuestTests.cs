@@ -1,0 +1,154 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class QuestTests : Play
+{
+	static readonly string[] HeliumDone = { "QuestID[0]=1", "QuestProgressCount=1", "bQuestHelMobKillCount=true", "QuestHelMobKillStage=1", "QuestHelMobKillDengeon=1", "QuestHelMobKillCount=5" };
+
+	QuestinfoData Quests { get { return Inven.Questinfo; } }
+	XmlFileReadWirte Table { get { return Get<XmlFileReadWirte>("XmlQuest"); } }
+	int Marks(string name) { return Engine.Objects.Count(o => o.name == name + "(Clone)"); }
+	string Save(int slot) { return File.ReadAllText(Path.Combine(DataDir, "WriteLines" + slot + ".xml")); }
+	string Line(int id) { return Get<XmlTalkReadWirte>("XmlTalk").GetInfo(id).Talk01; }
+
+	/// <summary>The player walks into an NPC (out of any other first) and reads its talk to the quest window.</summary>
+	void Talk(string npc, int pages = 3)
+	{
+		Do("move Player 0 0 0", "frames 2", "move Player " + npc, "frames 3");
+		for (int i = 0; i < pages; i++) Click("OkNpcBtn");
+	}
+
+	/// <summary>Back in the game on slot 1 with its save changed.</summary>
+	void Replay(params string[] save)
+	{
+		EditSave(1, save);
+		Restart("CharicSelect");
+		Click("PlayBtn", 113);
+	}
+
+	[Fact]
+	public void EachNpcWhoseNextQuestsLevelIsReachedShowsAMark()
+	{
+		Enter();
+		Assert.Equal(9, Marks("QuestMark"));
+		Assert.Equal(1, Get<Talk_4>("Quest04").QuestNextID);
+		Assert.Equal(4, Get<Talk_1>("ItemShop2").QuestNextID);
+		Replay("MyLevel=2");
+		Assert.Equal(10, Marks("QuestMark"));
+	}
+
+	[Fact]
+	public void ChallengeAcceptsTheQuestArmsItsCounterAndSavesNoKeepsItOnOffer()
+	{
+		Enter();
+		Talk("Quest04");
+		WordEntity q = Table.GetInfo(1);
+		foreach (string shown in new[] { q.QuestName, q.QuestInfo, "200", "30" }) Assert.True(Drawn(shown), shown);
+		Click("BtnQuestNo");
+		Assert.Equal(0, Quests.QuestProgressCount);
+		Talk("Quest04", 0);
+		Assert.True(Drawn(q.QuestName));
+		Click("BtnWndClose");
+		Talk("Quest04", 0);
+		Click("BtnChallenge", 2);
+		Assert.Equal(1, Quests.QuestProgressListID[0]);
+		Assert.True(Quests.bQuestHelMobKillCount);
+		Assert.Equal(1, Quests.QuestHelMobKillStage);
+		Assert.Equal(1, Quests.QuestHelMobKillDengeon);
+		Assert.True(Drawn("BgQuestAccepted"));
+		Assert.Contains("<QuestID><int>1</int>", Save(1));
+		// the shopkeeper's quest asks level 2: he has only his line
+		Talk("ItemShop2", 0);
+		Assert.True(Drawn(Line(20)));
+		Assert.Equal(8, Marks("QuestMark"));
+	}
+
+	[Fact]
+	public void OkBtnPaysTheQuestCompletesItAndTheNpcOffersItsNext()
+	{
+		Enter(HeliumDone);
+		Assert.Equal(1, Marks("QuestCompleteMark"));
+		Talk("Quest04", 1);
+		Click("OkBtn");
+		Assert.Equal(5200, Inven.GameMoney);
+		Assert.Equal(30, Health.MyExp);
+		Assert.Equal(new[] { 1, 1 }, new[] { Inven.UseItemSlotIndex[0], Inven.UseItemSlotSize[0] });
+		Assert.Equal(1, Quests.QuestCompleteListID[0]);
+		Assert.Equal(0, Quests.QuestProgressCount);
+		Assert.Contains("<QuestCompleteID><int>1</int>", Save(1));
+		Do("frames 2");
+		Assert.Equal(0, Marks("QuestCompleteMark"));
+		Talk("Quest04");
+		Assert.True(Drawn(Table.GetInfo(11).QuestName));
+	}
+
+	[Fact]
+	public void FiledNpc1PaysItsOwnQuestOnceAndStacksTheUsedItem()
+	{
+		Enter("QuestID[0]=2", "QuestID[1]=9", "QuestProgressCount=2", "bQuestOreMobKillCount=true", "QuestOreMobKillCount=5",
+			"bQuestItemCollection=true", "QuestItemCollectionCount=3", "UseItemSlotIndex[1]=1", "UseItemSlotSize[1]=2");
+		Talk("FiledNpc1", 1);
+		Click("OkBtn");
+		Assert.Equal(5250, Inven.GameMoney);
+		Assert.Equal(new[] { 0, 1, 0 }, Inven.UseItemSlotIndex.Take(3));
+		Assert.Equal(3, Inven.UseItemSlotSize[1]);
+		Assert.Equal(new[] { 2, 0 }, Quests.QuestProgressListID.Take(2));
+		Assert.Equal(9, Quests.QuestCompleteListID[0]);
+	}
+
+	[Fact]
+	public void ADeliveredLetterOpensTheSendersRewardAtTheDestination()
+	{
+		Enter();
+		Talk("Quest03");
+		Click("BtnChallenge", 2);
+		Assert.Equal(1, Quests.DecDeliverNpcID);
+		Assert.Equal(1, Marks("QuestSelectNpcEff"));
+		Do("move Player Quest04", "frames 2");
+		Assert.True(Drawn("BgBoxCompensation"));
+		Click("OkBtn", 2);
+		Assert.Equal(5150, Inven.GameMoney);
+		Assert.Equal(3, Quests.QuestCompleteListID[0]);
+		Assert.False(Quests.bQuestDeliver);
+		Assert.Equal(0, Marks("QuestSelectNpcEff"));
+	}
+
+	[Fact]
+	public void TheQuestLogListsQuestsInProgressWithKillsAndCompletedOnes()
+	{
+		Enter("QuestID[0]=1", "QuestProgressCount=1", "bQuestHelMobKillCount=true", "QuestHelMobKillCount=3", "QuestCompleteID[0]=3", "QuestCompleteCount=1");
+		Menu("MenuQuest", "BtnProgress");
+		string[] shown = { "QuestBoxBtn / " + Table.GetInfo(1).QuestName, Table.GetInfo(1).QuestInfo, "3", "/   5" };
+		foreach (string s in shown) Assert.True(Drawn(s), s);
+		Click("BtnComplete", 2);
+		Assert.True(Drawn("QuestBoxBtn / " + Table.GetInfo(3).QuestName));
+		Assert.False(Drawn(shown[0]));
+	}
+
+	[Fact]
+	public void QuestsAreKeptInTheSlotPlayedAndNotOfferedAgain()
+	{
+		Restart("CharicSelect");
+		Click("RightBtn");
+		Create("Second");
+		EditSave(2, "QuestCompleteID[0]=1", "QuestCompleteCount=1");
+		Restart("CharicSelect");
+		Click("RightBtn");
+		Click("PlayBtn", 113);
+		Talk("MoelNpc1");
+		Click("BtnChallenge");
+		Assert.False(File.Exists(Path.Combine(DataDir, "WriteLines1.xml")));
+		Assert.Contains("<QuestID><int>5</int>", Save(2));
+		Menu("BackCharicterSelect");
+		Do("touch 400 240", "frames 2");
+		EditSave(2, "QuestBetMobKillCount=2");
+		Click("PlayBtn", 113);
+		Assert.Equal(5, Quests.QuestProgressListID[0]);
+		Assert.Equal(2, Quests.QuestBetMobKillCount);
+		Assert.Equal(0, Get<Talk_so1>("MoelNpc1").QuestNextID);
+		Assert.Equal(11, Get<Talk_4>("Quest04").QuestNextID);
+		Assert.Equal(8, Marks("QuestMark"));
+	}
+}
