@@ -189,6 +189,8 @@ public static partial class Levels
 		invens.ClickMainMenuIcon = new Texture[5];
 		invens.ClickItemMenuIcon = new Texture[4];
 		invens.ItemInvenIconSlot = new Texture[7];
+		invens.ItemInvenIconShotSlot = new Texture[inven.WeaponItemInfo.Length + 1];
+		invens.ItemInvenCashMoneyItemIconSlot = new Texture[inven.CashMoneyIteminfoData.Length + 1];
 		invens.ItemInvenJacketIconSlot = new Texture[inven.SteamTongItem1.Length + 1];
 		invens.ItemInvenUseItemIconSlot = new Texture[inven.UseIteminfo.Length + 1];
 		invens.TexItemCombinLev = new Texture[4];
@@ -220,7 +222,7 @@ public static partial class Levels
 		rank.Score = new string[10];
 		rank.NickName = new string[10];
 		CashShop cash = Make("CashShop").AddComponent<CashShop>();
-		cash.BuyCashMoneyItemSlotIndex = new int[10];
+		cash.BuyCashMoneyItemSlotIndex = new[] { 1, 2, 3, 4, 5, 6, 7, 8, 11, 12 };
 		cash.CashMoneyItemInvenIconSlot = new GUIStyle[inven.CashMoneyIteminfoData.Length + 1];
 
 		// the HUD (its Start hangs it under the player)
@@ -272,17 +274,19 @@ public static partial class Levels
 	static void Catalogs(playerInventoryList inven, infomation_pc pc)
 	{
 		// guns: the id is the catalog index + 1, as the Weapon_Type objects and IconIndex
-		inven.WeaponItemInfo = Fill(6, i => new WeaponinfoData { IconIndex = i + 1, Level = 1, Damage = 20 + 15 * i, ReLoad = 0.5f, BulletSpeed = 20, BulletLifeTime = 0.5f, BulletDist = 10, BulletCount = 1, Money = 1000 * (i + 1), SellMoney = 500 * (i + 1) });
+		inven.WeaponItemInfo = Fill(6, i => new WeaponinfoData { IconIndex = i + 1, Level = 1, Damage = 20 + 15 * i, ReLoad = 0.5f, BulletSpeed = 20, BulletLifeTime = 0.5f, BulletDist = 10, BulletCount = 1, Money = i < 5 ? 1000 * (i + 1) : 0, CashMoney = i < 5 ? 0 : 300, SellMoney = 500 * (i + 1) });
 		// the steam tank (worn at EqItemIdList[5]), the jacket and the pants; then their steel kinds
-		inven.SteamTongItem1 = Fill(6, i => new ItemJacketinfoData { Iconid = i + 1, Type = i % 3, ChgTexID = i % 3 == 0 ? 0 : i / 3 + 1, AddHp = (50 - 15 * (i % 3)) * (i / 3 + 1), AddMp = (20 - 5 * (i % 3)) * (i / 3 + 1), AttackRate = 5 * (i / 3 + 1), money = 2000 * (i / 3 + 1), SellMoney = 1000 * (i / 3 + 1) });
+		inven.SteamTongItem1 = Fill(6, i => new ItemJacketinfoData { Iconid = i + 1, Type = i % 3, ChgTexID = i % 3 == 0 ? 0 : i / 3 + 1, AddHp = (50 - 15 * (i % 3)) * (i / 3 + 1), AddMp = (20 - 5 * (i % 3)) * (i / 3 + 1), AttackRate = 5 * (i / 3 + 1), money = i < 5 ? 2000 * (i / 3 + 1) : 0, cashMoney = i < 5 ? 0 : 200, SellMoney = 1000 * (i / 3 + 1) });
 		// as itemtable names them: HP and MP potions (small, plain, large), crystals (Type 3, Flage1 = Crystalinfo index + 1),
 		// the revival stone (5), the event ticket (4), shards (7) that combine into crystals (6); Flage1 is a potion's amount
 		int[] types = { 1, 2, 1, 2, 1, 2, 3, 3, 5, 3, 4, 3, 7, 7, 7, 6, 6, 6, 3, 3, 3 };
 		int[] amounts = { 30, 20, 60, 40, 100, 70, 1, 2, 1, 3, 0, 4, 0, 0, 0, 0, 0, 0, 5, 6, 7 };
 		int[] prices = { 100, 100, 250, 250, 500, 500, 3000, 3000, 500, 3000, 0, 3000, 200, 200, 200, 1000, 1000, 1000, 5000, 5000, 5000 };
-		inven.UseIteminfo = Fill(21, i => new UseIteminfoData { ID = i + 1, Type = types[i], Iconid = i + 1, Flage1 = amounts[i], Flage2 = 5, Flage3 = 1, CoolTime = 1, money = prices[i], SellMoney = prices[i] / 2, CombinMoney = 500 });
-		int[] cp = { 100, 500, 1000, 0, 0, 0 }, gold = { 0, 0, 0, 10000, 50000, 100000 };
-		inven.CashMoneyIteminfoData = Fill(6, i => new CashMoneyinfoData { ID = i + 1, Type = i < 3 ? 1 : 2, Nums = i < 3 ? "cp_" + cp[i] : "gold_" + gold[i], Cp = cp[i], Gold = gold[i], CashBuyMoney = 0.99f * (i % 3 + 1) });
+		inven.UseIteminfo = Fill(21, i => new UseIteminfoData { ID = i + 1, Type = types[i], Iconid = i + 1, Flage1 = amounts[i], Flage2 = 5, Flage3 = 0, CoolTime = 1, money = i < 18 ? prices[i] : 0, cashMoney = i < 18 ? 0 : 50, SellMoney = prices[i] / 2, CombinMoney = 500 });
+		// the products: CP packs (Type 1), gold packs (Type 2), and 11, 12 remove the ads (Type 3); Nums is the market's product id
+		int[] cp = { 100, 500, 1000, 3000, 5000, 0, 0, 0, 0, 0, 0, 0 }, gold = { 0, 0, 0, 0, 0, 10000, 50000, 100000, 300000, 500000, 0, 0 };
+		float[] usd = { 0.99f, 4.99f, 9.99f, 29.99f, 49.99f, 1.99f, 4.99f };
+		inven.CashMoneyIteminfoData = Fill(12, i => new CashMoneyinfoData { ID = i + 1, Type = i < 5 ? 1 : i < 10 ? 2 : 3, Nums = i < 5 ? "cp_" + cp[i] : i < 10 ? "gold_" + gold[i] : i < 11 ? "removead" : "removead_pack", Cp = cp[i], Gold = gold[i], CashBuyMoney = usd[i < 10 ? i % 5 : i - 5] });
 		inven.Crystalinfo = Fill(7, i => new CrystalinfoData { HealthUp = i == 0 || i > 3 ? 20 : 0, ManaUp = i == 1 || i > 3 ? 10 : 0, DropItemRateUp = i == 2 || i > 3 ? 5 : 0, CombinRateUp = i == 3 || i > 3 ? 5 : 0, RareDropRateUp = i > 3 ? 10 : 0 });
 		inven.SkillTreeList = Fill(11, i => new SkillTreeinfoData { ID = i + 1, MaxLv = 3, Icon = i + 1, BtnIcon = i + 1, UseMana = 10, Damage = 20, CoolTime = 5, ObjPrpId = i + 1, ObjPrpCount = 1, UseSkillPoint = 1, ObjScale = 1 });
 		inven.SkillUpData = Fill(11, i => new SkillUpinfoData

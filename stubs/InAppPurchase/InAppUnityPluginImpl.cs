@@ -3,7 +3,8 @@
 // UNPAID: the buyer cancels, GetBuyItemSuccess stays false and the market error is BUY_CANCELED. The game
 // polls these answers (it has no BillingCallback receiver), so nothing is sent back by UnitySendMessage.
 // Only a test may mark a purchase paid, by its own call of PayNextPurchaseForTest(); nothing in the game or
-// the start calls it.
+// the start calls it. A paid product of the list that iapInitialize got (those the market keeps, remove-ads)
+// comes back as the restore answer, RestoreResult.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -76,6 +77,8 @@ namespace com.galrarex.inapp.unityplugin {
 				buySuccessItemID = pid;
 				errCode = string.Empty;
 				paidItems.Add(pid);
+				// a paid product that the market keeps (of the list iapInitialize got) comes back as the restore answer
+				if (System.Array.IndexOf(items, pid) >= 0) restoreResult = true;
 				Debug.Log("Billing: " + pid + " bought and paid (test)");
 			}
 			else
