@@ -180,9 +180,13 @@ public static partial class Levels
 		invens.EqUseItemSize = new int[2];
 		invens.SaveSkillEqIndexArray = new int[3];
 		invens.SaveSkillEqPosArray = new Vector2[3];
+		invens.SkillEqCountMax = 3;	// the three skill buttons
 		invens.CombinItemSlotIndx = new int[3];
 		invens.CombinItemSlotCombinLv = new int[3];
 		invens.CombinSelectInvenIndx = new int[3];
+		// success % of a gun's combine to levels 1-3 (the CombinWpn tables' entries above 0), and of the shards' (Type 7) and crystals' (Type 6)
+		invens.CombinSccRate = new float[] { 80, 60, 40 };
+		invens.CrystalCombinSccRate = new float[] { 70, 50 };
 		invens.NumberIcon = new Texture[10];
 		invens.NumberLevIcon = new Texture[10];
 		invens.EtcNumberIcon = new Texture[3];
@@ -284,7 +288,7 @@ public static partial class Levels
 		int[] cp = { 100, 500, 1000, 0, 0, 0 }, gold = { 0, 0, 0, 10000, 50000, 100000 };
 		inven.CashMoneyIteminfoData = Fill(6, i => new CashMoneyinfoData { ID = i + 1, Type = i < 3 ? 1 : 2, Nums = i < 3 ? "cp_" + cp[i] : "gold_" + gold[i], Cp = cp[i], Gold = gold[i], CashBuyMoney = 0.99f * (i % 3 + 1) });
 		inven.Crystalinfo = Fill(7, i => new CrystalinfoData { HealthUp = i == 0 || i > 3 ? 20 : 0, ManaUp = i == 1 || i > 3 ? 10 : 0, DropItemRateUp = i == 2 || i > 3 ? 5 : 0, CombinRateUp = i == 3 || i > 3 ? 5 : 0, RareDropRateUp = i > 3 ? 10 : 0 });
-		inven.SkillTreeList = Fill(11, i => new SkillTreeinfoData { ID = i + 1, MaxLv = 3, Icon = i + 1, BtnIcon = i + 1, UseMana = 10, Damage = 20, CoolTime = 5, ObjPrpId = i + 1, ObjPrpCount = 1, UseSkillPoint = 1, ObjScale = 1 });
+		inven.SkillTreeList = Fill(11, i => new SkillTreeinfoData { ID = i + 1, Name = "Skill " + (i + 1), MaxLv = 3, Icon = i + 1, BtnIcon = i + 1, UseMana = 10, Damage = 20, CoolTime = 5, ObjPrpId = i + 1, ObjPrpCount = 1, UseSkillPoint = 1, ObjScale = 1 });
 		inven.SkillUpData = Fill(11, i => new SkillUpinfoData
 		{
 			UseMana = new float[] { 2, 4, 6 }, Damage = new float[] { 10, 20, 30 }, CoolTime = new float[] { 0.5f, 1, 1.5f },

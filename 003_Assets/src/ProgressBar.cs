@@ -171,15 +171,16 @@ public class ProgressBar : MonoBehaviour
 			if(CombinIndex != 0)							//6.0.0.3 추가
 			{
 				int InitCount = 0;
+				addrelie = 0.0f; addspeed = 0.0f; adddamge = 0; totalMoney = 0;	//the sums of this slot's gun: level L adds the table's entry L, as the combine did
 				
 				if(playerInven.PlayerWeaponItemInfo[i].IconIndex == 5) 
 				{
 					for(InitCount=0;InitCount<CombinIndex;InitCount++)
 					{
-						addrelie = addrelie + infomation.CombinWpnSpyGunTableIdx[CombinIndex].AddReLoad;
-						addspeed = addspeed + infomation.CombinWpnSpyGunTableIdx[CombinIndex].AddSpeed;
-						adddamge = adddamge + (int)infomation.CombinWpnSpyGunTableIdx[CombinIndex].AddDamage;
-						totalMoney = totalMoney + infomation.CombinWpnSpyGunTableIdx[CombinIndex].CombinWpnLvUseMoney;
+						addrelie = addrelie + infomation.CombinWpnSpyGunTableIdx[InitCount+1].AddReLoad;
+						addspeed = addspeed + infomation.CombinWpnSpyGunTableIdx[InitCount+1].AddSpeed;
+						adddamge = adddamge + (int)infomation.CombinWpnSpyGunTableIdx[InitCount+1].AddDamage;
+						totalMoney = totalMoney + infomation.CombinWpnSpyGunTableIdx[InitCount+1].CombinWpnLvUseMoney;
 					}
 					
 				}
@@ -187,50 +188,50 @@ public class ProgressBar : MonoBehaviour
 				{
 					for(InitCount=0;InitCount<CombinIndex;InitCount++)
 					{
-						addrelie = addrelie + infomation.CombinWpnDingerGunTableIdx[CombinIndex].AddReLoad;
-						addspeed = addspeed + infomation.CombinWpnDingerGunTableIdx[CombinIndex].AddSpeed;
-						adddamge = adddamge + (int)infomation.CombinWpnDingerGunTableIdx[CombinIndex].AddDamage;
-						totalMoney = totalMoney + infomation.CombinWpnDingerGunTableIdx[CombinIndex].CombinWpnLvUseMoney;
+						addrelie = addrelie + infomation.CombinWpnDingerGunTableIdx[InitCount+1].AddReLoad;
+						addspeed = addspeed + infomation.CombinWpnDingerGunTableIdx[InitCount+1].AddSpeed;
+						adddamge = adddamge + (int)infomation.CombinWpnDingerGunTableIdx[InitCount+1].AddDamage;
+						totalMoney = totalMoney + infomation.CombinWpnDingerGunTableIdx[InitCount+1].CombinWpnLvUseMoney;
 					}
 				}
 				if(playerInven.PlayerWeaponItemInfo[i].IconIndex == 3) 
 				{
 					for(InitCount=0;InitCount<CombinIndex;InitCount++)
 					{
-						addrelie = addrelie + infomation.CombinWpnM120GunTableIdx[CombinIndex].AddReLoad;
-						addspeed = addspeed + infomation.CombinWpnM120GunTableIdx[CombinIndex].AddSpeed;
-						adddamge = adddamge + (int)infomation.CombinWpnM120GunTableIdx[CombinIndex].AddDamage;
-						totalMoney = totalMoney + infomation.CombinWpnM120GunTableIdx[CombinIndex].CombinWpnLvUseMoney;
+						addrelie = addrelie + infomation.CombinWpnM120GunTableIdx[InitCount+1].AddReLoad;
+						addspeed = addspeed + infomation.CombinWpnM120GunTableIdx[InitCount+1].AddSpeed;
+						adddamge = adddamge + (int)infomation.CombinWpnM120GunTableIdx[InitCount+1].AddDamage;
+						totalMoney = totalMoney + infomation.CombinWpnM120GunTableIdx[InitCount+1].CombinWpnLvUseMoney;
 					}
 				}
 				if(playerInven.PlayerWeaponItemInfo[i].IconIndex == 4) 
 				{
 					for(InitCount=0;InitCount<CombinIndex;InitCount++)
 					{
-						addrelie = addrelie + infomation.CombinWpnBenelliGunTableIdx[CombinIndex].AddReLoad;
-						addspeed = addspeed + infomation.CombinWpnBenelliGunTableIdx[CombinIndex].AddSpeed;
-						adddamge = adddamge + (int)infomation.CombinWpnBenelliGunTableIdx[CombinIndex].AddDamage;
-						totalMoney = totalMoney + infomation.CombinWpnBenelliGunTableIdx[CombinIndex].CombinWpnLvUseMoney;
+						addrelie = addrelie + infomation.CombinWpnBenelliGunTableIdx[InitCount+1].AddReLoad;
+						addspeed = addspeed + infomation.CombinWpnBenelliGunTableIdx[InitCount+1].AddSpeed;
+						adddamge = adddamge + (int)infomation.CombinWpnBenelliGunTableIdx[InitCount+1].AddDamage;
+						totalMoney = totalMoney + infomation.CombinWpnBenelliGunTableIdx[InitCount+1].CombinWpnLvUseMoney;
 					}
 				}
 				if(playerInven.PlayerWeaponItemInfo[i].IconIndex == 1) 
 				{
 					for(InitCount=0;InitCount<CombinIndex;InitCount++)
 					{
-						addrelie = addrelie + infomation.CombinWpnSteamGunTableIdx[CombinIndex].AddReLoad;
-						addspeed = addspeed + infomation.CombinWpnSteamGunTableIdx[CombinIndex].AddSpeed;
-						adddamge = adddamge + (int)infomation.CombinWpnSteamGunTableIdx[CombinIndex].AddDamage;
-						totalMoney = totalMoney + infomation.CombinWpnSteamGunTableIdx[CombinIndex].CombinWpnLvUseMoney;
+						addrelie = addrelie + infomation.CombinWpnSteamGunTableIdx[InitCount+1].AddReLoad;
+						addspeed = addspeed + infomation.CombinWpnSteamGunTableIdx[InitCount+1].AddSpeed;
+						adddamge = adddamge + (int)infomation.CombinWpnSteamGunTableIdx[InitCount+1].AddDamage;
+						totalMoney = totalMoney + infomation.CombinWpnSteamGunTableIdx[InitCount+1].CombinWpnLvUseMoney;
 					}
 				}
 				if(playerInven.PlayerWeaponItemInfo[i].IconIndex == 6) 
 				{
 					for(InitCount=0;InitCount<CombinIndex;InitCount++)
 					{
-						addrelie = addrelie + infomation.CombinWpnRemingtonGunTableIdx[CombinIndex].AddReLoad;
-						addspeed = addspeed + infomation.CombinWpnRemingtonGunTableIdx[CombinIndex].AddSpeed;
-						adddamge = adddamge + (int)infomation.CombinWpnRemingtonGunTableIdx[CombinIndex].AddDamage;
-						totalMoney = totalMoney + infomation.CombinWpnRemingtonGunTableIdx[CombinIndex].CombinWpnLvUseMoney;
+						addrelie = addrelie + infomation.CombinWpnRemingtonGunTableIdx[InitCount+1].AddReLoad;
+						addspeed = addspeed + infomation.CombinWpnRemingtonGunTableIdx[InitCount+1].AddSpeed;
+						adddamge = adddamge + (int)infomation.CombinWpnRemingtonGunTableIdx[InitCount+1].AddDamage;
+						totalMoney = totalMoney + infomation.CombinWpnRemingtonGunTableIdx[InitCount+1].CombinWpnLvUseMoney;
 					}
 				}
 				playerInven.PlayerWeaponItemInfo[i].BulletSpeed = playerInven.PlayerWeaponItemInfo[i].BulletSpeed + addspeed;
@@ -451,8 +452,19 @@ public class ProgressBar : MonoBehaviour
 		}
 
 		//6.0.0.3
-		invens.EqUseItemID[0] = playerInven.EqItemIdList[3];
-		invens.EqUseItemID[1] = playerInven.EqItemIdList[4];
+		invens.EqUseItemID[0] = 100;		//EqItemIdList[3/4] hold the potion's Iconid: the slot is the first that holds it, as the buttons find it
+		invens.EqUseItemID[1] = 100;
+		for(int i=UseItemCount-1;i>=0;i--)
+		{
+			if(playerInven.UseItemSlotIndex[i] != 0)
+			{
+				UseIteminfoData EqItem = playerInven.UseIteminfo[(playerInven.UseItemSlotIndex[i]-1)];
+				if(EqItem.Type == 1 && EqItem.Iconid == playerInven.EqItemIdList[3])
+					invens.EqUseItemID[0] = i;
+				if(EqItem.Type == 2 && EqItem.Iconid == playerInven.EqItemIdList[4])
+					invens.EqUseItemID[1] = i;
+			}
+		}
 		invens.DisplayIndexWpn = invens.indexwep;
 		
 		//6.4.0.0 마율 버그픽스
