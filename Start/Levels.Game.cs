@@ -183,7 +183,7 @@ public static partial class Levels
 		invens.SkillEqCountMax = 3;	// the three skill buttons
 		invens.CombinItemSlotIndx = new int[3];
 		invens.CombinItemSlotCombinLv = new int[3];
-		invens.CombinSelectInvenIndx = new int[3];
+		invens.CombinSelectInvenIndx = new[] { -1, -1, -1 };	// none chosen (-1, as the menu resets them); 0 would hold inventory slot 0 in the combine
 		// success % of a gun's combine to levels 1-3 (the CombinWpn tables' entries above 0), and of the shards' (Type 7) and crystals' (Type 6)
 		invens.CombinSccRate = new float[] { 80, 60, 40 };
 		invens.CrystalCombinSccRate = new float[] { 70, 50 };
