@@ -213,7 +213,6 @@ public static partial class Levels
 		Make("XmlItem").AddComponent<XmlItemReadWirte>();
 		Make("StartGuide").AddComponent<StartGUIDE>();
 		Make("CoinDengeon_Area").AddComponent<EnemyArea_TimeAttack>();
-		Make("Potal_Morina").AddComponent<PotalBox>();
 		WebConnect rank = Make("RankBoard").AddComponent<WebConnect>();
 		// the ranking server: the setting GAME_RANK_URL, on this machine by default (never the address the code names)
 		rank.WebURL = Environment.GetEnvironmentVariable("GAME_RANK_URL") ?? "http://127.0.0.1:8080/rank.php";
@@ -277,9 +276,9 @@ public static partial class Levels
 		inven.SteamTongItem1 = Fill(6, i => new ItemJacketinfoData { Iconid = i + 1, Type = i % 3, ChgTexID = i % 3 == 0 ? 0 : i / 3 + 1, AddHp = (50 - 15 * (i % 3)) * (i / 3 + 1), AddMp = (20 - 5 * (i % 3)) * (i / 3 + 1), AttackRate = 5 * (i / 3 + 1), money = 2000 * (i / 3 + 1), SellMoney = 1000 * (i / 3 + 1) });
 		// as itemtable names them: HP and MP potions (small, plain, large), crystals (Type 3, Flage1 = Crystalinfo index + 1),
 		// the revival stone (5), the event ticket (4), shards (7) that combine into crystals (6); Flage1 is a potion's amount
-		int[] types = { 1, 2, 1, 2, 1, 2, 3, 3, 5, 3, 4, 3, 7, 7, 7, 6, 6, 6, 3, 3, 3 };
-		int[] amounts = { 30, 20, 60, 40, 100, 70, 1, 2, 1, 3, 0, 4, 0, 0, 0, 0, 0, 0, 5, 6, 7 };
-		int[] prices = { 100, 100, 250, 250, 500, 500, 3000, 3000, 500, 3000, 0, 3000, 200, 200, 200, 1000, 1000, 1000, 5000, 5000, 5000 };
+		int[] types = { 1, 2, 1, 2, 4, 2, 3, 3, 5, 3, 1, 3, 7, 7, 7, 6, 6, 6, 3, 3, 3 };
+		int[] amounts = { 30, 20, 60, 40, 0, 70, 1, 2, 1, 3, 100, 4, 0, 0, 0, 0, 0, 0, 5, 6, 7 };
+		int[] prices = { 100, 100, 250, 250, 0, 500, 3000, 3000, 500, 3000, 500, 3000, 200, 200, 200, 1000, 1000, 1000, 5000, 5000, 5000 };
 		inven.UseIteminfo = Fill(21, i => new UseIteminfoData { ID = i + 1, Type = types[i], Iconid = i + 1, Flage1 = amounts[i], Flage2 = 5, Flage3 = 1, CoolTime = 1, money = prices[i], SellMoney = prices[i] / 2, CombinMoney = 500 });
 		int[] cp = { 100, 500, 1000, 0, 0, 0 }, gold = { 0, 0, 0, 10000, 50000, 100000 };
 		inven.CashMoneyIteminfoData = Fill(6, i => new CashMoneyinfoData { ID = i + 1, Type = i < 3 ? 1 : 2, Nums = i < 3 ? "cp_" + cp[i] : "gold_" + gold[i], Cp = cp[i], Gold = gold[i], CashBuyMoney = 0.99f * (i % 3 + 1) });

@@ -76,7 +76,7 @@ public class PotalTownBox : MonoBehaviour {
 					new Vector3(36.65f,0.3f,-17.91f);
 				SoTownSelect = false;
 				/* 캠프로 상태 변환 .*/ 
-				PlayerInven.CurPlayerZonePos = 1;
+				PlayerInven.CurPlayerZonePos = 0;
 			}
 		}
 	}

@@ -77,7 +77,7 @@ public class PotalTownBoxSOSO2 : MonoBehaviour {
 					new Vector3(128.25f,0.2f,0.47f);
 				SoTownSelect = false;
 				/* 캠프로 상태 변환 .*/
-				PlayerInven.CurPlayerZonePos = 0;
+				PlayerInven.CurPlayerZonePos = 4;
 			}
 		}
 	}

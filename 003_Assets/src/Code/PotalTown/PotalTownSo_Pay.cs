@@ -94,7 +94,7 @@ public class PotalTownSo_Pay : MonoBehaviour {
 				{	
 					Players.transform.position = new Vector3(42.69f,0.3f,-25.2f);
 					SoTownSelect = false;
-					PlayerInven.CurStartTownPos = 2;
+					PlayerInven.CurStartTownPos = 1;
 				}
 			}			
 			else 

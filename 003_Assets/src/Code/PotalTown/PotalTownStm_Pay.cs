@@ -97,7 +97,7 @@ public class PotalTownStm_Pay : MonoBehaviour {
 				{	
 					Players.transform.position = new Vector3(155.95f,0.2f,-7.87f);
 					SoTownSelect = false;
-					PlayerInven.CurStartTownPos = 1;
+					PlayerInven.CurStartTownPos = 2;
 				}
 			}			
 			else 

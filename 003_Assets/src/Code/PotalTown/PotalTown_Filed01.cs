@@ -55,7 +55,7 @@ public class PotalTown_Filed01 : MonoBehaviour {
 				/* 캐릭터의 포지션을 정해준다. */
 				Players.transform.position = new Vector3(54.92f,1.17f,70.30f);
 				/* 앞 서있던 마을에 따라 마을을 식별해주는 값을 세팅해준다. */
-				PlayerInven.CurPlayerZonePos = 2;
+				PlayerInven.CurPlayerZonePos = 6;
 				
 			}
 			if(GUI.Button(new Rect(Screen.width/2+(128/3),Screen.height/2,128,64),"",NoBtn))
