@@ -121,9 +121,10 @@ public class TravelTests : Play
 	{
 		Enter();
 		Walk("PotalTownSo_Pay");
-		Click("OkBtn");
+		Click("OkBtn", 80);
 		Menu("BackCharicterSelect");
 		Do("touch 400 240", "frames 2");
+		Assert.Equal("CharicSelect", Application.loadedLevelName);
 		Click("PlayBtn", 3);
 		Assert.True(Loaded("Town_Moel"));
 		Assert.Equal(V(129.12f, 1.77f, 2.3f), PlayerAt);
