@@ -46,7 +46,9 @@ public class TravelTests : Play
 	[Fact]
 	public void TheFieldsTownPortalsSwapTheTownsOnce()
 	{
-		Enter("CurStartTownPos=2");
+		Enter();
+		Walk("PotalTownSo_Pay");
+		Click("OkBtn");
 		Walk("PotalTownBoxSOSO2");
 		Click("OkBtn");
 		Walk("PotalTown2Box");
