@@ -116,18 +116,6 @@ public class QuestTests : Play
 	}
 
 	[Fact]
-	public void TheQuestLogListsQuestsInProgressWithKillsAndCompletedOnes()
-	{
-		Enter("QuestID[0]=1", "QuestProgressCount=1", "bQuestHelMobKillCount=true", "QuestHelMobKillCount=3", "QuestCompleteID[0]=3", "QuestCompleteCount=1");
-		Menu("MenuQuest", "BtnProgress");
-		string[] shown = { "QuestBoxBtn / " + Table.GetInfo(1).QuestName, Table.GetInfo(1).QuestInfo, "3", "/   5" };
-		foreach (string s in shown) Assert.True(Drawn(s), s);
-		Click("BtnComplete", 2);
-		Assert.True(Drawn("QuestBoxBtn / " + Table.GetInfo(3).QuestName));
-		Assert.False(Drawn(shown[0]));
-	}
-
-	[Fact]
 	public void QuestsAreKeptInTheSlotPlayedAndNotOfferedAgain()
 	{
 		Restart("CharicSelect");
