@@ -1,6 +1,7 @@
 // Stand-in for the Unity sample script AutoFire (from the AngryBots demo, not shipped with the game's code):
 // the weapon. While firing it spawns a SimpleBullet frequency times a second and hurts the Health that the
-// ray from spawnPoint hits by damagePerSecond / frequency. OnStartFire/OnStopFire (sent by signals) switch firing.
+// ray from spawnPoint hits by damagePerSecond / frequency (and hands it to the hit monster's SetLife).
+// OnStartFire/OnStopFire (sent by signals) switch firing.
 using UnityEngine;
 
 public class AutoFire : MonoBehaviour {
@@ -34,7 +35,11 @@ public class AutoFire : MonoBehaviour {
 		{
 			Health targetHealth = hitInfo.transform.GetComponent<Health>();
 			if (targetHealth)
+			{
 				targetHealth.OnDamage(damagePerSecond / frequency, -spawnPoint.forward);
+				// the game's monsters keep a life of their own in their controller (NPCControl_*.SetLife)
+				hitInfo.transform.SendMessage("SetLife", (int)(damagePerSecond / frequency), SendMessageOptions.DontRequireReceiver);
+			}
 			if (bullet)
 				bullet.dist = hitInfo.distance;
 		}

@@ -1,5 +1,6 @@
 // Engine stand-in (Unity 4 is not here): animations as timed clips. Nothing moves; a playing clip advances,
 // stops (or loops) at its length, and sends its AnimationEvents to the object when its time passes them.
+// Play of a clip that was never added nor asked for by name plays nothing, as in Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,24 +45,34 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public WrapMode wrapMode;
 		[NonSerialized] readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		// the clips added, by name: what Instantiate copies (the states are made again from them)
+		List<string> clipNames = new List<string>();
+		List<AnimationClip> clips = new List<AnimationClip>();
 
-		public void AddClip(AnimationClip c, string name) { states[name] = new AnimationState { name = name, clip = c, wrapMode = c.wrapMode }; }
-		AnimationState State(string name)
+		public void AddClip(AnimationClip c, string name)
 		{
-			if (!states.TryGetValue(name, out AnimationState s)) AddClip(new AnimationClip { name = name }, name);
-			return states[name];
+			states[name] = new AnimationState { name = name, clip = c, wrapMode = c.wrapMode };
+			if (!clipNames.Contains(name)) { clipNames.Add(name); clips.Add(c); }
 		}
-		public AnimationState this[string name] { get { return State(name); } }
-		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
+		void Copied()
+		{
+			if (states.Count < clipNames.Count)
+				for (int i = 0; i < clipNames.Count; i++) if (!states.ContainsKey(clipNames[i])) states[clipNames[i]] = new AnimationState { name = clipNames[i], clip = clips[i], wrapMode = clips[i].wrapMode };
+		}
+		/// <summary>A clip the object holds, or null: Unity plays nothing for a name it does not hold.</summary>
+		AnimationState Held(string name) { Copied(); return states.TryGetValue(name, out AnimationState s) ? s : null; }
+		public AnimationState this[string name] { get { if (Held(name) == null) AddClip(new AnimationClip { name = name }, name); return states[name]; } }
+		public IEnumerator GetEnumerator() { Copied(); return states.Values.ToList().GetEnumerator(); }
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
-		public bool IsPlaying(string name) { return states.TryGetValue(name, out AnimationState s) && s.enabled; }
+		public bool IsPlaying(string name) { Copied(); return states.TryGetValue(name, out AnimationState s) && s.enabled; }
 
 		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
 		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string name, PlayMode mode)
 		{
-			AnimationState s = State(name);
+			AnimationState s = Held(name);
+			if (s == null) return false;
 			foreach (AnimationState o in states.Values) if (o != s) o.enabled = false;
 			if (!s.enabled) s.time = 0;
 			s.enabled = true;
@@ -72,7 +83,7 @@ namespace UnityEngine
 		public void CrossFade(string name, float fade, PlayMode mode) { Play(name); }
 		public void Blend(string name) { Blend(name, 1, 0.3f); }
 		public void Blend(string name, float weight) { Blend(name, weight, 0.3f); }
-		public void Blend(string name, float weight, float fade) { AnimationState s = State(name); if (!s.enabled) s.time = 0; s.enabled = true; s.weight = weight; }
+		public void Blend(string name, float weight, float fade) { AnimationState s = Held(name); if (s == null) return; if (!s.enabled) s.time = 0; s.enabled = true; s.weight = weight; }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.enabled = false; s.time = 0; } }
 		public void Stop(string name) { if (states.TryGetValue(name, out AnimationState s)) { s.enabled = false; s.time = 0; } }
 

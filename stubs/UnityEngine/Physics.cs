@@ -164,7 +164,8 @@ namespace UnityEngine
 			bool found = false;
 			foreach (Collider c in Colliders())
 			{
-				if ((layerMask & (1 << c.gameObject.layer)) == 0 || c.isTrigger) continue;
+				// as in Unity, a ray does not hit the collider it starts in
+				if ((layerMask & (1 << c.gameObject.layer)) == 0 || c.isTrigger || c.bounds.Contains(origin)) continue;
 				if (c.bounds.IntersectRay(ray, out float d) && d <= best) { best = d; found = true; hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) }; }
 			}
 			return found;

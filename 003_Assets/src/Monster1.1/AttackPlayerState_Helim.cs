@@ -3,7 +3,7 @@ using UnityEngine;
 public class AttackPlayerState_Helim:FSMState
 {
 	public HelimMissaileLauncher missaile;
-	public AttackPlayerState_Helim(HelimMissaileLauncher missaile){stateID=StateID.AttackingPlayer;this.missaile=missaile;}
+	public AttackPlayerState_Helim(HelimMissaileLauncher missaile){stateID=StateID.AttackPlayer_ID;this.missaile=missaile;}
 
 	public override void Reason(GameObject player, GameObject npc)
 	{

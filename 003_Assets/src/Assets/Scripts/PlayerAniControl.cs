@@ -9,7 +9,7 @@ public class PlayerAniControl : MonoBehaviour {
 	public Vector3 MoveDirection = Vector3.zero;
 	public Vector2 TouchPosition = Vector2.zero;
 
-	// a missile hit: the player loses that much health
+	// a missile hit: the player's Health takes the damage (its invincibility after a revival, the damage screen, the dungeon's extra damage)
 	public void SetPlayerHP(int damage) {
 		if(PlayerHealth == null)
 			PlayerHealth = GetComponent<Health>();
@@ -18,18 +18,16 @@ public class PlayerAniControl : MonoBehaviour {
 			if(pc != null)
 				PlayerHealth = pc.GetComponent<Health>();
 		}
-		if(PlayerHealth == null || PlayerHealth.dead || PlayerHealth.invincible)
-			return;
-		PlayerHealth.health -= damage;
-		if(PlayerHealth.health <= 0) {
-			PlayerHealth.health = 0;
-			PlayerHealth.dead = true;
-		}
+		if(PlayerHealth != null)
+			PlayerHealth.OnDamage(damage, -transform.forward);
 	}
 
+	// 4 fires the attached weapon while held, 5-7 use the skill of that button
 	public void SetCharacterState(int state) {
 		if(state == CharacterState)
 			return;
+		if(CharacterState == 4)
+			BroadcastMessage("OnStopFire", SendMessageOptions.DontRequireReceiver);
 		CharacterState = state;
 		string clip = "attack_back";
 		if(state == 0)
@@ -38,6 +36,10 @@ public class PlayerAniControl : MonoBehaviour {
 			clip = "move";
 		if(animation != null && animation[clip] != null)
 			animation.CrossFade(clip);
+		if(state == 4)
+			BroadcastMessage("OnStartFire", SendMessageOptions.DontRequireReceiver);
+		else if(state >= 5 && state <= 7 && PlayerHealth != null)
+			PlayerHealth.SendMessage("UseSkill", state - 5, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public void SetMoveDirection(Vector3 direction) {

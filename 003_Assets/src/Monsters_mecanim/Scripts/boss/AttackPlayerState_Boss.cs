@@ -6,7 +6,7 @@ using UnityEngine;
 		
 		public AttackPlayerState_Boss(MobMissaileLauncher missaile)
 		{
-			stateID = StateID.AttackPlayer_ID;
+			stateID = StateID.AttackingPlayerB;
 			this.missaile = missaile;
 		}
 	
@@ -14,7 +14,7 @@ using UnityEngine;
 		{
 			if( Vector3.Distance(npc.transform.position, player.transform.position) > 10.0f )
 		    {
-		    	npc.GetComponent<NPCControl_Boss>().SetTransition(Transition.SawPlayer);
+		    	npc.GetComponent<NPCControl_Boss>().SetTransition(Transition.SawPlayerB);
 		    }
 		    else if( Vector3.Distance(npc.transform.position, player.transform.position) > 4.0f)
 		    {
