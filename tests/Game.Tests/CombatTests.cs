@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -26,5 +27,81 @@ public class CombatTests : Play
 		Do("move Player " + name + "Path0");
 		Assert.True(Until(() => Drawn("BgDamageEff")));
 		Assert.True(Health.health < Health.maxHealth);
+	}
+
+	[Fact]
+	public void ShotsKillAMonsterForExpKillsAndAnArmedQuest()
+	{
+		Enter("bQuestOreMobKillCount=true");
+		Dungeon("Dengeon_Morina");
+		Health ore = Get<Health>("Ore");
+		float exp = Health.MyExp, hp = ore.health, force = Get<infomation_pc>("PlayerMain").PcLvinfoList[0].Force;
+		Do("move Player OrePath0", "touch 728 78", "frames 1");
+		Assert.True(Until(() => ore.health < hp, 20));
+		Assert.Equal(hp - 2 - force, ore.health);
+		Assert.True(Until(() => ore.dead));
+		Do("touch 728 78 Ended", "frames 1");
+		Assert.Equal(exp + ore.maxHealth * 0.05f + 1, Health.MyExp);
+		Assert.Equal(1, Health.DengeonMobKillCount);
+		Assert.Equal(1, Inven.Questinfo.QuestOreMobKillCount);
+		Do("frames 200");
+		Assert.True(ore.gameObject.activeSelf);
+		Do("frames 20");
+		Assert.False(ore.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ASkillCostsManaHurtsTheMonsterInFrontAndWaitsForItsCoolTime()
+	{
+		Enter("SkillTreeLv[0]=1", "StillEqList[0]=1");
+		Dungeon("Dengeon_Morina");
+		Health helium = Get<Health>("Helium");
+		SkillinfoData skill = Get<SkillAttack>("PlayerMain").SkillInfo[0];
+		float mana = Health.Mana, hp = helium.health;
+		Do("move Player HeliumPath0");
+		Touch("626 66");
+		Assert.Equal(mana - skill.UseMana, Health.Mana);
+		Assert.True(helium.health <= hp - skill.DamageValue);
+		Touch("626 66");
+		Assert.Equal(mana - skill.UseMana, Health.Mana);
+		Do("frames " + (int)(skill.CoolTime * 50));
+		mana = Health.Mana;
+		Touch("626 66");
+		Assert.Equal(mana - skill.UseMana, Health.Mana);
+	}
+
+	/// <summary>The random draws from here on as in a fresh run with GAME_SEED 1 (the drops depend on them).</summary>
+	static void Seed(int seed = 1) { typeof(Random).GetField("rng", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(seed)); }
+
+	/// <summary>Shoots a monster dead from its path point, as the attack button does.</summary>
+	Health Kill(string name)
+	{
+		Health mob = Get<Health>(name);
+		Do("move Player " + name + "Path0", "touch 728 78", "frames 1");
+		Assert.True(Until(() => mob.dead));
+		Do("touch 728 78 Ended", "frames 1");
+		return mob;
+	}
+
+	[Fact]
+	public void PickedDropsTellTheirItemAndAQuestItemCounts()
+	{
+		Enter("bQuestItemCollection=true", "QuestDropMob=1", "QuestItemCollectionID=4");
+		Dungeon("Dengeon_Morina");
+		infomation_pc info = Get<infomation_pc>("PlayerMain");
+		// seeds whose draws make Helium drop the quest item and Ore money
+		foreach (string name in new[] { "Helium", "Ore" })
+		{
+			Seed(name == "Helium" ? 5 : 3);
+			Kill(name);
+			GameObject drop = info.CreateDropList[info.CreateItemSize - 1];
+			Do("move Player " + drop.name, "frames 2");
+			Assert.False(drop.activeSelf);
+			Assert.Equal(drop.GetComponent<DropItem>().ItemID, Inven.DropItemIndex);
+		}
+		Assert.Equal(2, info.CreateItemSize);
+		Assert.Equal(1, Inven.Questinfo.QuestItemCollectionCount);
+		Assert.Equal(2, Inven.DropItemIndex);
+		Assert.Equal(info.SelectStage, Inven.CurSelectStage);
 	}
 }

@@ -29,7 +29,7 @@ public class DropItem : MonoBehaviour {
 			DropItemSelect = true;
 			PlayersInven.DropItemSelect = true;
 			PlayersInven.DropItemIndex = ItemID;
-			if( ItemID == 4 )
+			if( ItemID == 5 )
 				PlayersInven.DropQuestItemID = QuestItemID;
 			else
 				PlayersInven.DropQuestItemID = 0;
