@@ -104,4 +104,77 @@ public class CombatTests : Play
 		Assert.Equal(2, Inven.DropItemIndex);
 		Assert.Equal(info.SelectStage, Inven.CurSelectStage);
 	}
+
+	void Die() { Get<PlayerAniControl>("Player").SetPlayerHP(1000); Do("frames 1"); }
+
+	[Fact]
+	public void ARevivalStoneRevivesUnhurtForThreeSecondsAndMoneyBuysOne()
+	{
+		Enter("UseItemSlotIndex[1]=9", "UseItemSlotSize[1]=1");
+		Dungeon("Dengeon_Morina");
+		Die();
+		Assert.True(Health.dead && Drawn("BgPopup") && Drawn("ReLifeBtn") && Drawn("TownGoBtn"));
+		Click("ReLifeBtn");
+		Assert.False(Health.dead);
+		Assert.Equal(Health.maxHealth, Health.health);
+		Assert.Equal(Health.maxMana, Health.Mana);
+		Assert.Equal(0, Inven.UseItemSlotIndex[1]);
+		Assert.Equal(1, Health.DengeonPlayerRebirth);
+		Get<PlayerAniControl>("Player").SetPlayerHP(10);
+		Assert.Equal(Health.maxHealth, Health.health);
+		Do("frames 155");
+		Die();
+		// no stone left: the shop's button buys one for the revival stone's price
+		Click("ReLifeBtn");
+		Assert.True(Drawn("BtnBuyRBrith"));
+		int money = Inven.GameMoney;
+		Click("BtnBuyRBrith");
+		Click("BtnYes");
+		Assert.Equal(money - Inven.UseIteminfo[8].money, Inven.GameMoney);
+		Assert.Equal(9, Inven.UseItemSlotIndex[0]);
+		Click("ReLifeBtn");
+		Assert.False(Health.dead);
+		Assert.Equal(2, Health.DengeonPlayerRebirth);
+	}
+
+	[Fact]
+	public void TooPoorToBuyTheDeadGoToTownAndRegenerateThere()
+	{
+		Enter("GameMoney=100");
+		Dungeon("Dengeon_Morina");
+		Die();
+		Click("ReLifeBtn");
+		Click("BtnBuyRBrith", 2);
+		Assert.True(Drawn(Get<InventoryWin>("Inventory").TalkList[12]));
+		Assert.False(Drawn("BtnBuyRBrith"));
+		Click("TownGoBtn");
+		Assert.False(Health.dead);
+		Assert.Equal(new Vector3(36.65f, 0.3f, -17.91f), PlayerAt);
+		Assert.Equal(0, Inven.CurPlayerZonePos);
+		Assert.Null(GameObject.FindWithTag("Morina_Dengeon_Data"));
+		Assert.True(Drawn("LoadingBg"));
+		Assert.True(Until(() => Health.health > 0, 200));
+		Assert.Equal(Health.regenerateSpeed, Health.health);
+	}
+
+	[Fact]
+	public void MoisRoomShowsTheBossAndItsLifeEndsInTheResult()
+	{
+		Enter();
+		Dungeon("Dengeon_Moel");
+		Do("move Player moiPath0", "frames 2");
+		Assert.True(Drawn("BackTextureTest") && Drawn("BackTextureTalk"));
+		Click("OK", 2);
+		Assert.False(Drawn("BackTextureTalk"));
+		NPCControl_Moi moi = Get<NPCControl_Moi>("moi");
+		// shot from beyond its sight, on its path it suffers each hit
+		Vector3 far = moi.transform.position - new Vector3(0, 0, 17);
+		Do("move Player " + far.x + " " + far.y + " " + far.z, "frames 30", "touch 728 78", "frames 3");
+		var fsm = (FSMSystem)typeof(NPCControl_Moi).GetField("fsm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(moi);
+		Assert.Equal(StateID.Suffering, fsm.CurrentState.ID);
+		Assert.True(moi.animation.IsPlaying("bigimpact"));
+		// at the end of its life it plays die and draws the result
+		Assert.True(Until(() => Drawn("ResultImg1"), 300));
+		Assert.True(moi.animation.IsPlaying("die"));
+	}
 }
