@@ -16,8 +16,8 @@ public static partial class Levels
 	/// <summary>A dungeon is added once: its root, the Spawner the monsters tell of their death, and one monster of each family, 20 units apart.</summary>
 	static void Dungeon(string name, string tag, Vector3 at, params Func<Vector3, GameObject, GameObject>[] families)
 	{
-		if (GameObject.FindWithTag(tag) != null) return;
-		GameObject root = Make(name, tag);
+		GameObject root = Root(name, tag);
+		if (root == null) return;
 		Make("Spawner", "Spawner", root);
 		for (int i = 0; i < families.Length; i++) families[i](at + new Vector3(20 * i, 0, 0), root);
 		// a scene's reference can't reach MainGame's coin dungeon area: the monsters' CoinDengeon stays empty
