@@ -177,4 +177,16 @@ public class CombatTests : Play
 		Assert.True(Until(() => Drawn("ResultImg1"), 300));
 		Assert.True(moi.animation.IsPlaying("die"));
 	}
+
+	[Fact]
+	public void TheGatesBossKeepsItsClipsAndAttacks()
+	{
+		Enter();
+		Dungeon("Dengeon_Morina");
+		Assert.Null(Get<Health>("Ore").CoinDengeon);
+		GameObject prefab = Get<PotalBox>("Potal_Morina").BossMobArray[0];
+		var boss = (GameObject)Object.Instantiate(prefab, PlayerAt + new Vector3(0, 0, 2), prefab.transform.rotation);
+		Assert.Equal(prefab.animation["attack01"].length, boss.animation["attack01"].length);
+		Assert.True(Until(() => Drawn("BgDamageEff")));
+	}
 }
