@@ -64,6 +64,9 @@ public class CombatTests : Play
 		Assert.True(helium.health <= hp - skill.DamageValue);
 		Touch("626 66");
 		Assert.Equal(mana - skill.UseMana, Health.Mana);
+		// in town (zone 0) the mana comes back a tenth of regenerateSpeed at a time
+		Assert.True(Until(() => Health.Mana > mana - skill.UseMana, 160));
+		Assert.Equal(mana - skill.UseMana + Health.regenerateSpeed / 10, Health.Mana);
 		Do("frames " + (int)(skill.CoolTime * 50));
 		mana = Health.Mana;
 		Touch("626 66");
