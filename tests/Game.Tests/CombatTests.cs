@@ -176,8 +176,10 @@ public class CombatTests : Play
 		var fsm = (FSMSystem)typeof(NPCControl_Moi).GetField("fsm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(moi);
 		Assert.Equal(StateID.Suffering, fsm.CurrentState.ID);
 		Assert.True(moi.animation.IsPlaying("bigimpact"));
-		// at the end of its life it plays die and draws the result
-		Assert.True(Until(() => Drawn("ResultImg1"), 300));
+		// near the end of its life the firing stops: its next impact plays die and draws the result
+		Assert.True(Until(() => moi.CurMobLife <= 20, 300));
+		Do("touch 728 78 Ended");
+		Assert.True(Until(() => Drawn("ResultImg1"), 100));
 		Assert.True(moi.animation.IsPlaying("die"));
 	}
 
