@@ -2,7 +2,6 @@
 // holding its monster families; and what MainGame holds for the fight (the player's Health values, the boss prefabs).
 // Each family has a builder of its own (a monster with its controller, launcher, missiles, drops and death signal).
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static partial class Levels
@@ -21,15 +20,14 @@ public static partial class Levels
 		Make("Spawner", "Spawner", root);
 		for (int i = 0; i < families.Length; i++) families[i](at + new Vector3(20 * i, 0, 0), root);
 		// a scene's reference can't reach MainGame's coin dungeon area: the monsters' CoinDengeon stays empty
-		Action<GameObject> prepare = Engine.Prepare;
 		Engine.Prepare = g =>
 		{
 			Health h = g.GetComponent<Health>();
 			bool empty = h != null && h.CoinDengeon == null;
-			prepare(g);
+			Placeholders(g);
 			if (empty) h.CoinDengeon = null;
 		};
-		Engine.Post(() => Engine.Prepare = prepare);
+		Engine.Post(() => Engine.Prepare = Placeholders);
 	}
 
 	// the families (Health.Name, controller, launcher, the fire point's tag, the missiles' act, clips "name[:length]")
@@ -84,7 +82,7 @@ public static partial class Levels
 		GameObject fire = Make(name + "FirePos", firePos, m);
 		fire.transform.localPosition = new Vector3(0, 1, 1);
 		GameObject path = Make(name + "Path0", "Untagged", parent);
-		path.transform.position = at + -Vector3.forward * ahead;
+		path.transform.position = at - Vector3.forward * ahead;
 
 		MonoBehaviour launch = (MonoBehaviour)m.AddComponent(launcher);
 		GameObject missile = Missile(name + "Missile", act);
