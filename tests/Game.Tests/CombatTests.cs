@@ -77,10 +77,18 @@ public class CombatTests : Play
 	static void Seed(int seed = 1) { typeof(Random).GetField("rng", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(seed)); }
 
 	/// <summary>Shoots a monster dead from its path point, as the attack button does.</summary>
-	Health Kill(string name)
+	Health Kill(string name, int seed = 0)
 	{
 		Health mob = Get<Health>(name);
 		Do("move Player " + name + "Path0", "touch 728 78", "frames 1");
+		if (seed > 0)
+		{
+			// the last shot alone, after a seed: the drop's draws come from it
+			Assert.True(Until(() => mob.health <= 6));
+			Do("touch 728 78 Ended", "frames 5");
+			Seed(seed);
+			Do("touch 728 78", "frames 1");
+		}
 		Assert.True(Until(() => mob.dead));
 		Do("touch 728 78 Ended", "frames 1");
 		return mob;
@@ -90,13 +98,15 @@ public class CombatTests : Play
 	public void PickedDropsTellTheirItemAndAQuestItemCounts()
 	{
 		Enter("bQuestItemCollection=true", "QuestDropMob=1", "QuestItemCollectionID=4");
-		Dungeon("Dengeon_Morina");
+		// through the gate: stage 2, its first level
+		Do("move Player Potal_Morina", "frames 1");
+		Click("MapTwoSelectButtonStyle");
+		Click("StageSelectGo", 3);
 		infomation_pc info = Get<infomation_pc>("PlayerMain");
 		// seeds whose draws make Helium drop the quest item and Ore money
 		foreach (string name in new[] { "Helium", "Ore" })
 		{
-			Seed(name == "Helium" ? 5 : 3);
-			Kill(name);
+			Kill(name, name == "Helium" ? 1 : 5);
 			GameObject drop = info.CreateDropList[info.CreateItemSize - 1];
 			Do("move Player " + drop.name, "frames 2");
 			Assert.False(drop.activeSelf);
@@ -105,7 +115,7 @@ public class CombatTests : Play
 		Assert.Equal(2, info.CreateItemSize);
 		Assert.Equal(1, Inven.Questinfo.QuestItemCollectionCount);
 		Assert.Equal(2, Inven.DropItemIndex);
-		Assert.Equal(info.SelectStage, Inven.CurSelectStage);
+		Assert.Equal((2, 1), (Inven.CurSelectStage, Inven.CurStageLv));
 	}
 
 	void Die() { Get<PlayerAniControl>("Player").SetPlayerHP(1000); Do("frames 1"); }
