@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -73,8 +72,8 @@ public class CombatTests : Play
 		Assert.Equal(mana - skill.UseMana, Health.Mana);
 	}
 
-	/// <summary>The random draws from here on as in a fresh run with GAME_SEED 1 (the drops depend on them).</summary>
-	static void Seed(int seed = 1) { typeof(Random).GetField("rng", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(seed)); }
+	/// <summary>The random draws from here on as in a fresh run with that GAME_SEED (the drops depend on them).</summary>
+	static void Seed(int seed) { typeof(Random).GetField("rng", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(seed)); }
 
 	/// <summary>Shoots a monster dead from its path point, as the attack button does.</summary>
 	Health Kill(string name, int seed = 0)
