@@ -65,6 +65,37 @@ public class QuestTests : Play
 		Assert.Equal(8, Marks("QuestMark"));
 	}
 
+	/// <summary>The player stands on a monster's path and fires until it dies.</summary>
+	void Kill(string mob)
+	{
+		Health h = Get<Health>(mob);
+		Do("move Player " + mob + "Path0", "touch 728 78");
+		for (int i = 0; i < 400 && !h.dead; i++) Do("frames 1");
+		Do("touch 728 78 Ended", "frames 1");
+	}
+
+	[Fact]
+	public void KillsInTheQuestsStageRaiseItsCounterAndTheNpcShowsItsCompleteMark()
+	{
+		Enter("QuestID[0]=1", "QuestID[1]=12", "QuestProgressCount=2", "bQuestHelMobKillCount=true", "QuestHelMobKillStage=1", "QuestHelMobKillDengeon=1",
+			"QuestHelMobKillCount=4", "bQuestOreMobKillCount=true", "QuestOreMobKillStage=2", "QuestOreMobKillDengeon=1");
+		Talk("MoelNpc5");
+		Click("BtnChallenge");
+		Do("move Player Potal_Morina", "frames 1");
+		Click("MapOneSelectButtonStyle");
+		Click("StageSelectGo", 3);
+		foreach (string mob in new[] { "Helium", "Kelter", "Ore" }) Kill(mob);
+		Assert.Equal(5, Quests.QuestHelMobKillCount);
+		Assert.Equal(1, Quests.QuestKelterMobKillCount);
+		// the Ore quest asks stage 2
+		Assert.Equal(0, Quests.QuestOreMobKillCount);
+		Assert.Equal(1, Marks("QuestCompleteMark"));
+		// moi's quest arms the stage and dungeon that moi's death reads
+		Talk("MoelNpc4");
+		Click("BtnChallenge");
+		Assert.Equal(new[] { 5, 1 }, new[] { Quests.QuestMoiMobKillStage, Quests.QuestMoiMobKillDengeon });
+	}
+
 	[Fact]
 	public void OkBtnPaysTheQuestCompletesItAndTheNpcOffersItsNext()
 	{
