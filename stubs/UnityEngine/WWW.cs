@@ -1,4 +1,5 @@
-// Engine stand-in (Unity 4 is not here): WWW and WWWForm make a real HTTP request to the URL given.
+// Engine stand-in (Unity 4 is not here): WWW and WWWForm make a real HTTP request to the URL given; it finishes in
+// the frame that makes it (bounded by the 10-s timeout), so runs repeat and requests made one after the other keep their order.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -36,6 +37,7 @@ namespace UnityEngine
 				}
 				catch (Exception e) { error = e.Message; }
 			});
+			task.Wait();
 		}
 		public void Dispose() { }
 	}
