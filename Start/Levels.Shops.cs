@@ -13,11 +13,11 @@ public static partial class Levels
 			SphereCollider trigger = shop.AddComponent<SphereCollider>();
 			trigger.isTrigger = true;
 			trigger.radius = 1.5f;
-			// the sale lists hold catalog index + 1 (0 = empty): every gun and jacket, the use items but the event ticket, every product
+			// the sale lists hold catalog index + 1 (0 = empty): every gun, jacket, use item and product
 			MonoBehaviour talk = shop.GetComponent<Talk_2>() ?? (MonoBehaviour)shop.GetComponent<Talk_so2>();
 			Set(talk, "BuyWpnItemSlotIndex", Sale(1, 2, 3, 4, 5, 6));
 			Set(talk, "BuyUpperItemSlotIndex", Sale(1, 2, 3, 4, 5, 6));
-			Set(talk, "BuyUseItemSlotIndex", Sale(1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21));
+			Set(talk, "BuyUseItemSlotIndex", Sale(1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21));
 			Set(talk, "BuyCashMoneyItemSlotIndex", Sale(1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12));
 		}
 		// the billing: the info it sets bRemovead on, and the products the market keeps (the remove-ads ones, 11 and 12)

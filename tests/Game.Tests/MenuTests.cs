@@ -73,14 +73,14 @@ public class MenuTests : Play
 	public void PotionsOnTheButtonsComeOffSellByCountAndLoadWithTheirCounts()
 	{
 		Enter("UseItemSlotIndex[0]=1", "UseItemSlotSize[0]=3", "UseItemSlotIndex[1]=3", "UseItemSlotSize[1]=2", "UseItemSlotIndex[2]=2", "UseItemSlotSize[2]=4",
-			"UseItemSlotIndex[3]=5", "UseItemSlotSize[3]=5", "JacketSlotIndex[0]=2");
+			"UseItemSlotIndex[3]=11", "UseItemSlotSize[3]=5", "JacketSlotIndex[0]=2");
 		Menu("MenuItems", "BtnCashItem", "UseItemInvenIconSlotEn[1]", "BtnEQUIP", "UseItemInvenIconSlotEn[2]", "BtnEQUIP");
 		Assert.Equal(new[] { 1, 2 }, Inven.EqItemIdList.Skip(3).Take(2));
 		Click("ItemInvenUseItemIconSlot[2]", 2);
 		Click("BtnYes", 2);
 		Assert.Equal(100, Inven.EqItemIdList[4]);
 		// on again; then 2 of the 5 large potions sold: the count goes 2, 3, 2
-		foreach (string b in new[] { "UseItemInvenIconSlotEn[2]", "BtnEQUIP", "UseItemInvenIconSlotEn[5]", "BtnDel", "CountRight", "CountRight", "CountLeft", "BtnSell", "BackInvenBtn" }) Click(b, 2);
+		foreach (string b in new[] { "UseItemInvenIconSlotEn[2]", "BtnEQUIP", "UseItemInvenIconSlotEn[11]", "BtnDel", "CountRight", "CountRight", "CountLeft", "BtnSell", "BackInvenBtn" }) Click(b, 2);
 		Assert.Equal(3, Inven.UseItemSlotSize[3]);
 		Assert.Equal(5000 + 2 * 250, Inven.GameMoney);
 		Assert.True(Drawn("X3") && Drawn("X4"));
