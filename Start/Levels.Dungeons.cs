@@ -99,7 +99,7 @@ public static partial class Levels
 		h.maxHealth = h.health = hp;
 		h.Anm = anm;
 		h.MeshObj = mesh;
-		h.damagePrefab = Prefab("MobDamageEffect");
+		h.damagePrefab = Prefab("MobDamageEffect", typeof(BulletDestroy));
 		h.DropItemPrefab = Drop("DropItem");
 		h.DropItemHpPrefab = Drop("DropItemHp");
 		h.DropItemMoneyPrefab = Drop("DropItemMoney");
@@ -137,7 +137,7 @@ public static partial class Levels
 		GameObject main = player.transform.Find("PlayerMain").gameObject;
 		Health health = main.GetComponent<Health>();
 		health.regenerateSpeed = 10;
-		health.damagePrefab = Prefab("DamageEffect");
+		health.damagePrefab = Prefab("DamageEffect", typeof(BulletDestroy));
 		// the player's Health reads its own collider's bounds for the damage effect
 		main.AddComponent<SphereCollider>().isTrigger = true;
 

@@ -134,4 +134,24 @@ public class RankTests : Play
 			Assert.Equal(PlayerAt + new Vector3(0, 8, -10), Cam.position);
 		}
 	}
+
+	[Fact]
+	public void AShotOnAMonsterSpawnsItsHitEffectWhichGoesBackToThePoolHalfASecondLater()
+	{
+		Enter();
+		Application.LoadLevelAdditive("Dengeon_Morina");
+		Do("frames 30");
+		Health ore = Get<Health>("Ore");
+		GameObject effect = Child("Ore", "MobDamageEffect(Clone)").gameObject;
+		Assert.False(effect.activeSelf);
+		float hp = ore.health;
+		Do("move Player OrePath0", "touch 728 78");
+		for (int i = 0; i < 20 && ore.health == hp; i++) Do("frames 1");
+		Do("touch 728 78 Ended");
+		Assert.True(ore.health < hp && effect.activeSelf);
+		Do("frames 20");
+		Assert.True(effect.activeSelf);
+		Do("frames 10");
+		Assert.False(effect.activeSelf);
+	}
 }
