@@ -172,7 +172,6 @@ public static partial class Levels
 		invens.OrgCamera = cam;
 		invens.CameraTYPE2 = cam2;
 		invens.Player = player;
-		invens.LvUpEffect = Prefab("LvUpEffect");
 		invens.UpperMesh = Make("UpperMesh", "Untagged", player).AddComponent<MeshRenderer>().gameObject;
 		invens.LowerMesh = Make("LowerMesh", "Untagged", player).AddComponent<MeshRenderer>().gameObject;
 		invens.TalkList = new string[36];
