@@ -244,7 +244,7 @@ namespace UnityEngine
 		{
 			WakePending();
 			foreach (MonoBehaviour b in Live().ToArray())
-				if (!b.started && !b.destroyed) { b.started = true; Invoke(b, "Start", null); }
+				if (!b.started && !b.destroyed) { b.started = true; Invoke(b, "Start", null); Invoke(b, "Main", null); }	// Unity runs a script's Main (UnityScript's body) as it runs Start
 			Action[] todo;
 			lock (posted) { todo = posted.ToArray(); posted.Clear(); }
 			foreach (Action a in todo) a();

@@ -142,8 +142,9 @@ namespace UnityEngine
 				if (trigger) { Send(p.Item1, p.Item2, enter ? "OnTriggerEnter" : "OnTriggerStay"); }
 				else if (enter) { Send(p.Item1, p.Item2, "OnCollisionEnter"); }
 			}
+			// a collider deactivated inside a trigger leaves it without OnTriggerExit, as in Unity
 			foreach (var p in touching.Where(p => !now.Contains(p)).ToArray())
-				if (p.Item1 && p.Item2 && (p.Item1.isTrigger || p.Item2.isTrigger)) Send(p.Item1, p.Item2, "OnTriggerExit");
+				if (p.Item1 && p.Item2 && (p.Item1.isTrigger || p.Item2.isTrigger) && p.Item1.gameObject.activeInHierarchy && p.Item2.gameObject.activeInHierarchy) Send(p.Item1, p.Item2, "OnTriggerExit");
 			touching.Clear();
 			touching.UnionWith(now);
 		}

@@ -72,6 +72,7 @@ public class Result : MonoBehaviour {
 			{
 				Potal.ResultInit = false;
 				bChkExpAdd = true;
+				RndValue = 0;
 			}
 
 			GUI.DrawTexture(new Rect((Screen.width/2)-399.77f,(Screen.height/2)-208.68f,293,400), BgResultLeft);

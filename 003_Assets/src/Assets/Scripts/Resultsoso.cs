@@ -76,6 +76,7 @@ public class Resultsoso : MonoBehaviour {
 			{
 				Potal.ResultInit = false;
 				bChkExpAdd = true;
+				RndValue = 0;
 			}
 			
 			GUI.DrawTexture(new Rect((Screen.width/2)-399.77f,(Screen.height/2)-208.68f,293,400), BgResultLeft);
@@ -115,19 +116,19 @@ public class Resultsoso : MonoBehaviour {
 			int DropPerValue = 0;
 
 			
-			if(Potal.SelectStageIndex == 5)
+			if(Potal.SelectStageIndex == 1)
 			{
 				TotalRate = (FourDengeonClearTime[Potal.SelectLevel]/Potal.UserClearTime) * 100.0f;
 			}
-			else if(Potal.SelectStageIndex == 6)
+			else if(Potal.SelectStageIndex == 2)
 			{
 				TotalRate = (FiveDengeonClearTime[Potal.SelectLevel]/Potal.UserClearTime) * 100.0f;
 			}
-			else if(Potal.SelectStageIndex == 7)
+			else if(Potal.SelectStageIndex == 3)
 			{
 				TotalRate = (SixDengeonClearTime[Potal.SelectLevel]/Potal.UserClearTime) * 100.0f;
 			}
-			else if(Potal.SelectStageIndex == 8)
+			else if(Potal.SelectStageIndex == 4)
 			{
 				TotalRate = (SevenDengeonClearTime[Potal.SelectLevel]/Potal.UserClearTime) * 100.0f;
 			}

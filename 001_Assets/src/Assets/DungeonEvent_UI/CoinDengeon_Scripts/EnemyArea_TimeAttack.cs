@@ -815,17 +815,17 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 							Debug.Log(RuntimeServices.op_Addition("RewardItem", rewardItem));
 							Debug.Log(RuntimeServices.op_Addition("InvenCount", num));
 							playinven.ItemSlotIndex[num] = rewardItem;
-							playinven.PlayerWeaponItemInfo[num].BulletCount = playinven.WeaponItemInfo[rewardItem].BulletCount;
-							playinven.PlayerWeaponItemInfo[num].BulletDist = playinven.WeaponItemInfo[rewardItem].BulletDist;
-							playinven.PlayerWeaponItemInfo[num].BulletLifeTime = playinven.WeaponItemInfo[rewardItem].BulletLifeTime;
-							playinven.PlayerWeaponItemInfo[num].BulletSpeed = playinven.WeaponItemInfo[rewardItem].BulletSpeed;
-							playinven.PlayerWeaponItemInfo[num].CombinLev = playinven.WeaponItemInfo[rewardItem].CombinLev;
-							playinven.PlayerWeaponItemInfo[num].Damage = playinven.WeaponItemInfo[rewardItem].Damage;
-							playinven.PlayerWeaponItemInfo[num].IconIndex = playinven.WeaponItemInfo[rewardItem].IconIndex;
-							playinven.PlayerWeaponItemInfo[num].Level = playinven.WeaponItemInfo[rewardItem].Level;
-							playinven.PlayerWeaponItemInfo[num].Money = playinven.WeaponItemInfo[rewardItem].Money;
-							playinven.PlayerWeaponItemInfo[num].ReLoad = playinven.WeaponItemInfo[rewardItem].ReLoad;
-							playinven.PlayerWeaponItemInfo[num].Name = playinven.WeaponItemInfo[rewardItem].Name;
+							playinven.PlayerWeaponItemInfo[num].BulletCount = playinven.WeaponItemInfo[rewardItem - 1].BulletCount;
+							playinven.PlayerWeaponItemInfo[num].BulletDist = playinven.WeaponItemInfo[rewardItem - 1].BulletDist;
+							playinven.PlayerWeaponItemInfo[num].BulletLifeTime = playinven.WeaponItemInfo[rewardItem - 1].BulletLifeTime;
+							playinven.PlayerWeaponItemInfo[num].BulletSpeed = playinven.WeaponItemInfo[rewardItem - 1].BulletSpeed;
+							playinven.PlayerWeaponItemInfo[num].CombinLev = playinven.WeaponItemInfo[rewardItem - 1].CombinLev;
+							playinven.PlayerWeaponItemInfo[num].Damage = playinven.WeaponItemInfo[rewardItem - 1].Damage;
+							playinven.PlayerWeaponItemInfo[num].IconIndex = playinven.WeaponItemInfo[rewardItem - 1].IconIndex;
+							playinven.PlayerWeaponItemInfo[num].Level = playinven.WeaponItemInfo[rewardItem - 1].Level;
+							playinven.PlayerWeaponItemInfo[num].Money = playinven.WeaponItemInfo[rewardItem - 1].Money;
+							playinven.PlayerWeaponItemInfo[num].ReLoad = playinven.WeaponItemInfo[rewardItem - 1].ReLoad;
+							playinven.PlayerWeaponItemInfo[num].Name = playinven.WeaponItemInfo[rewardItem - 1].Name;
 							break;
 						}
 						num++;
