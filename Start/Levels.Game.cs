@@ -212,7 +212,6 @@ public static partial class Levels
 		Make("XmlQuest").AddComponent<XmlFileReadWirte>().MobinfoFaceTex = new Texture[2];
 		Make("XmlItem").AddComponent<XmlItemReadWirte>();
 		Make("StartGuide").AddComponent<StartGUIDE>();
-		Make("CoinDengeon_Area").AddComponent<EnemyArea_TimeAttack>();
 		Make("Potal_Morina").AddComponent<PotalBox>();
 		WebConnect rank = Make("RankBoard").AddComponent<WebConnect>();
 		// the ranking server: the setting GAME_RANK_URL, on this machine by default (never the address the code names)

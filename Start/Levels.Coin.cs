@@ -1,0 +1,123 @@
+// MainGame's parts for the dungeons: the coin dungeon's area (EnemyArea_TimeAttack, its three steps of monsters
+// and the crystal), the old boss room (EnemyAreaBoss), the result windows of both gates, and the player's Health
+// wired where more than one Health stands in the level (the monsters') so Placeholders cannot choose.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Levels
+{
+	static readonly Vector3 coinStart = new Vector3(-72.09f, 1.23f, -125.56f);
+
+	static partial void CoinParts(GameObject player, GameObject cam)
+	{
+		Health health = player.GetComponentInChildren<Health>();
+		InventoryWin invens = GameObject.Find("Inventory").GetComponent<InventoryWin>();
+		invens.ItemSlotIndex = new int[18];
+		GameObject bossCam = Make("CameraTYPE_Boss");
+		bossCam.AddComponent<Camera>().enabled = false;
+		GameObject effect = Prefab("SpwanEffect");
+		GameObject[] drops = { Prefab("DropItem", typeof(DropItem), typeof(SphereCollider)), Prefab("DropItemHp", typeof(DropItem), typeof(SphereCollider)), Prefab("DamageEffect") };
+
+		// the coin dungeon: a trigger around the place the ticket sends the player; the monsters of each step stand
+		// in a row ahead of it, children of the area that hides them
+		GameObject area = Make("CoinDengeon_Area");
+		area.transform.position = coinStart;
+		BoxCollider box = area.AddComponent<BoxCollider>();
+		box.isTrigger = true;
+		box.center = new Vector3(0, 0, 15);
+		box.size = new Vector3(40, 10, 60);
+		EnemyArea_TimeAttack coin = area.AddComponent<EnemyArea_TimeAttack>();
+		coin.fDisTime = 2;
+		Func<string, int, System.Collections.Generic.List<GameObject>> step = (name, n) => new System.Collections.Generic.List<GameObject>(Fill(n, i => Mob(name + i, "Helium", 2, coinStart + new Vector3(0, 0, 5 + i), area, drops, coin)));
+		coin.affected = step("CoinMob1_", 15);
+		coin.affected2 = step("CoinMob2_", 26);
+		coin.affected3 = step("CoinMob3_", 24);
+		coin.CoinMobHelLev = Fill(2, i => new CoinDengeonHelLevData { Level = i + 2, Health = 2 * (i + 1), MovSpeed = i + 1, TurnSpeed = 10 * (i + 1), Scale = 1.2f + 0.2f * i });
+		GameObject crystal = Make("CrystalCoin");
+		crystal.transform.position = coinStart + new Vector3(3, 0, -3);
+		crystal.AddComponent<SphereCollider>().isTrigger = true;
+		coin.CoinCrystal = crystal.AddComponent<CrystalCoin>();
+		coin.CoinCrystalObjHealth = crystal.AddComponent<HealthCrystalCoin>();
+		coin.CoinCrystalObjHealth.CoinDengeon = coin;
+		coin.CoinCrystalObjHealth.invens = invens;
+		coin.OrgCamera = cam;
+		coin.CameraTYPE_Boss = bossCam;
+		coin.player = player;
+		coin.PlayerHealth = health;
+		coin.invens = invens;
+		coin.SpwanEffect = effect;
+		coin.TexNumber = new Texture[10];
+		coin.TexMobNameBackGround = new Texture[3];
+		coin.StartCountTex = new Texture[4];
+
+		// the old boss room: the mesh boss breaks as it is hurt, then sends the player to town
+		GameObject bossRoom = Make("EnemyAreaBoss");
+		bossRoom.transform.position = new Vector3(-150, 0, 150);
+		BoxCollider room = bossRoom.AddComponent<BoxCollider>();
+		room.isTrigger = true;
+		room.size = new Vector3(30, 10, 30);
+		EnemyAreaBoss boss = bossRoom.AddComponent<EnemyAreaBoss>();
+		GameObject bossMesh = Mob("BossMesh", "Boss", 100, bossRoom.transform.position + new Vector3(0, 0, 8), bossRoom, drops, null);
+		BossMeshAni ani = bossRoom.AddComponent<BossMeshAni>();
+		boss.BossMesh = ani;
+		ani.Anm = Make("BossMeshAni", "Untagged", bossMesh).AddComponent<Animation>();
+		ani.HealthObj = bossMesh.GetComponent<Health>();
+		ani.CameraTYPE_Boss = bossCam;
+		ani.OrgCamera = cam;
+		ani.MeshObj = bossMesh.GetComponent<Health>().MeshObj;
+		ani.MeshObj2 = Make("Mesh2", "Untagged", bossMesh);
+		ani.MeshObj2.AddComponent<MeshRenderer>();
+		ani.player = player;
+		ani.PlayerHealth = health;
+		ani.ActiveRadiusMobList = Objects("RadiusMob", 7, bossRoom);
+
+		// the result windows of Morina's and Moel's gates
+		Result result = Make("Result").AddComponent<Result>();
+		result.playerHealth = health;
+		result.NumberIcon = new Texture[10];
+		result.NumberLevIcon = new Texture[10];
+		result.RankIcon = new Texture[7];
+		result.StageLevel = new[] { 1, 1, 3, 5, 7 };
+		result.RankRateList = new[] { 10, 30, 50, 50 };
+		result.OneDengeonClearTime = new float[] { 60, 60, 90, 120, 150 };
+		result.TwoDengeonClearTime = result.OneDengeonClearTime;
+		result.ThreeDengeonClearTime = result.OneDengeonClearTime;
+		result.StageOne = new float[] { 10, 20, 30, 40, 50 };
+		result.StageTwo = result.StageOne;
+		result.StageThree = result.StageOne;
+
+		// the player's Health where the scene held it: with the monsters, the level has more than one
+		foreach (GameObject g in Engine.Objects)
+			if (g.GetComponent<Health>() == null && g.GetComponent<DestroyObject>() == null)
+				foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
+					foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+						if (f.FieldType == typeof(Health) && f.GetValue(b) == null) f.SetValue(b, health);
+	}
+
+	/// <summary>A monster as the dungeons hold it: Health with its name and HP, a body, a mesh and animations, and a DestroyObject that its death signals.</summary>
+	static GameObject Mob(string name, string kind, float hp, Vector3 at, GameObject parent, GameObject[] drops, EnemyArea_TimeAttack coin)
+	{
+		GameObject m = Make(name, "Untagged", parent);
+		m.transform.position = at;
+		m.AddComponent<Rigidbody>().useGravity = false;
+		m.AddComponent<BoxCollider>();
+		m.AddComponent<Animation>();
+		if (coin != null) m.AddComponent<MechMovementMotor>();
+		Health h = m.AddComponent<Health>();
+		h.Name = kind;
+		h.health = h.maxHealth = hp;
+		h.Anm = m.animation;
+		h.CoinDengeon = coin;
+		h.DropItemPrefab = h.DropItemMoneyPrefab = drops[0];
+		h.DropItemHpPrefab = drops[1];
+		h.damagePrefab = drops[2];
+		h.MeshObj = Make("Mesh", "Untagged", m);
+		h.MeshObj.AddComponent<MeshRenderer>();
+		if (kind == "Boss") return m;	// the mesh boss stays, BossMeshAni mends it
+		GameObject die = Make("DestroyObject", "Untagged", m);
+		die.AddComponent<DestroyObject>().objectToDestroy = m;
+		h.dieSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = die, action = "OnSignal" } } };
+		return m;
+	}
+}
