@@ -87,12 +87,40 @@ public static partial class Levels
 		result.StageTwo = result.StageOne;
 		result.StageThree = result.StageOne;
 
+		// the gates' rooms: a portal to the next room (and a dead end) ahead of each start, the boss further on
+		foreach (PotalBox p in UnityEngine.Object.FindObjectsOfType(typeof(PotalBox)))
+		{
+			Gate(p, p.StartPos, Portal<Dengeon_6_next>("Dengeon_6_next", p), Portal<Dengeon_6_End>("Dengeon_6_End", p));
+			p.PotalPos = Array.ConvertAll(p.StartPos, s => s + new Vector3(0, 0, 6));
+		}
+		foreach (PotalBoxsoso p in UnityEngine.Object.FindObjectsOfType(typeof(PotalBoxsoso)))
+			Gate(p, p.StartPos, Portal<Dengeon_6_nextsoso>("Dengeon_6_nextsoso", p), Portal<Dengeon_6_Endsoso>("Dengeon_6_Endsoso", p));
+
 		// the player's Health where the scene held it: with the monsters, the level has more than one
 		foreach (GameObject g in Engine.Objects)
 			if (g.GetComponent<Health>() == null && g.GetComponent<DestroyObject>() == null)
 				foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
 					foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 						if (f.FieldType == typeof(Health) && f.GetValue(b) == null) f.SetValue(b, health);
+	}
+
+	/// <summary>A gate's points beside its rooms' starts: the boss's (Moel's portal's too), the side portals' of rooms 3 and 4.</summary>
+	static void Gate(MonoBehaviour gate, Vector3[] start, GameObject next, GameObject end)
+	{
+		Func<int, Vector3> at = i => start.Length == 0 ? Vector3.zero : start[Math.Min(i, start.Length - 1)];
+		Set(gate, "BossPos", Array.ConvertAll(start, s => s + new Vector3(0, 0, 12)));
+		Set(gate, "PotalPosType", new[] { at(4) + new Vector3(-6, 0, 6), at(3) + new Vector3(-6, 0, 6), at(3) + new Vector3(6, 0, 6) });
+		Set(gate, "PotalObjArray", new[] { next, null, end });
+	}
+
+	/// <summary>A portal prefab: a trigger with its script, which holds the gate.</summary>
+	static GameObject Portal<T>(string name, MonoBehaviour gate) where T : MonoBehaviour
+	{
+		GameObject g = new GameObject(name, typeof(BoxCollider), typeof(T));
+		g.GetComponent<BoxCollider>().isTrigger = true;
+		Set(g.GetComponent<T>(), "MainPotal", gate);
+		Placeholders(g);
+		return Engine.MakePrefab(g);
 	}
 
 	/// <summary>A monster as the dungeons hold it: Health with its name and HP, a body, a mesh and animations, and a DestroyObject that its death signals.</summary>
