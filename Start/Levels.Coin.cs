@@ -90,6 +90,7 @@ public static partial class Levels
 		// the gates' rooms: a portal to the next room (and a dead end) ahead of each start, the boss further on
 		foreach (PotalBox p in UnityEngine.Object.FindObjectsOfType(typeof(PotalBox)))
 		{
+			p.StartPos = p.StartPos ?? new Vector3[0];	// (until the travel's gate lands)
 			Gate(p, p.StartPos, Portal<Dengeon_6_next>("Dengeon_6_next", p), Portal<Dengeon_6_End>("Dengeon_6_End", p));
 			p.PotalPos = Array.ConvertAll(p.StartPos, s => s + new Vector3(0, 0, 6));
 		}
