@@ -105,6 +105,22 @@ public static partial class Levels
 						if (f.FieldType == typeof(Health) && f.GetValue(b) == null) f.SetValue(b, health);
 	}
 
+	/// <summary>A dungeon's rooms: at each start of its gate a trigger with EnemyArea_Dengeon_Attack and a monster of each family, beside the start.</summary>
+	static void Rooms(GameObject root, Vector3[] starts, params Func<Vector3, GameObject, GameObject>[] families)
+	{
+		for (int k = 0; k < starts.Length; k++)
+		{
+			GameObject room = Make("Room" + k, "Untagged", root);
+			room.transform.position = starts[k];
+			BoxCollider box = room.AddComponent<BoxCollider>();
+			box.isTrigger = true;
+			box.size = new Vector3(16, 10, 16);
+			EnemyArea_Dengeon_Attack area = room.AddComponent<EnemyArea_Dengeon_Attack>();
+			area.fDisTime = 2;
+			for (int i = 0; i < families.Length; i++) area.affected.Add(families[i](starts[k] + new Vector3(4 * i - 6, 0, -5), room));
+		}
+	}
+
 	/// <summary>A gate's points beside its rooms' starts: the boss's (Moel's portal's too), the side portals' of rooms 3 and 4.</summary>
 	static void Gate(MonoBehaviour gate, Vector3[] start, GameObject next, GameObject end)
 	{
