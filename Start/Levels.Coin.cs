@@ -119,6 +119,15 @@ public static partial class Levels
 			area.fDisTime = 2;
 			for (int i = 0; i < families.Length; i++) area.affected.Add(families[i](starts[k] + new Vector3(4 * i - 6, 0, -5), room));
 		}
+		// the old warps, in a row beside the first room
+		Type[] warps = { typeof(Dengeon_1), typeof(Dengeon_2), typeof(Dengeon_3), typeof(Dengeon_4), typeof(Dengeon_5), typeof(Dengeon_6), typeof(Dengeon_7) };
+		for (int i = 0; i < warps.Length; i++)
+		{
+			GameObject w = Make(warps[i].Name, "Untagged", root);
+			w.transform.position = starts[0] + new Vector3(-20, 0, 4 * i);
+			w.AddComponent<BoxCollider>().isTrigger = true;
+			w.AddComponent(warps[i]);
+		}
 	}
 
 	/// <summary>A gate's points beside its rooms' starts: the boss's (Moel's portal's too), the side portals' of rooms 3 and 4.</summary>
