@@ -180,9 +180,13 @@ public static partial class Levels
 		invens.EqUseItemSize = new int[2];
 		invens.SaveSkillEqIndexArray = new int[3];
 		invens.SaveSkillEqPosArray = new Vector2[3];
+		invens.SkillEqCountMax = 3;	// the three skill buttons
 		invens.CombinItemSlotIndx = new int[3];
 		invens.CombinItemSlotCombinLv = new int[3];
-		invens.CombinSelectInvenIndx = new int[3];
+		invens.CombinSelectInvenIndx = new[] { -1, -1, -1 };	// none chosen (-1, as the menu resets them); 0 would hold inventory slot 0 in the combine
+		// success % of a gun's combine to levels 1-3 (the CombinWpn tables' entries above 0), and of the shards' (Type 7) and crystals' (Type 6)
+		invens.CombinSccRate = new float[] { 80, 60, 40 };
+		invens.CrystalCombinSccRate = new float[] { 70, 50 };
 		invens.NumberIcon = new Texture[10];
 		invens.NumberLevIcon = new Texture[10];
 		invens.EtcNumberIcon = new Texture[3];
@@ -287,7 +291,7 @@ public static partial class Levels
 		float[] usd = { 0.99f, 4.99f, 9.99f, 29.99f, 49.99f, 1.99f, 4.99f };
 		inven.CashMoneyIteminfoData = Fill(12, i => new CashMoneyinfoData { ID = i + 1, Type = i < 5 ? 1 : i < 10 ? 2 : 3, Nums = i < 5 ? "cp_" + cp[i] : i < 10 ? "gold_" + gold[i] : i < 11 ? "removead" : "removead_pack", Cp = cp[i], Gold = gold[i], CashBuyMoney = usd[i < 10 ? i % 5 : i - 5] });
 		inven.Crystalinfo = Fill(7, i => new CrystalinfoData { HealthUp = i == 0 || i > 3 ? 20 : 0, ManaUp = i == 1 || i > 3 ? 10 : 0, DropItemRateUp = i == 2 || i > 3 ? 5 : 0, CombinRateUp = i == 3 || i > 3 ? 5 : 0, RareDropRateUp = i > 3 ? 10 : 0 });
-		inven.SkillTreeList = Fill(11, i => new SkillTreeinfoData { ID = i + 1, MaxLv = 3, Icon = i + 1, BtnIcon = i + 1, UseMana = 10, Damage = 20, CoolTime = 5, ObjPrpId = i + 1, ObjPrpCount = 1, UseSkillPoint = 1, ObjScale = 1 });
+		inven.SkillTreeList = Fill(11, i => new SkillTreeinfoData { ID = i + 1, Name = "Skill " + (i + 1), MaxLv = 3, Icon = i + 1, BtnIcon = i + 1, UseMana = 10, Damage = 20, CoolTime = 5, ObjPrpId = i + 1, ObjPrpCount = 1, UseSkillPoint = 1, ObjScale = 1 });
 		inven.SkillUpData = Fill(11, i => new SkillUpinfoData
 		{
 			UseMana = new float[] { 2, 4, 6 }, Damage = new float[] { 10, 20, 30 }, CoolTime = new float[] { 0.5f, 1, 1.5f },
