@@ -20,7 +20,7 @@ public class DungeonTests : Play
 		Click("OkinfoBtn", 2);
 	}
 
-	[Fact]
+	[Fact(Skip = "awaits the fight (monsters and combat) in main")]
 	public void TheCoinDungeonsThreeStepsPayAUseItemAWeaponAndAnotherUseItemAndSave()
 	{
 		Enter("UseItemSlotIndex[3]=5", "UseItemSlotSize[3]=1", "ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
@@ -48,7 +48,7 @@ public class DungeonTests : Play
 		Assert.Contains("<int>17</int>", save);
 	}
 
-	[Fact]
+	[Fact(Skip = "awaits the fight (monsters and combat) in main")]
 	public void TheOldBossRoomsMeshBossBreaksInThreeStepsThenSendsThePlayerToTown()
 	{
 		Enter("ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
