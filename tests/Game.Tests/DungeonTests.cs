@@ -20,6 +20,92 @@ public class DungeonTests : Play
 		Click("OkinfoBtn", 2);
 	}
 
+	/// <summary>A gate's window: the level (1 Easy to 4 Hard), a map, Go.</summary>
+	void Gate(string gate, string map, int level = 1)
+	{
+		Do("move Player " + gate, "frames 2");
+		for (int i = 1; i < level; i++) Click("LevelSelectRight 0");
+		Click(map);
+		Click("StageSelectGo", 3);
+	}
+
+	[Fact(Skip = "awaits the gates and the monsters in main")]
+	public void ARoomWakesItsMonstersOnePerFDisTimeWithTheLevelsHpAndHidesThemWhenLeft()
+	{
+		Enter();
+		Gate("Potal_Morina", "MapOneSelectButtonStyleEn", 4);
+		PotalBox gate = Get<PotalBox>("Potal_Morina");
+		Assert.Equal(gate.StartPos[0], PlayerAt);
+		var room = Obj("Room0").GetComponent<EnemyArea_Dengeon_Attack>();
+		Assert.DoesNotContain(Obj("Room1").GetComponent<EnemyArea_Dengeon_Attack>().affected, m => m.activeSelf);
+		Do("frames 20");
+		Assert.Equal(new[] { true, false, false, false }, room.affected.Select(m => m.activeSelf));
+		Health helium = room.affected[0].GetComponent<Health>();
+		Assert.Equal(2 + Get<infomation_pc>("PlayerMain").OneDengeonLvRateList[3].AddHelHpMax, helium.maxHealth);
+		Do("frames 100");
+		Assert.Equal(2, room.affected.Count(m => m.activeSelf));
+		Do("move Player 0 -50 0", "frames 10", "move Dengeon_Morina/Room0/Ore 0 -80 0");
+		Assert.DoesNotContain(room.affected, m => m.activeSelf);
+		Do("move Player Room0", "frames 2");
+		Assert.Equal(room.affected[1].GetComponent<Health>().InitPos, room.affected[1].transform.position);
+	}
+
+	[Fact(Skip = "awaits the gates and the monsters in main")]
+	public void OnHardThePortalLeadsToTheNextRoomADeadEndTalksAndTheOldWarpsMove()
+	{
+		Enter();
+		Gate("Potal_Morina", "MapOneSelectButtonStyleEn", 4);
+		PotalBox gate = Get<PotalBox>("Potal_Morina");
+		Do("move Player Dengeon_6_next(Clone)", "frames 2");
+		Assert.Equal(1, gate.CurStageCount);
+		Assert.Equal(gate.StartPos[2], PlayerAt);
+		Gate("Potal_Morina", "MapThreeSelectButtonStyleEn");
+		Do("move Player Dengeon_6_End(Clone)", "frames 2");
+		Assert.True(Drawn("This portal is not open yet."));
+		Do("move Player Dengeon_1", "frames 2");
+		Assert.Equal(new Vector3(-3.78f, 6.50f, 35.72f), PlayerAt);
+		Do("move Player Dengeon_7", "frames 2");
+		Assert.Equal(gate.StartPos[gate.StageArray[gate.SelectStageID][1]], PlayerAt);
+	}
+
+	/// <summary>A stage of one room, its boss ahead: fire until the result shows.</summary>
+	void Clear(string gate, string map)
+	{
+		Gate(gate, map);
+		Do("touch 728 78", "frames 1");
+		Until(() => Drawn("BgResultLeft"), 4000);
+		Do("touch 728 78 Ended", "frames 1");
+	}
+
+	[Fact(Skip = "awaits the gates and the fight in main")]
+	public void KillingTheBossShowsTheResultWhichPaysEachClearAndOkGoesHome()
+	{
+		Enter("ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
+		for (int clear = 0; clear < 2; clear++)
+		{
+			int money = Inven.GameMoney;
+			float exp = Health.MyExp;
+			Clear("Potal_Morina", "MapOneSelectButtonStyleEn");
+			Assert.True(Inven.GameMoney > money && Health.MyExp > exp);
+			Click("OkTownGoBtn", 2);
+			Assert.Equal(new Vector3(39.25f, 4.15f, -19.47f), PlayerAt);
+			Assert.Null(GameObject.FindWithTag("Morina_Dengeon_Data"));
+		}
+		Touch("400 300");
+		Assert.Contains("<GameMoney>" + Inven.GameMoney + "<", File.ReadAllText(Path.Combine(DataDir, "WriteLines1.xml")));
+	}
+
+	[Fact(Skip = "awaits the gates and the fight in main")]
+	public void MoelsBossGivesItsResultAFastClearTheTopRankAndOkGoesBackToMoel()
+	{
+		Enter("CurStartTownPos=2", "ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
+		Clear("Potal_Moel", "MapTwoSelectButtonStyleEn");
+		Assert.True(Drawn("RankIcon[6]"));
+		Click("OkTownGoBtn", 2);
+		Assert.Equal(new Vector3(157.68f, 0.5f, 2.5f), PlayerAt);
+		Assert.Null(GameObject.FindWithTag("Moel_Dengeon_Data"));
+	}
+
 	[Fact(Skip = "awaits the fight (monsters and combat) in main")]
 	public void TheCoinDungeonsThreeStepsPayAUseItemAWeaponAndAnotherUseItemAndSave()
 	{
