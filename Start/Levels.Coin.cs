@@ -86,16 +86,22 @@ public static partial class Levels
 		result.StageOne = new float[] { 10, 20, 30, 40, 50 };
 		result.StageTwo = result.StageOne;
 		result.StageThree = result.StageOne;
+		Resultsoso soso = Make("Resultsoso").AddComponent<Resultsoso>();
+		soso.playerHealth = health;
+		soso.NumberIcon = new Texture[10];
+		soso.NumberLevIcon = new Texture[10];
+		soso.RankIcon = new Texture[7];
+		soso.StageLevel = result.StageLevel;
+		soso.RankRateList = result.RankRateList;
+		soso.FourDengeonClearTime = soso.FiveDengeonClearTime = soso.SixDengeonClearTime = soso.SevenDengeonClearTime = result.OneDengeonClearTime;
+		soso.StageFour = soso.StageFive = soso.StageSix = soso.StageSeven = result.StageOne;
 
 		// the gates' rooms: a portal to the next room (and a dead end) ahead of each start, the boss further on
-		foreach (PotalBox p in UnityEngine.Object.FindObjectsOfType(typeof(PotalBox)))
-		{
-			p.StartPos = p.StartPos ?? new Vector3[0];	// (until the travel's gate lands)
-			Gate(p, p.StartPos, Portal<Dengeon_6_next>("Dengeon_6_next", p), Portal<Dengeon_6_End>("Dengeon_6_End", p));
-			p.PotalPos = Array.ConvertAll(p.StartPos, s => s + new Vector3(0, 0, 6));
-		}
-		foreach (PotalBoxsoso p in UnityEngine.Object.FindObjectsOfType(typeof(PotalBoxsoso)))
-			Gate(p, p.StartPos, Portal<Dengeon_6_nextsoso>("Dengeon_6_nextsoso", p), Portal<Dengeon_6_Endsoso>("Dengeon_6_Endsoso", p));
+		PotalBox morina = GameObject.Find("Potal_Morina").GetComponent<PotalBox>();
+		Gate(morina, morina.StartPos, Portal<Dengeon_6_next>("Dengeon_6_next", morina), Portal<Dengeon_6_End>("Dengeon_6_End", morina));
+		morina.PotalPos = Array.ConvertAll(morina.StartPos, s => s + new Vector3(0, 0, 6));
+		PotalBoxsoso moel = GameObject.Find("Potal_Moel").GetComponent<PotalBoxsoso>();
+		Gate(moel, moel.StartPos, Portal<Dengeon_6_nextsoso>("Dengeon_6_nextsoso", moel), Portal<Dengeon_6_Endsoso>("Dengeon_6_Endsoso", moel));
 
 		// the player's Health where the scene held it: with the monsters, the level has more than one
 		foreach (GameObject g in Engine.Objects)
