@@ -33,7 +33,7 @@ public class DungeonTests : Play
 	public void ARoomWakesItsMonstersOnePerFDisTimeWithTheLevelsHpAndHidesThemWhenLeft()
 	{
 		Enter();
-		Gate("Potal_Morina", "MapOneSelectButtonStyleEn", 4);
+		Gate("Potal_Morina", "MapOneSelectButtonStyle", 4);
 		PotalBox gate = Get<PotalBox>("Potal_Morina");
 		Assert.Equal(gate.StartPos[0], PlayerAt);
 		var room = Obj("Room0").GetComponent<EnemyArea_Dengeon_Attack>();
@@ -54,12 +54,12 @@ public class DungeonTests : Play
 	public void OnHardThePortalLeadsToTheNextRoomADeadEndTalksAndTheOldWarpsMove()
 	{
 		Enter();
-		Gate("Potal_Morina", "MapOneSelectButtonStyleEn", 4);
+		Gate("Potal_Morina", "MapOneSelectButtonStyle", 4);
 		PotalBox gate = Get<PotalBox>("Potal_Morina");
 		Do("move Player Dengeon_6_next(Clone)", "frames 2");
 		Assert.Equal(1, gate.CurStageCount);
 		Assert.Equal(gate.StartPos[2], PlayerAt);
-		Gate("Potal_Morina", "MapThreeSelectButtonStyleEn");
+		Gate("Potal_Morina", "MapThreeSelectButtonStyle");
 		Do("move Player Dengeon_6_End(Clone)", "frames 2");
 		Assert.True(Drawn("This portal is not open yet."));
 		Do("move Player Dengeon_1", "frames 2");
@@ -85,7 +85,7 @@ public class DungeonTests : Play
 		{
 			int money = Inven.GameMoney;
 			float exp = Health.MyExp;
-			Clear("Potal_Morina", "MapOneSelectButtonStyleEn");
+			Clear("Potal_Morina", "MapOneSelectButtonStyle");
 			Assert.True(Inven.GameMoney > money && Health.MyExp > exp);
 			Click("OkTownGoBtn", 2);
 			Assert.Equal(new Vector3(39.25f, 4.15f, -19.47f), PlayerAt);
@@ -99,7 +99,7 @@ public class DungeonTests : Play
 	public void MoelsBossGivesItsResultAFastClearTheTopRankAndOkGoesBackToMoel()
 	{
 		Enter("CurStartTownPos=2", "ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
-		Clear("Potal_Moel", "MapTwoSelectButtonStyleEn");
+		Clear("Potal_Moel", "MapTwoSelectButtonStyle");
 		Assert.True(Drawn("RankIcon[6]"));
 		Click("OkTownGoBtn", 2);
 		Assert.Equal(new Vector3(157.68f, 0.5f, 2.5f), PlayerAt);
@@ -146,5 +146,19 @@ public class DungeonTests : Play
 		Click("TownGoBtn");
 		Assert.Equal(new Vector3(39.25f, 4.15f, -19.47f), PlayerAt);
 		Assert.Equal(100, Obj("BossMesh").GetComponent<Health>().health);
+	}
+
+	[Fact]
+	public void GivingUpTheCoinDungeonGoesBackToMorinaAndRemovesIt()
+	{
+		Enter("UseItemSlotIndex[3]=5", "UseItemSlotSize[3]=1");
+		EnterCoin();
+		Do("frames 110");
+		Assert.True(Active("CoinMob1_0"));
+		Click("BtnGiveup");
+		Click("BtnOk", 2);
+		Assert.Equal(new Vector3(48.42f, 1.23f, -23.13f), PlayerAt);
+		Assert.Null(GameObject.FindWithTag("CoinDengeon"));
+		Assert.False(Active("CoinMob1_0"));
 	}
 }
