@@ -2,6 +2,7 @@
 // and the crystal), the old boss room (EnemyAreaBoss), the result windows of both gates, and the player's Health
 // wired where more than one Health stands in the level (the monsters') so Placeholders cannot choose.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -29,7 +30,7 @@ public static partial class Levels
 		box.size = new Vector3(40, 10, 60);
 		EnemyArea_TimeAttack coin = area.AddComponent<EnemyArea_TimeAttack>();
 		coin.fDisTime = 2;
-		Func<string, int, System.Collections.Generic.List<GameObject>> step = (name, n) => new System.Collections.Generic.List<GameObject>(Fill(n, i => Mob(name + i, "Helium", 2, coinStart + new Vector3(0, 0, 5 + i), area, drops, coin)));
+		Func<string, int, List<GameObject>> step = (name, n) => new List<GameObject>(Fill(n, i => Mob(name + i, "Helium", 2, coinStart + new Vector3(0, 0, 5 + i), area, drops, coin)));
 		coin.affected = step("CoinMob1_", 15);
 		coin.affected2 = step("CoinMob2_", 26);
 		coin.affected3 = step("CoinMob3_", 24);
@@ -139,7 +140,7 @@ public static partial class Levels
 	/// <summary>A gate's points beside its rooms' starts: the boss's (Moel's portal's too), the side portals' of rooms 3 and 4.</summary>
 	static void Gate(MonoBehaviour gate, Vector3[] start, GameObject next, GameObject end)
 	{
-		Func<int, Vector3> at = i => start.Length == 0 ? Vector3.zero : start[Math.Min(i, start.Length - 1)];
+		Func<int, Vector3> at = i => start[Math.Min(i, start.Length - 1)];
 		Set(gate, "BossPos", Array.ConvertAll(start, s => s + new Vector3(0, 0, 12)));
 		Set(gate, "PotalPosType", new[] { at(4) + new Vector3(-6, 0, 6), at(3) + new Vector3(-6, 0, 6), at(3) + new Vector3(6, 0, 6) });
 		Set(gate, "PotalObjArray", new[] { next, null, end });
