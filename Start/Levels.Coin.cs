@@ -18,7 +18,7 @@ public static partial class Levels
 		GameObject bossCam = Make("CameraTYPE_Boss");
 		bossCam.AddComponent<Camera>().enabled = false;
 		GameObject effect = Prefab("SpwanEffect");
-		GameObject[] drops = { Prefab("DropItem", typeof(DropItem), typeof(SphereCollider)), Prefab("DropItemHp", typeof(DropItem), typeof(SphereCollider)), Prefab("DamageEffect") };
+		GameObject[] drops = { Drop("DropItem"), Drop("DropItemHp"), Prefab("DamageEffect") };
 
 		// the coin dungeon: a trigger around the place the ticket sends the player; the monsters of each step stand
 		// in a row ahead of it, children of the area that hides them
@@ -112,9 +112,10 @@ public static partial class Levels
 						if (f.FieldType == typeof(Health) && f.GetValue(b) == null) f.SetValue(b, health);
 	}
 
-	/// <summary>A dungeon's rooms: at each start of its gate a trigger with EnemyArea_Dengeon_Attack and a monster of each family, beside the start.</summary>
-	static void Rooms(GameObject root, Vector3[] starts, params Func<Vector3, GameObject, GameObject>[] families)
+	/// <summary>A dungeon's rooms: at each start of its gate a trigger with EnemyArea_Dengeon_Attack and a monster of each of the first three families, behind the start.</summary>
+	static void Rooms(GameObject root, Func<Vector3, GameObject, GameObject>[] families)
 	{
+		Vector3[] starts = root.tag == "Morina_Dengeon_Data" ? GameObject.Find("Potal_Morina").GetComponent<PotalBox>().StartPos : GameObject.Find("Potal_Moel").GetComponent<PotalBoxsoso>().StartPos;
 		for (int k = 0; k < starts.Length; k++)
 		{
 			GameObject room = Make("Room" + k, "Untagged", root);
@@ -124,7 +125,7 @@ public static partial class Levels
 			box.size = new Vector3(16, 10, 16);
 			EnemyArea_Dengeon_Attack area = room.AddComponent<EnemyArea_Dengeon_Attack>();
 			area.fDisTime = 2;
-			for (int i = 0; i < families.Length; i++) area.affected.Add(families[i](starts[k] + new Vector3(4 * i - 6, 0, -5), room));
+			for (int i = 0; i < 3; i++) area.affected.Add(families[i](starts[k] + new Vector3(4 * i - 4, 0, -5), room));
 		}
 		// the old warps, in a row beside the first room
 		Type[] warps = { typeof(Dengeon_1), typeof(Dengeon_2), typeof(Dengeon_3), typeof(Dengeon_4), typeof(Dengeon_5), typeof(Dengeon_6), typeof(Dengeon_7) };

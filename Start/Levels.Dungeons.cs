@@ -19,6 +19,7 @@ public static partial class Levels
 		if (root == null) return;
 		Make("Spawner", "Spawner", root);
 		for (int i = 0; i < families.Length; i++) families[i](at + new Vector3(20 * i, 0, 0), root);
+		Rooms(root, families);
 		// a scene's reference can't reach MainGame's coin dungeon area: the monsters' CoinDengeon stays empty
 		Engine.Prepare = g =>
 		{

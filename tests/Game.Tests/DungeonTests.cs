@@ -29,7 +29,7 @@ public class DungeonTests : Play
 		Click("StageSelectGo", 3);
 	}
 
-	[Fact(Skip = "awaits the gates and the monsters in main")]
+	[Fact(Skip = "in progress")]
 	public void ARoomWakesItsMonstersOnePerFDisTimeWithTheLevelsHpAndHidesThemWhenLeft()
 	{
 		Enter();
@@ -39,7 +39,7 @@ public class DungeonTests : Play
 		var room = Obj("Room0").GetComponent<EnemyArea_Dengeon_Attack>();
 		Assert.DoesNotContain(Obj("Room1").GetComponent<EnemyArea_Dengeon_Attack>().affected, m => m.activeSelf);
 		Do("frames 20");
-		Assert.Equal(new[] { true, false, false, false }, room.affected.Select(m => m.activeSelf));
+		Assert.Equal(new[] { true, false, false }, room.affected.Select(m => m.activeSelf));
 		Health helium = room.affected[0].GetComponent<Health>();
 		Assert.Equal(2 + Get<infomation_pc>("PlayerMain").OneDengeonLvRateList[3].AddHelHpMax, helium.maxHealth);
 		Do("frames 100");
@@ -50,7 +50,7 @@ public class DungeonTests : Play
 		Assert.Equal(room.affected[1].GetComponent<Health>().InitPos, room.affected[1].transform.position);
 	}
 
-	[Fact(Skip = "awaits the gates and the monsters in main")]
+	[Fact(Skip = "in progress")]
 	public void OnHardThePortalLeadsToTheNextRoomADeadEndTalksAndTheOldWarpsMove()
 	{
 		Enter();
@@ -77,7 +77,7 @@ public class DungeonTests : Play
 		Do("touch 728 78 Ended", "frames 1");
 	}
 
-	[Fact(Skip = "awaits the gates and the fight in main")]
+	[Fact(Skip = "in progress")]
 	public void KillingTheBossShowsTheResultWhichPaysEachClearAndOkGoesHome()
 	{
 		Enter("ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
@@ -95,7 +95,7 @@ public class DungeonTests : Play
 		Assert.Contains("<GameMoney>" + Inven.GameMoney + "<", File.ReadAllText(Path.Combine(DataDir, "WriteLines1.xml")));
 	}
 
-	[Fact(Skip = "awaits the gates and the fight in main")]
+	[Fact(Skip = "in progress")]
 	public void MoelsBossGivesItsResultAFastClearTheTopRankAndOkGoesBackToMoel()
 	{
 		Enter("CurStartTownPos=2", "ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
@@ -106,14 +106,14 @@ public class DungeonTests : Play
 		Assert.Null(GameObject.FindWithTag("Moel_Dengeon_Data"));
 	}
 
-	[Fact(Skip = "awaits the fight (monsters and combat) in main")]
+	[Fact]
 	public void TheCoinDungeonsThreeStepsPayAUseItemAWeaponAndAnotherUseItemAndSave()
 	{
 		Enter("UseItemSlotIndex[3]=5", "UseItemSlotSize[3]=1", "ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
 		Assert.False(Active("CoinMob1_0"));
 		EnterCoin();
 		Assert.Equal(new Vector3(-72.09f, 1.23f, -125.56f), PlayerAt);
-		Do("frames 110");
+		Do("frames 20");
 		Assert.True(Active("CoinMob1_0") && !Active("CoinMob1_1"));
 		Do("touch 728 78", "frames 1");
 		Until(() => Drawn("MissionClear"));
@@ -134,7 +134,7 @@ public class DungeonTests : Play
 		Assert.Contains("<int>17</int>", save);
 	}
 
-	[Fact(Skip = "awaits the fight (monsters and combat) in main")]
+	[Fact(Skip = "in progress")]
 	public void TheOldBossRoomsMeshBossBreaksInThreeStepsThenSendsThePlayerToTown()
 	{
 		Enter("ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
