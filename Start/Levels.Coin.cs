@@ -63,6 +63,7 @@ public static partial class Levels
 		BossMeshAni ani = bossRoom.AddComponent<BossMeshAni>();
 		boss.BossMesh = ani;
 		ani.Anm = Make("BossMeshAni", "Untagged", bossMesh).AddComponent<Animation>();
+		foreach (string clip in new[] { "idle_100", "destroy_100", "idle_50", "destroy_50", "idle_0", "destroy_0" }) ani.Anm.AddClip(new AnimationClip { name = clip }, clip);
 		ani.HealthObj = bossMesh.GetComponent<Health>();
 		ani.CameraTYPE_Boss = bossCam;
 		ani.OrgCamera = cam;

@@ -134,7 +134,7 @@ public class DungeonTests : Play
 		Assert.Contains("<int>17</int>", save);
 	}
 
-	[Fact(Skip = "in progress")]
+	[Fact]
 	public void TheOldBossRoomsMeshBossBreaksInThreeStepsThenSendsThePlayerToTown()
 	{
 		Enter("ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
