@@ -123,7 +123,7 @@ public static partial class Levels
 			room.transform.position = starts[k];
 			BoxCollider box = room.AddComponent<BoxCollider>();
 			box.isTrigger = true;
-			box.size = new Vector3(16, 10, 16);
+			box.size = new Vector3(30, 10, 30);
 			EnemyArea_Dengeon_Attack area = room.AddComponent<EnemyArea_Dengeon_Attack>();
 			area.fDisTime = 2;
 			for (int i = 0; i < 3; i++) area.affected.Add(families[i](starts[k] + new Vector3(4 * i - 4, 0, -5), room));

@@ -29,7 +29,7 @@ public class DungeonTests : Play
 		Click("StageSelectGo", 3);
 	}
 
-	[Fact(Skip = "in progress")]
+	[Fact]
 	public void ARoomWakesItsMonstersOnePerFDisTimeWithTheLevelsHpAndHidesThemWhenLeft()
 	{
 		Enter();
