@@ -50,7 +50,7 @@ public class DungeonTests : Play
 		Assert.Equal(room.affected[1].GetComponent<Health>().InitPos, room.affected[1].transform.position);
 	}
 
-	[Fact(Skip = "in progress")]
+	[Fact]
 	public void OnHardThePortalLeadsToTheNextRoomADeadEndTalksAndTheOldWarpsMove()
 	{
 		Enter();
@@ -61,7 +61,7 @@ public class DungeonTests : Play
 		Assert.Equal(gate.StartPos[2], PlayerAt);
 		Gate("Potal_Morina", "MapThreeSelectButtonStyle");
 		Do("move Player Dengeon_6_End(Clone)", "frames 2");
-		Assert.True(Drawn("This portal is not open yet."));
+		Assert.True(Drawn(Get<XmlTalkReadWirte>("XmlTalk").GetInfo(31).Talk01));
 		Do("move Player Dengeon_1", "frames 2");
 		Assert.Equal(new Vector3(-3.78f, 6.50f, 35.72f), PlayerAt);
 		Do("move Player Dengeon_7", "frames 2");
