@@ -98,7 +98,7 @@ public static partial class Levels
 		soso.FourDengeonClearTime = soso.FiveDengeonClearTime = soso.SixDengeonClearTime = soso.SevenDengeonClearTime = result.OneDengeonClearTime;
 		soso.StageFour = soso.StageFive = soso.StageSix = soso.StageSeven = result.StageOne;
 
-		// the gates' rooms: a portal to the next room (and a dead end) ahead of each start, the boss further on
+		// the gates' rooms: a portal to the next room (and a dead end) ahead of each start, the boss nearer, in sight of the start
 		PotalBox morina = GameObject.Find("Potal_Morina").GetComponent<PotalBox>();
 		Gate(morina, morina.StartPos, Portal<Dengeon_6_next>("Dengeon_6_next", morina), Portal<Dengeon_6_End>("Dengeon_6_End", morina));
 		morina.PotalPos = Array.ConvertAll(morina.StartPos, s => s + new Vector3(0, 0, 6));
@@ -143,7 +143,7 @@ public static partial class Levels
 	static void Gate(MonoBehaviour gate, Vector3[] start, GameObject next, GameObject end)
 	{
 		Func<int, Vector3> at = i => start[Math.Min(i, start.Length - 1)];
-		Set(gate, "BossPos", Array.ConvertAll(start, s => s + new Vector3(0, 0, 12)));
+		Set(gate, "BossPos", Array.ConvertAll(start, s => s + new Vector3(0, 0, 4)));
 		Set(gate, "PotalPosType", new[] { at(4) + new Vector3(-6, 0, 6), at(3) + new Vector3(-6, 0, 6), at(3) + new Vector3(6, 0, 6) });
 		Set(gate, "PotalObjArray", new[] { next, null, end });
 	}

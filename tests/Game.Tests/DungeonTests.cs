@@ -77,7 +77,7 @@ public class DungeonTests : Play
 		Do("touch 728 78 Ended", "frames 1");
 	}
 
-	[Fact(Skip = "in progress")]
+	[Fact]
 	public void KillingTheBossShowsTheResultWhichPaysEachClearAndOkGoesHome()
 	{
 		Enter("ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
@@ -95,7 +95,7 @@ public class DungeonTests : Play
 		Assert.Contains("<GameMoney>" + Inven.GameMoney + "<", File.ReadAllText(Path.Combine(DataDir, "WriteLines1.xml")));
 	}
 
-	[Fact(Skip = "in progress")]
+	[Fact]
 	public void MoelsBossGivesItsResultAFastClearTheTopRankAndOkGoesBackToMoel()
 	{
 		Enter("CurStartTownPos=2", "ItemSlotIndex[0]=1", "EqItemIdList[2]=0");
