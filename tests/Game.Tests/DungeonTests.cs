@@ -60,7 +60,9 @@ public class DungeonTests : Play
 		Assert.Equal(1, gate.CurStageCount);
 		Assert.Equal(gate.StartPos[2], PlayerAt);
 		Gate("Potal_Morina", "MapThreeSelectButtonStyle");
-		Do("move Player Dengeon_6_End(Clone)", "frames 2");
+		// the last dead end stands alone (a random one of the others shares its place with the portal)
+		Vector3 end = Engine.Objects.Last(g => g.name == "Dengeon_6_End(Clone)").transform.position;
+		Do(FormattableString.Invariant($"move Player {end.x} {end.y} {end.z}"), "frames 2");
 		Assert.True(Drawn(Get<XmlTalkReadWirte>("XmlTalk").GetInfo(31).Talk01));
 		Do("move Player Dengeon_1", "frames 2");
 		Assert.Equal(new Vector3(-3.78f, 6.50f, 35.72f), PlayerAt);
