@@ -60,8 +60,9 @@ public class DungeonTests : Play
 		Assert.Equal(1, gate.CurStageCount);
 		Assert.Equal(gate.StartPos[2], PlayerAt);
 		Gate("Potal_Morina", "MapThreeSelectButtonStyle");
-		// the last dead end stands alone (a random one of the others shares its place with the portal)
-		Vector3 end = Engine.Objects.Last(g => g.name == "Dengeon_6_End(Clone)").transform.position;
+		// a dead end that stands alone (by chance others share their place with a portal)
+		Func<string, Vector3[]> at = name => Engine.Objects.Where(g => g.name == name).Select(g => g.transform.position).ToArray();
+		Vector3 end = at("Dengeon_6_End(Clone)").First(p => !at("Dengeon_6_next(Clone)").Contains(p));
 		Do(FormattableString.Invariant($"move Player {end.x} {end.y} {end.z}"), "frames 2");
 		Assert.True(Drawn(Get<XmlTalkReadWirte>("XmlTalk").GetInfo(31).Talk01));
 		Do("move Player Dengeon_1", "frames 2");
