@@ -217,7 +217,6 @@ public static partial class Levels
 		Make("XmlQuest").AddComponent<XmlFileReadWirte>().MobinfoFaceTex = new Texture[2];
 		Make("XmlItem").AddComponent<XmlItemReadWirte>();
 		Make("StartGuide").AddComponent<StartGUIDE>();
-		Make("CoinDengeon_Area").AddComponent<EnemyArea_TimeAttack>();
 		WebConnect rank = Make("RankBoard").AddComponent<WebConnect>();
 		// the ranking server: the setting GAME_RANK_URL, on this machine by default (never the address the code names)
 		rank.WebURL = Environment.GetEnvironmentVariable("GAME_RANK_URL") ?? "http://127.0.0.1:8080/rank.php";
