@@ -41,10 +41,11 @@ public static partial class Levels
 	public static GameObject MobA(Vector3 at, GameObject parent) { return Monster("MobA", at, parent, typeof(NPCControl), typeof(MobMissaileLauncher), "Oak_Pos", typeof(MobMissaileAct_c), 150, 4, "move", "attack_A"); }
 	public static GameObject HeliumBoss(Vector3 at, GameObject parent) { return Boss("Helium_Boss", at, parent); }
 	public static GameObject Boss(string name, Vector3 at, GameObject parent) { return Monster(name, at, parent, typeof(NPCControl_Boss), typeof(MobMissaileLauncher), "Oak_Pos", typeof(MobMissaileAct_c), 500, 4, "idle", "attack01:1.5", "attack02:2.3", "suffer"); }
-	/// <summary>moi (tag Boss_Mo, its life its controller's, which ends in ResultUI) behind its room's BossRoomEvent trigger.</summary>
+	/// <summary>moi (tag Boss_Mo, its life its controller's, which ends in ResultUI) behind its room's BossRoomEvent trigger.
+	/// Its Health (50) ends first, so its death counts (Exp, quests): the controller takes twice each hit and ends at -10.</summary>
 	public static GameObject Moi(Vector3 at, GameObject parent)
 	{
-		GameObject moi = Monster("moi", at, parent, typeof(NPCControl_Moi), typeof(moiMissaileLauncher), "moipos", typeof(moiMissailTrajectory_c), 5000, 4.5f, "move", "attack01:2.5", "attack02", "attack03:3", "attack04", "bigimpact", "die:3.4");
+		GameObject moi = Monster("moi", at, parent, typeof(NPCControl_Moi), typeof(moiMissaileLauncher), "moipos", typeof(moiMissailTrajectory_c), 50, 4.5f, "move", "attack01:2.5", "attack02", "attack03:3", "attack04", "bigimpact", "die:3.4");
 		moi.tag = "Boss_Mo";
 		moi.GetComponent<NPCControl_Moi>().MobLife = 100;
 		moi.AddComponent<ResultUI>();

@@ -94,6 +94,11 @@ public class QuestTests : Play
 		Talk("MoelNpc4");
 		Click("BtnChallenge");
 		Assert.Equal(new[] { 5, 1 }, new[] { Quests.QuestMoiMobKillStage, Quests.QuestMoiMobKillDengeon });
+		Do("move Player Potal_Moel", "frames 1");
+		Click("MapOneSelectButtonStyle");
+		Click("StageSelectGo", 3);
+		Kill("moi");
+		Assert.Equal(1, Quests.QuestmoiMobKillCount);
 	}
 
 	[Fact]
