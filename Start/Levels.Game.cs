@@ -15,7 +15,7 @@ public static partial class Levels
 		RegisterDungeons();
 	}
 	// the levels and scene parts of each area of the game, in files of their own
-	static partial void RegisterTravel();	// Levels.Travel.cs: Town_Filed, the dungeons' roots
+	static partial void RegisterTravel();	// Levels.Travel.cs: Town_Filed, the coin dungeon's root
 	static partial void RegisterDungeons();	// Levels.Dungeons.cs: Dengeon_Morina, Dengeon_Moel, CoinDengeon
 	static partial void ShopParts(GameObject player, GameObject cam);	// Levels.Shops.cs
 	static partial void TravelParts(GameObject player, GameObject cam);	// Levels.Travel.cs

@@ -5,16 +5,6 @@ using UnityEngine;
 
 public static partial class Levels
 {
-	/// <summary>A trigger box (2 wide) at a point.</summary>
-	static GameObject Zone(string name, Vector3 at)
-	{
-		GameObject z = Make(name);
-		z.transform.position = at;
-		z.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
-		z.collider.isTrigger = true;
-		return z;
-	}
-
 	static partial void RankParts(GameObject player, GameObject cam)
 	{
 		// the board: its four lines show the top names
@@ -45,13 +35,13 @@ public static partial class Levels
 			}
 
 		// the zoom zone, and the info zones (their texts start inactive: the scripts' lowercase start() never runs)
-		Zone("CameraZone", new Vector3(20, 3, -45)).AddComponent<CameraPosFixed>().CamObj = cam.camera;
+		Trigger("CameraZone", new Vector3(20, 3, -45)).AddComponent<CameraPosFixed>().CamObj = cam.camera;
 		GameObject crystal = Make("CryStal2");
 		crystal.transform.position = new Vector3(32, 3, -52);
 		string[] names = { "ObjtZone", "ObjdgZone", "GlobalDefineZone" };
 		for (int i = 0; i < names.Length; i++)
 		{
-			GameObject z = Zone(names[i], new Vector3(26 + 6 * i, 3, -45));
+			GameObject z = Trigger(names[i], new Vector3(26 + 6 * i, 3, -45));
 			GameObject text = Make("TextObj", "Untagged", z), text3d = Make("e3DTextObj", "Untagged", z);
 			text3d.AddComponent<TextMesh>();
 			text.SetActiveRecursively(false);

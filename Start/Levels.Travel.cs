@@ -1,5 +1,5 @@
 // Travel: the portals of MainGame (town, field and pay portals, the dungeon gates), the field Town_Filed with its
-// spawn points, and the dungeons' plain roots (Levels.Dungeons.cs builds them in full). A portal is a trigger beside
+// spawn points, and the coin dungeon's plain root (Levels.Dungeons.cs builds the other dungeons). A portal is a trigger beside
 // the point its No button steps back to, clear of that point, the spawns and the points portals land on.
 using UnityEngine;
 
@@ -8,8 +8,6 @@ public static partial class Levels
 	static partial void RegisterTravel()
 	{
 		builders["Town_Filed"] = FiledLevel;
-		builders["Dengeon_Morina"] = () => Root("Dengeon_Morina", "Morina_Dengeon_Data");
-		builders["Dengeon_Moel"] = () => Root("Dengeon_Moel", "Moel_Dengeon_Data");
 		builders["CoinDengeon"] = () => Root("CoinDengeon", "CoinDengeon");
 	}
 
