@@ -263,6 +263,7 @@ public class ProgressBar : MonoBehaviour
 		{
 			if(invens.SaveSkillEqIndexArray[i] != 0)
 			{
+				SkillInfo.SkillInfo[i].ID = playerInven.SkillTreeList[(invens.SaveSkillEqIndexArray[i]-1)].ID;
 				SkillInfo.SkillInfo[i].Level = playerInven.SkillTreeList[(invens.SaveSkillEqIndexArray[i]-1)].Lv;
 				SkillInfo.SkillInfo[i].UseMana = (int)playerInven.SkillTreeList[(invens.SaveSkillEqIndexArray[i]-1)].UseMana;
 				SkillInfo.SkillInfo[i].IconId = playerInven.SkillTreeList[(invens.SaveSkillEqIndexArray[i]-1)].Icon;

@@ -129,6 +129,29 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void ASkillPutOnInAnEarlierRunFiresAtTheLevelItIsRaisedTo()
+	{
+		Enter("SkillPoint=1", "SkillTreeLv[0]=1", "StillEqList[0]=1");
+		Menu("MenuSkill", "SkillSlotBtn 0", "BtnLearn", "BtnYes", "BackInvenBtn");
+		float mana = Health.Mana;
+		Touch("626 66");
+		Assert.Equal(mana - Inven.SkillTreeList[0].UseMana, Health.Mana);
+	}
+
+	[Fact]
+	public void ASkillTakenOffNoLongerFiresAndPutBackOnFiresAgain()
+	{
+		Enter("SkillTreeLv[0]=1", "StillEqList[0]=1");
+		Menu("MenuSkill", "SkillSlotBtn 0", "BtnCancle", "BtnYes", "BackInvenBtn");
+		float mana = Health.Mana;
+		Touch("626 66");
+		Assert.Equal(mana, Health.Mana);
+		Menu("MenuSkill", "SkillSlotBtn 0", "SkillEquipBtn", "BtnYes", "BackInvenBtn");
+		Touch("626 66");
+		Assert.Equal(mana - Inven.SkillTreeList[0].UseMana, Health.Mana);
+	}
+
+	[Fact]
 	public void TheQuestLogListsTheQuestsInProgressAndTheCompleted()
 	{
 		Enter("QuestID[0]=1", "QuestID[1]=4", "bQuestHelMobKillCount=true", "QuestHelMobKillCount=3", "QuestCompleteID[0]=2", "QuestCompleteCount=1");

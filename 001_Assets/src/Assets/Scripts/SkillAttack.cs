@@ -6,12 +6,13 @@ public class SkillAttack : MonoBehaviour {
 
 	public SkillinfoData[] SkillInfo = new SkillinfoData[] { new SkillinfoData(), new SkillinfoData(), new SkillinfoData() };
 	public float[] NextUseTime = new float[3];
+	public InventoryWin invens;	// the menu, whose SaveSkillEqIndexArray tells which buttons hold a skill
 
-	// a skill button: the equipped skill, when cooled down and paid in mana, hurts what is in front of the player
+	// a skill button: the skill equipped there in the menu (none once taken off), when cooled down and paid in mana, hurts what is in front of the player
 	public void UseSkill(int slot) {
 		SkillinfoData skill = SkillInfo[slot];
 		Health health = GetComponent<Health>();
-		if(skill.IconId == 0 || health == null || health.dead || Time.time < NextUseTime[slot] || health.Mana < skill.UseMana)
+		if(invens.SaveSkillEqIndexArray[slot] == 0 || health == null || health.dead || Time.time < NextUseTime[slot] || health.Mana < skill.UseMana)
 			return;
 		health.Mana -= skill.UseMana;
 		NextUseTime[slot] = Time.time + skill.CoolTime;
