@@ -128,7 +128,8 @@ public static partial class Levels
 			area.fDisTime = 2;
 			for (int i = 0; i < 3; i++) area.affected.Add(families[i](starts[k] + new Vector3(4 * i - 4, 0, -5), room));
 		}
-		// the old warps, in a row beside the first room
+		// the old warps, in a row beside the first room: only where their gate is (Dengeon_7 holds Morina's)
+		if (root.tag != "Morina_Dengeon_Data") return;
 		Type[] warps = { typeof(Dengeon_1), typeof(Dengeon_2), typeof(Dengeon_3), typeof(Dengeon_4), typeof(Dengeon_5), typeof(Dengeon_6), typeof(Dengeon_7) };
 		for (int i = 0; i < warps.Length; i++)
 		{

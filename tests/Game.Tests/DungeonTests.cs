@@ -71,6 +71,15 @@ public class DungeonTests : Play
 		Assert.Equal(gate.StartPos[gate.StageArray[gate.SelectStageID][1]], PlayerAt);
 	}
 
+	[Fact]
+	public void MoelsDungeonHoldsNoneOfMorinasOldWarps()
+	{
+		Enter();
+		Gate("Potal_Moel", "MapOneSelectButtonStyle");
+		Assert.NotNull(GameObject.FindWithTag("Moel_Dengeon_Data"));
+		Assert.DoesNotContain(Engine.Objects, g => g.GetComponent<Dengeon_7>() != null);
+	}
+
 	/// <summary>A stage of one room, its boss ahead: fire until the result shows.</summary>
 	void Clear(string gate, string map)
 	{
