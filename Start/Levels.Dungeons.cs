@@ -42,10 +42,10 @@ public static partial class Levels
 	public static GameObject HeliumBoss(Vector3 at, GameObject parent) { return Boss("Helium_Boss", at, parent); }
 	public static GameObject Boss(string name, Vector3 at, GameObject parent) { return Monster(name, at, parent, typeof(NPCControl_Boss), typeof(MobMissaileLauncher), "Oak_Pos", typeof(MobMissaileAct_c), 500, 4, "idle", "attack01:1.5", "attack02:2.3", "suffer"); }
 	/// <summary>moi (tag Boss_Mo, its life its controller's, which ends in ResultUI) behind its room's BossRoomEvent trigger.
-	/// Its Health (50) ends first, so its death counts (Exp, quests): the controller takes twice each hit and ends at -10.</summary>
+	/// Its Health is the code's default (100) and ends a few shots before the controller's life (twice each hit, ends at -10), so its death counts (Exp, quests).</summary>
 	public static GameObject Moi(Vector3 at, GameObject parent)
 	{
-		GameObject moi = Monster("moi", at, parent, typeof(NPCControl_Moi), typeof(moiMissaileLauncher), "moipos", typeof(moiMissailTrajectory_c), 50, 4.5f, "move", "attack01:2.5", "attack02", "attack03:3", "attack04", "bigimpact", "die:3.4");
+		GameObject moi = Monster("moi", at, parent, typeof(NPCControl_Moi), typeof(moiMissaileLauncher), "moipos", typeof(moiMissailTrajectory_c), 100, 4.5f, "move", "attack01:2.5", "attack02", "attack03:3", "attack04", "bigimpact", "die:3.4");
 		moi.tag = "Boss_Mo";
 		moi.GetComponent<NPCControl_Moi>().MobLife = 100;
 		moi.AddComponent<ResultUI>();
@@ -105,6 +105,7 @@ public static partial class Levels
 		h.DropItemPrefab = Drop("DropItem");
 		h.DropItemHpPrefab = Drop("DropItemHp");
 		h.DropItemMoneyPrefab = Drop("DropItemMoney");
+		if (control == typeof(NPCControl_Moi)) return m;	// moi ends itself: removeMe at its die clip's Die event
 		GameObject death = Make(name + "Destroy", "Untagged", m);
 		death.AddComponent<DestroyObject>().objectToDestroy = m;
 		h.dieSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = death } } };

@@ -170,7 +170,7 @@ public class CombatTests : Play
 	}
 
 	[Fact]
-	public void MoisRoomShowsTheBossAndItsLifeEndsInTheResult()
+	public void MoisRoomShowsTheBossAndItsDeathDrawsTheResultUntilItsDieClipRemovesIt()
 	{
 		Enter();
 		Dungeon("Dengeon_Moel");
@@ -185,11 +185,18 @@ public class CombatTests : Play
 		var fsm = (FSMSystem)typeof(NPCControl_Moi).GetField("fsm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(moi);
 		Assert.Equal(StateID.Suffering, fsm.CurrentState.ID);
 		Assert.True(moi.animation.IsPlaying("bigimpact"));
-		// near the end of its life the firing stops: its next impact plays die and draws the result
-		Assert.True(Until(() => moi.CurMobLife <= 20, 300));
+		// its Health ends first (the kill counts), then the firing stops: its next impact plays die and draws the result,
+		// which stays up until die's Die event removes moi
+		float exp = Health.MyExp;
+		Assert.True(Until(() => moi.GetComponent<Health>().dead, 300));
 		Do("touch 728 78 Ended");
+		Assert.Equal(exp + 100 * 0.05f + 1, Health.MyExp);
 		Assert.True(Until(() => Drawn("ResultImg1"), 100));
 		Assert.True(moi.animation.IsPlaying("die"));
+		float shown = Time.time;
+		Assert.True(Until(() => !Drawn("ResultImg1"), 200));
+		Assert.True(moi == null);
+		Assert.True(Time.time - shown > 1.5f);
 	}
 
 	[Fact]
