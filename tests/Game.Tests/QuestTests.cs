@@ -117,21 +117,49 @@ public class QuestTests : Play
 		Do("frames 2");
 		Assert.Equal(0, Marks("QuestCompleteMark"));
 		Talk("Quest04");
-		Assert.True(Drawn(Table.GetInfo(11).QuestName));
+		Assert.True(Drawn(Table.GetInfo(9).QuestName));
+	}
+
+	[Fact]
+	public void TheHeliumCoresQuestIsTakenAtQuest04AndPaidForThreeCoresPickedUp()
+	{
+		Enter("QuestCompleteID[0]=1", "QuestCompleteCount=1");
+		Talk("Quest04");
+		Click("BtnChallenge", 2);
+		Assert.True(Quests.bQuestItemCollection);
+		// Helium in stage 1, its core picked up; then Play again for a new dungeon
+		for (int run = 0; run < 20 && Quests.QuestItemCollectionCount < 3; run++)
+		{
+			Do("move Player Potal_Morina", "frames 1");
+			Click("MapOneSelectButtonStyle");
+			Click("StageSelectGo", 3);
+			Kill("Helium");
+			if (GameObject.Find("DropItem(Clone)") != null) Do("move Player DropItem(Clone)", "frames 2");
+			Menu("BackCharicterSelect");
+			Do("touch 400 240", "frames 2");
+			Click("PlayBtn", 113);
+		}
+		Assert.Equal(3, Quests.QuestItemCollectionCount);
+		Assert.Equal(1, Marks("QuestCompleteMark"));
+		Talk("Quest04", 1);
+		Click("OkBtn");
+		Assert.Equal(5250, Inven.GameMoney);
+		Assert.Equal(9, Quests.QuestCompleteListID[1]);
+		Assert.False(Quests.bQuestItemCollection);
 	}
 
 	[Fact]
 	public void FiledNpc1PaysItsOwnQuestOnceAndStacksTheUsedItem()
 	{
-		Enter("QuestID[0]=2", "QuestID[1]=9", "QuestProgressCount=2", "bQuestOreMobKillCount=true", "QuestOreMobKillCount=5",
-			"bQuestItemCollection=true", "QuestItemCollectionCount=3", "UseItemSlotIndex[1]=1", "UseItemSlotSize[1]=2");
+		Enter("MyLevel=4", "QuestID[0]=2", "QuestID[1]=19", "QuestProgressCount=2", "bQuestOreMobKillCount=true", "QuestOreMobKillCount=5",
+			"bQuestSkillLearn=true", "bQuestResultSkillLearn=true", "UseItemSlotIndex[1]=2", "UseItemSlotSize[1]=2");
 		Talk("FiledNpc1", 1);
 		Click("OkBtn");
-		Assert.Equal(5250, Inven.GameMoney);
-		Assert.Equal(new[] { 0, 1, 0 }, Inven.UseItemSlotIndex.Take(3));
+		Assert.Equal(5200, Inven.GameMoney);
+		Assert.Equal(new[] { 0, 2, 0 }, Inven.UseItemSlotIndex.Take(3));
 		Assert.Equal(3, Inven.UseItemSlotSize[1]);
 		Assert.Equal(new[] { 2, 0 }, Quests.QuestProgressListID.Take(2));
-		Assert.Equal(9, Quests.QuestCompleteListID[0]);
+		Assert.Equal(19, Quests.QuestCompleteListID[0]);
 	}
 
 	[Fact]
@@ -172,7 +200,7 @@ public class QuestTests : Play
 		Assert.Equal(5, Quests.QuestProgressListID[0]);
 		Assert.Equal(2, Quests.QuestBetMobKillCount);
 		Assert.Equal(0, Get<Talk_so1>("MoelNpc1").QuestNextID);
-		Assert.Equal(11, Get<Talk_4>("Quest04").QuestNextID);
+		Assert.Equal(9, Get<Talk_4>("Quest04").QuestNextID);
 		Assert.Equal(8, Marks("QuestMark"));
 	}
 }
