@@ -213,6 +213,11 @@ public partial class InventoryWin : MonoBehaviour {
 					GUI.color=Color.white;
 		}
 		
+		CombinUpdateButton();
+	}
+	
+	// the combine window's BtnUpdate (once both slots are filled) and its popup when the money is short
+	void CombinUpdateButton () {
 		if(CombinItemSlotIndx[0]!=0 && CombinItemSlotIndx[1]!=0)
 		{
 			

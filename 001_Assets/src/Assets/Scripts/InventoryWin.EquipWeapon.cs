@@ -110,37 +110,6 @@ public partial class InventoryWin : MonoBehaviour {
 			}
 		}
 		
-		if(CombinItemSlotIndx[0]!=0 && CombinItemSlotIndx[1]!=0)
-		{
-			if (GUI.Button(new Rect(Screen.width/2 + (226.59f), Screen.height/2 + (1.88f), 128, 64), "", BtnUpdate))
-			{
-				if(UseMoney>PlayerInven.GameMoney)
-					bNomoney=true;
-				else
-				{
-					bItemUpdateProcess=true;
-					ProgressRate=1.0f;
-					bNomoney=false;
-				}
-			}
-		}
-		else
-			GUI.DrawTexture(new Rect(Screen.width/2 + (226.59f), Screen.height/2 + (1.88f), 128, 64), NoUpdate);
-		
-		if(bNomoney==true)
-		{
-			bPopupWnd=true;
-			GUI.enabled=true;
-			GUI.DrawTexture(new Rect(Screen.width/2-225, Screen.height/2-(160), 512,256), EquipBg);
-			GUI.color=Color.red;
-			GUI.Label(new Rect(Screen.width/2-34,Screen.height/2-69.68f, 400, 40), TalkList[12]);
-			GUI.color=Color.white;
-			if (GUI.Button(new Rect(Screen.width/2 - (34.58f), Screen.height/2 - (4.27f), 128, 64), "", BtnInvenOK))
-			{
-				bPopupWnd=false;
-				GUI.enabled=false;
-				bNomoney=false;
-			}
-		}
+		CombinUpdateButton();
 	}
 }
