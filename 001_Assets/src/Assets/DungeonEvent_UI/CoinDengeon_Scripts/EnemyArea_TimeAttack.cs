@@ -656,9 +656,9 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 				GUI.Label(new Rect(Screen.width / 2 - 30f, Screen.height / 2 - 102f, 200f, 100f), "Mission");
 				GUI.Label(new Rect(Screen.width / 2 - 50.3f, Screen.height / 2 - 81.1f, 200f, 100f), "Mission Failed");
 				GUI.Label(new Rect(Screen.width / 2 - 66.72f, Screen.height / 2 - 61.13f, 200f, 100f), "Return to the village.");
-				fClearTime = Time.time - fClearTime;
 				if (GUI.Button(new Rect(Screen.width / 2 - 70f, Screen.height / 2 + 3f, 128f, 64f), string.Empty, OkinfoBtn))
 				{
+					fClearTime = Time.time - fClearTime;
 					int num = default(int);
 					num = (int)fClearTime;
 					playinven.RankScore = (int)(CurCoinStep * 1000 - num + PlayerHealth.health + CoinCrystalObjHealth.health);
@@ -727,13 +727,13 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 						}
 						InvenCount++;
 					}
-					if (!bFindItemIndex)
+					if (!bFindItemIndex && EmpFindSlot != -1)
 					{
 						iFindItemIndex = EmpFindSlot;
 						playinven.UseItemSlotIndex[iFindItemIndex] = 1;
 						playinven.UseItemSlotSize[iFindItemIndex] = 1;
 					}
-					else
+					else if (bFindItemIndex)
 					{
 						playinven.UseItemSlotSize[iFindItemIndex]++;
 					}
@@ -956,13 +956,13 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 						}
 						num2++;
 					}
-					if (!bFindItemIndex)
+					if (!bFindItemIndex && EmpFindSlot != -1)
 					{
 						iFindItemIndex = EmpFindSlot;
 						playinven.UseItemSlotIndex[iFindItemIndex] = 17;
 						playinven.UseItemSlotSize[iFindItemIndex] = 1;
 					}
-					else
+					else if (bFindItemIndex)
 					{
 						playinven.UseItemSlotSize[iFindItemIndex]++;
 					}
@@ -1001,9 +1001,9 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		if (CurCoinStep == 1 && MobAreaTrigger == flag && SpwanNum < MobMaxCount)
+		if (CurCoinStep == 1 && MobAreaTrigger == flag)
 		{
-			if (Time.time > fOldTime + fDisTime)
+			if (Time.time > fOldTime + fDisTime && SpwanNum < MobMaxCount)
 			{
 				fOldTime = Time.time;
 				SpwanNum++;
@@ -1037,9 +1037,9 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 				num++;
 			}
 		}
-		if (CurCoinStep == 2 && MobAreaTrigger == flag && SpwanNum < MobMaxCount)
+		if (CurCoinStep == 2 && MobAreaTrigger == flag)
 		{
-			if (Time.time > fOldTime + fDisTime)
+			if (Time.time > fOldTime + fDisTime && SpwanNum < MobMaxCount)
 			{
 				fOldTime = Time.time;
 				SpwanNum++;
@@ -1073,9 +1073,9 @@ public class EnemyArea_TimeAttack : MonoBehaviour
 				num2++;
 			}
 		}
-		if (CurCoinStep == 3 && MobAreaTrigger == flag && SpwanNum < MobMaxCount)
+		if (CurCoinStep == 3 && MobAreaTrigger == flag)
 		{
-			if (Time.time > fOldTime + fDisTime)
+			if (Time.time > fOldTime + fDisTime && SpwanNum < MobMaxCount)
 			{
 				fOldTime = Time.time;
 				SpwanNum++;
