@@ -249,13 +249,13 @@ public partial class InventoryWin : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (ComSccChk == false)
+                                if (ComSccChk == false && TmpIdx != -1)
                                 {
                                     IdxCnt = TmpIdx;
                                     PlayerInven.UseItemSlotIndex[IdxCnt] = 19;
                                     PlayerInven.UseItemSlotSize[IdxCnt] = 1;
                                 }
-                                else
+                                else if (ComSccChk == true)
                                 {
                                     PlayerInven.UseItemSlotSize[IdxCnt] = PlayerInven.UseItemSlotSize[IdxCnt] + 1;
                                 }
@@ -274,13 +274,13 @@ public partial class InventoryWin : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (ComSccChk == false)
+                                if (ComSccChk == false && TmpIdx != -1)
                                 {
                                     IdxCnt = TmpIdx;
                                     PlayerInven.UseItemSlotIndex[IdxCnt] = 20;
                                     PlayerInven.UseItemSlotSize[IdxCnt] = 1;
                                 }
-                                else
+                                else if (ComSccChk == true)
                                 {
                                     PlayerInven.UseItemSlotSize[IdxCnt] = PlayerInven.UseItemSlotSize[IdxCnt] + 1;
                                 }
@@ -299,13 +299,13 @@ public partial class InventoryWin : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (ComSccChk == false)
+                                if (ComSccChk == false && TmpIdx != -1)
                                 {
                                     IdxCnt = TmpIdx;
                                     PlayerInven.UseItemSlotIndex[IdxCnt] = 21;
                                     PlayerInven.UseItemSlotSize[IdxCnt] = 1;
                                 }
-                                else
+                                else if (ComSccChk == true)
                                 {
                                     PlayerInven.UseItemSlotSize[IdxCnt] = PlayerInven.UseItemSlotSize[IdxCnt] + 1;
                                 }
@@ -327,13 +327,13 @@ public partial class InventoryWin : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (ComSccChk == false)
+                                if (ComSccChk == false && TmpIdx != -1)
                                 {
                                     IdxCnt = TmpIdx;
                                     PlayerInven.UseItemSlotIndex[IdxCnt] = 16;
                                     PlayerInven.UseItemSlotSize[IdxCnt] = 1;
                                 }
-                                else
+                                else if (ComSccChk == true)
                                 {
                                     PlayerInven.UseItemSlotSize[IdxCnt] = PlayerInven.UseItemSlotSize[IdxCnt] + 1;
                                 }
@@ -352,13 +352,13 @@ public partial class InventoryWin : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (ComSccChk == false)
+                                if (ComSccChk == false && TmpIdx != -1)
                                 {
                                     IdxCnt = TmpIdx;
                                     PlayerInven.UseItemSlotIndex[IdxCnt] = 17;
                                     PlayerInven.UseItemSlotSize[IdxCnt] = 1;
                                 }
-                                else
+                                else if (ComSccChk == true)
                                 {
                                     PlayerInven.UseItemSlotSize[IdxCnt] = PlayerInven.UseItemSlotSize[IdxCnt] + 1;
                                 }
@@ -377,13 +377,13 @@ public partial class InventoryWin : MonoBehaviour
                                         break;
                                     }
                                 }
-                                if (ComSccChk == false)
+                                if (ComSccChk == false && TmpIdx != -1)
                                 {
                                     IdxCnt = TmpIdx;
                                     PlayerInven.UseItemSlotIndex[IdxCnt] = 18;
                                     PlayerInven.UseItemSlotSize[IdxCnt] = 1;
                                 }
-                                else
+                                else if (ComSccChk == true)
                                 {
                                     PlayerInven.UseItemSlotSize[IdxCnt] = PlayerInven.UseItemSlotSize[IdxCnt] + 1;
                                 }
