@@ -85,7 +85,8 @@ public class HealthCrystalCoin : MonoBehaviour {
 			{
 				health -= amount;
 				Debug.Log("Health" + health);
-				Spawner.Spawn(damagePrefab, damageEffectTransform.position, damageEffectTransform.rotation);
+				if (damagePrefab)
+					Spawner.Spawn(damagePrefab, damageEffectTransform.position, damageEffectTransform.rotation);
 						
 				damageSignals.SendSignals(this);
 						
