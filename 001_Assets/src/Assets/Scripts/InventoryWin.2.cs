@@ -941,7 +941,7 @@ GUI.enabled = true;
 																Debug.Log ("CurCrystalSlotIdx" + CurCrystalSlotIdx);
 																Debug.Log ("MyitemIdx" + Temp2);
 																if (CurCrystalSlotIdx != Temp2) {
-																		if (PlayerInven.EqItemIdList [6] != 0 || PlayerInven.EqItemIdList [6] != 100) {
+																		if (PlayerInven.EqItemIdList [6] != 0 && PlayerInven.EqItemIdList [6] != 100) {
 																				int tt = PlayerInven.UseIteminfo [CurCrystalSlotIdx].Flage1;
 																				AbilitySubdate (tt - 1);
 																				int tt2 = PlayerInven.UseIteminfo [Temp2].Flage1;
@@ -1390,6 +1390,8 @@ GUI.enabled = true;
 											bUnFindEquip=true;
 											bSkillSlotClick = false;
 											}
+											else
+											bUnFindEquip=false;
 						 	  		 }
 						 
 				
