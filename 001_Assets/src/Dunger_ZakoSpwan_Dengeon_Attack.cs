@@ -59,6 +59,11 @@ public class EnemyArea_Dengeon_Attack : MonoBehaviour
 					UnityRuntimeServices.Update(enumerator, go);
 					if (DengeonLvInfo.SelectDengeon > 0)
 					{
+						if (!mobBaseMaxHealth.ContainsKey(health))
+						{
+							mobBaseMaxHealth[health] = (int) health.maxHealth;
+						}
+						health.maxHealth = mobBaseMaxHealth[health];
 						if (DengeonLvInfo.SelectStage == 1)
 						{
 							if (UnityRuntimeServices.Equals(health.Name, "Helium"))
@@ -670,4 +675,6 @@ public class EnemyArea_Dengeon_Attack : MonoBehaviour
 	private int BetHp;
 
 	private int botdariHp;
+
+	private Dictionary<Health, int> mobBaseMaxHealth = new Dictionary<Health, int>();
 }
