@@ -52,7 +52,7 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 		Player.AppendChild(Cmoney);
 		Player.AppendChild(CurTownPos);
 		
-		xmlDoc.Save(Application.dataPath + "/MainPlayer1.xml");
+		xmlDoc.Save(Application.persistentDataPath + "/MainPlayer1.xml");
 	}
 	public void Save2() // Save에 관한 함수
 	{
@@ -98,7 +98,7 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 		Player.AppendChild(Cmoney);
 		Player.AppendChild(CurTownPos);
 		
-		xmlDoc.Save(Application.dataPath + "/MainPlayer2.xml");
+		xmlDoc.Save(Application.persistentDataPath + "/MainPlayer2.xml");
 	}
 	public void Save3() // Save에 관한 함수
 	{
@@ -144,7 +144,7 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 		Player.AppendChild(Cmoney);
 		Player.AppendChild(CurTownPos);
 		
-		xmlDoc.Save(Application.dataPath + "/MainPlayer3.xml");
+		xmlDoc.Save(Application.persistentDataPath + "/MainPlayer3.xml");
 	}
 	public void Save(int Slot,string CharicName)
 	{
@@ -194,7 +194,7 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			Player.AppendChild(Cmoney);
 			Player.AppendChild(CurTownPos);
 			
-			xmlDoc.Save(Application.dataPath + "/MainPlayer1.xml");
+			xmlDoc.Save(Application.persistentDataPath + "/MainPlayer1.xml");
 		}
 			break;
 		case 2:
@@ -241,7 +241,7 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			Player.AppendChild(Cmoney);
 			Player.AppendChild(CurTownPos);
 			
-			xmlDoc.Save(Application.dataPath + "/MainPlayer2.xml");
+			xmlDoc.Save(Application.persistentDataPath + "/MainPlayer2.xml");
 		}
 			break;
 		case 3:
@@ -288,7 +288,7 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			Player.AppendChild(Cmoney);
 			Player.AppendChild(CurTownPos);
 			
-			xmlDoc.Save(Application.dataPath + "/MainPlayer3.xml");
+			xmlDoc.Save(Application.persistentDataPath + "/MainPlayer3.xml");
 		}
 			break;
 		}
@@ -306,11 +306,11 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			GameObject go = GameObject.FindGameObjectWithTag("Charic");
 			Charic = (CharicSelect)go.GetComponent("CharicSelect");
 
-			if(File.Exists(Application.dataPath+"/MainPlayer1.xml"))
+			if(File.Exists(Application.persistentDataPath+"/MainPlayer1.xml"))
 			{
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.XmlResolver = null;
-				xmlDoc.Load(Application.dataPath+"/MainPlayer1.xml");
+				xmlDoc.Load(Application.persistentDataPath+"/MainPlayer1.xml");
 				
 				XmlNodeList CharactorName = xmlDoc.GetElementsByTagName("CharactorName");
 			
@@ -339,11 +339,11 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			GameObject go = GameObject.FindGameObjectWithTag("Charic");
 			Charic = (CharicSelect)go.GetComponent("CharicSelect");
 			
-			if(File.Exists(Application.dataPath+"/MainPlayer2.xml"))
+			if(File.Exists(Application.persistentDataPath+"/MainPlayer2.xml"))
 			{
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.XmlResolver = null;
-				xmlDoc.Load(Application.dataPath+"/MainPlayer2.xml");
+				xmlDoc.Load(Application.persistentDataPath+"/MainPlayer2.xml");
 				
 				XmlNodeList CharactorName = xmlDoc.GetElementsByTagName("CharactorName");
 				
@@ -372,11 +372,11 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			GameObject go = GameObject.FindGameObjectWithTag("Charic");
 			Charic = (CharicSelect)go.GetComponent("CharicSelect");
 			
-			if(File.Exists(Application.dataPath+"/MainPlayer3.xml"))
+			if(File.Exists(Application.persistentDataPath+"/MainPlayer3.xml"))
 			{
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.XmlResolver = null;
-				xmlDoc.Load(Application.dataPath+"/MainPlayer3.xml");
+				xmlDoc.Load(Application.persistentDataPath+"/MainPlayer3.xml");
 				
 				XmlNodeList CharactorName = xmlDoc.GetElementsByTagName("CharactorName");
 				
@@ -415,11 +415,11 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 			{
 			case 0:
 			{
-				if(File.Exists(Application.dataPath+"/MainPlayer"+(i+1)+".xml"))
+				if(File.Exists(Application.persistentDataPath+"/MainPlayer"+(i+1)+".xml"))
 				{
 					XmlDocument xmlDoc = new XmlDocument();
 					xmlDoc.XmlResolver = null;
-					xmlDoc.Load(Application.dataPath+"/MainPlayer"+(i+1)+".xml");
+					xmlDoc.Load(Application.persistentDataPath+"/MainPlayer"+(i+1)+".xml");
 					
 					XmlNodeList CharactorName = xmlDoc.GetElementsByTagName("CharactorName");
 					
@@ -430,11 +430,11 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 				break;
 			case 1:
 			{
-				if(File.Exists(Application.dataPath+"/MainPlayer"+(i+1)+".xml"))
+				if(File.Exists(Application.persistentDataPath+"/MainPlayer"+(i+1)+".xml"))
 				{
 					XmlDocument xmlDoc = new XmlDocument();
 					xmlDoc.XmlResolver = null;
-					xmlDoc.Load(Application.dataPath+"/MainPlayer"+(i+1)+".xml");
+					xmlDoc.Load(Application.persistentDataPath+"/MainPlayer"+(i+1)+".xml");
 					
 					XmlNodeList CharactorName = xmlDoc.GetElementsByTagName("CharactorName");
 					
@@ -446,11 +446,11 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 				break;
 			case 2:
 			{
-				if(File.Exists(Application.dataPath+"/MainPlayer"+(i+1)+".xml"))
+				if(File.Exists(Application.persistentDataPath+"/MainPlayer"+(i+1)+".xml"))
 				{
 					XmlDocument xmlDoc = new XmlDocument();
 					xmlDoc.XmlResolver = null;
-					xmlDoc.Load(Application.dataPath+"/MainPlayer"+(i+1)+".xml");
+					xmlDoc.Load(Application.persistentDataPath+"/MainPlayer"+(i+1)+".xml");
 					
 					XmlNodeList CharactorName = xmlDoc.GetElementsByTagName("CharactorName");
 										
@@ -472,6 +472,6 @@ public class CharicSelectSaveLoad : MonoBehaviour {
 	#endregion
 	public void DelCharicSave(int Slot)
 	{
-		File.Delete(Application.dataPath + "/MainPlayer" + Slot + ".xml");
+		File.Delete(Application.persistentDataPath + "/MainPlayer" + Slot + ".xml");
 	}
 }
