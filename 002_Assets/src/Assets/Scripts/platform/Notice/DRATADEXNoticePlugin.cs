@@ -28,7 +28,7 @@ public class DRATADEXNoticePlugin : DRATADEXNoticePluginInterface
 	public override void suspend() { notice.Call("suspend"); }
 	public override void resume() { notice.Call("resume"); }
 	
-	public override bool bannerState() { return (bool) notice.Call<bool>("resume"); }
+	public override bool bannerState() { return (bool) notice.Call<bool>("bannerState"); }
 	
 	public override int getReward() { return (int) notice.Call<int>("getReward"); }
 }
