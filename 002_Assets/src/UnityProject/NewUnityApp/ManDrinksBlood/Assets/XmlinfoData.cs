@@ -36,12 +36,14 @@ public class XmlinfoRead : MonoBehaviour
 		if(tempLang == "Korean")	
 		{
 			Language = 0;
-			other.Language= Language;
+			if(other != null)
+				other.Language= Language;
 		}
 		else
 		{
 			Language = 1;	
-			other.Language= Language;
+			if(other != null)
+				other.Language= Language;
 		}
 		
 
