@@ -279,7 +279,7 @@ public class Talk_3 : MonoBehaviour
 		if(QuestPlayer.Questinfo.bQuestResultDeliver)
 		{
 				
-			int iListCount = QuestPlayer.Questinfo.QuestProgressCount;
+			int iListCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			int	iFindProccessIndex = 0;
 				
 			for(int i=0;i<iListCount;i++)
@@ -321,11 +321,12 @@ public class Talk_3 : MonoBehaviour
 			
         }
 		
-		int iListCount = QuestPlayer.Questinfo.QuestProgressCount;
+		int iListCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 		
         for(int i=0;i<iListCount;i++)
 		{
 			int iQuestlistID = QuestPlayer.Questinfo.QuestProgressListID[i];
+			if(iQuestlistID == 0) continue;
 			
 			WordEntity FindData  = QuestData.GetInfo(iQuestlistID);
 			if(FindData.NPCID == 3 && CompleteID!=iQuestlistID )							
@@ -580,7 +581,7 @@ public class Talk_3 : MonoBehaviour
 		
 		if(QuestNextID!=0 && !bInitChkQuest)
 		{
-			int iProgressCount = QuestPlayer.Questinfo.QuestProgressCount;
+			int iProgressCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			bChk = false;
 			Debug.Log("QuestProgressCount" + iProgressCount);
 			WordEntity FindData  = QuestData.GetInfo(QuestNextID);
@@ -678,11 +679,10 @@ public class Talk_3 : MonoBehaviour
 						CurQuestTalkPage++;
 					}
 					
-					Debug.Log("TalkCount" + CurQuestTalkPage + 
-						"  TalkSize"+QuestData._currentWord._QuestTalkSize);
-
 					if(QuestData._currentWord!=null)
 					{
+						Debug.Log("TalkCount" + CurQuestTalkPage + 
+							"  TalkSize"+QuestData._currentWord._QuestTalkSize);
 						if(QuestData._currentWord._QuestTalkSize > CurQuestTalkPage)
 						{
 							if(CurQuestTalkPage==1)
