@@ -225,7 +225,7 @@ public class Talk_so3 : MonoBehaviour {
 
 		
 		if(QuestPlayer.Questinfo.bQuestResultDeliver ){
-			int  CompleteCount = QuestPlayer.Questinfo.QuestProgressCount;
+			int  CompleteCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			int  SelectCompleteID = 0;
 			for(int i=0 ;i<CompleteCount;i++){
 				if(DeliverQuestID == QuestPlayer.Questinfo.QuestProgressListID[i]) {
@@ -266,9 +266,10 @@ public class Talk_so3 : MonoBehaviour {
 		
 
 		
-		int  ChkQuestCount  = QuestPlayer.Questinfo.QuestProgressCount;
+		int  ChkQuestCount  = QuestPlayer.Questinfo.QuestProgressListID.Length;
 		for(int i=0; i < ChkQuestCount ;i++){
 			 int  GetQuestNumber = QuestPlayer.Questinfo.QuestProgressListID[i];
+			 if(GetQuestNumber == 0) continue;
 			 WordEntity   FindData = QuestData.GetInfo(GetQuestNumber);
 			if(FindData.NPCID == NpcID ){
 				if(CompleteID != GetQuestNumber ) {
@@ -519,7 +520,7 @@ public class Talk_so3 : MonoBehaviour {
 		
 		if(QuestNextID != 0){
 			if(bInitChkQuest==false){
-			 int  QuestProgressCount  = QuestPlayer.Questinfo.QuestProgressCount;    //chk quest progress count
+			 int  QuestProgressCount  = QuestPlayer.Questinfo.QuestProgressListID.Length;    //chk quest progress count
 			 						bChk = false;
 			 Debug.Log("QuestProgressCount"+QuestProgressCount);
 			  WordEntity   FindData = QuestData.GetInfo(QuestNextID);
@@ -606,9 +607,9 @@ public class Talk_so3 : MonoBehaviour {
 	        	   					CurQuestTalkPage = CurQuestTalkPage  + 1 ;
 	      					 	}
 	      					 	
-	      					 	Debug.Log("TalkCount"+CurQuestTalkPage+"  TalkSize"+ QuestData._currentWord._QuestTalkSize);
 	        		
 	        					if(QuestData._currentWord!=null){
+	        						Debug.Log("TalkCount"+CurQuestTalkPage+"  TalkSize"+ QuestData._currentWord._QuestTalkSize);
 	        					
 	        						if( QuestData._currentWord._QuestTalkSize > CurQuestTalkPage){
 	        							if(CurQuestTalkPage==1){
@@ -1132,6 +1133,8 @@ public class Talk_so3 : MonoBehaviour {
 				
 				
 				if(ChkInsertData == false ){
+						if(ChkBlankSlot == -1)
+							return;
 						ChkInsertSlotInsertID  =  ChkBlankSlot ;
 						QuestPlayer.UseItemSlotIndex[ChkInsertSlotInsertID] = ID;
 						QuestPlayer.UseItemSlotSize[ChkInsertSlotInsertID] = 1;
