@@ -180,9 +180,10 @@ public class QuestManager : MonoBehaviour {
 			
 			
 			
-			for(jj=0; jj < QuestPlayer.Questinfo.QuestProgressCount; jj++)
+			for(jj=0; jj < QuestPlayer.Questinfo.QuestProgressListID.Length; jj++)
 			{
 				QuestClearNPCID = QuestPlayer.Questinfo.QuestProgressListID[jj] ;
+				if(QuestClearNPCID == 0) continue;
 				if(QuestClearNPCID !=0)
 				{
 					QuestClearNPCID -- ;
@@ -252,7 +253,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC01[j] == ClearQuestID)
 				{
 					QuestArray_NPC01[j] = 0 ;
-					if(j < MaxNpcQuestList[0])
+					if(j + 1 < MaxNpcQuestList[0])
 					{
 						NPC01.QuestNextID = QuestArray_NPC01[j+1] ;
 					}
@@ -298,7 +299,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC02[j] == ClearQuestID)
 				{
 					QuestArray_NPC02[j] = 0 ;
-					if(j < MaxNpcQuestList[1])
+					if(j + 1 < MaxNpcQuestList[1])
 					{
 						NPC02.QuestNextID = QuestArray_NPC02[j+1] ;
 					}
@@ -343,7 +344,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC03[j] == ClearQuestID)
 				{
 					QuestArray_NPC03[j] = 0 ;
-					if(j < MaxNpcQuestList[2])
+					if(j + 1 < MaxNpcQuestList[2])
 					{
 						NPC03.QuestNextID = QuestArray_NPC03[j+1] ;
 					}
@@ -389,7 +390,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC04[j] == ClearQuestID)
 				{
 					QuestArray_NPC04[j] = 0 ;
-					if(j < MaxNpcQuestList[3])
+					if(j + 1 < MaxNpcQuestList[3])
 					{
 						NPC04.QuestNextID = QuestArray_NPC04[j+1] ;
 					}
@@ -434,7 +435,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC05[j] == ClearQuestID)
 				{
 					QuestArray_NPC05[j] = 0 ;
-					if(j < MaxNpcQuestList[4])
+					if(j + 1 < MaxNpcQuestList[4])
 					{
 						NPC05.QuestNextID = QuestArray_NPC05[j+1] ;
 					}
@@ -480,7 +481,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC06[j] == ClearQuestID)
 				{
 					QuestArray_NPC06[j] = 0 ;
-					if(j < MaxNpcQuestList[5])
+					if(j + 1 < MaxNpcQuestList[5])
 					{
 						NPC06.QuestNextID = QuestArray_NPC06[j+1] ;
 					}
@@ -525,7 +526,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC07[j] == ClearQuestID)
 				{
 					QuestArray_NPC07[j] = 0 ;
-					if(j < MaxNpcQuestList[6])
+					if(j + 1 < MaxNpcQuestList[6])
 					{
 						NPC07.QuestNextID = QuestArray_NPC07[j+1] ;
 					}
@@ -570,7 +571,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC08[j] == ClearQuestID)
 				{
 					QuestArray_NPC08[j] = 0 ;
-					if(j < MaxNpcQuestList[7])
+					if(j + 1 < MaxNpcQuestList[7])
 					{
 						NPC08.QuestNextID = QuestArray_NPC08[j+1] ;
 					}
@@ -616,7 +617,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC09[j] == ClearQuestID)
 				{
 					QuestArray_NPC09[j] = 0 ;
-					if(j < MaxNpcQuestList[8])
+					if(j + 1 < MaxNpcQuestList[8])
 					{
 						NPC09.QuestNextID = QuestArray_NPC09[j+1] ;
 					}
@@ -661,7 +662,7 @@ public class QuestManager : MonoBehaviour {
 				if(QuestArray_NPC10[j] == ClearQuestID)
 				{
 					QuestArray_NPC10[j] = 0 ;
-					if(j < MaxNpcQuestList[9])
+					if(j + 1 < MaxNpcQuestList[9])
 					{
 						NPC10.QuestNextID = QuestArray_NPC10[j+1] ;
 					}
