@@ -165,7 +165,7 @@ public class Talk_1 : MonoBehaviour {
 	}
 	public void  DeliverQuestComplete() {
 	 if( QuestPlayer.Questinfo.bQuestResultDeliver == true ) {
-	        int     loadCount = QuestPlayer.Questinfo.QuestProgressCount;
+	        int     loadCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			int    tempholdListID =0;
 		       
 		         for(int i=0; i<loadCount; i++)
@@ -201,12 +201,13 @@ public class Talk_1 : MonoBehaviour {
 		CameraTYPE_NPC.animation.Play("NpcCAM04");
 	}
 	
-	int loadCount = QuestPlayer.Questinfo.QuestProgressCount;
+	int loadCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 	
       for(int i=0; i<loadCount; i++)
 	  {
 	    
 		     int  QuestID= QuestPlayer.Questinfo.QuestProgressListID[i];
+		     if(QuestID == 0) continue;
 		     WordEntity        findData = QuestData.GetInfo(QuestID );    
 		     if(findData.NPCID==NpcID && CompleteID != QuestID) {
 				 if (findData.Flag01 ==1 )
@@ -434,7 +435,7 @@ public class Talk_1 : MonoBehaviour {
 	
 	     if(QuestNextID != 0 && bInitChkQuest==false )
 		 {
-			 loadCount = QuestPlayer.Questinfo.QuestProgressCount;
+			 loadCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			 bChk =false;
 			 Debug.Log("QuestProgressCount"+loadCount);
 				WordEntity        findData = QuestData.GetInfo(QuestNextID );
@@ -996,6 +997,8 @@ public class Talk_1 : MonoBehaviour {
 						   }
 						   
 					}
+					if(!SaveCollected && tempID == -1)
+					  return;
 					if(!SaveCollected)
 					{
 					  SelectSorketToSlotID = tempID;
