@@ -43,6 +43,7 @@ public class Result : MonoBehaviour {
 
 	private int ChgNumber = 0;
 	private bool bChkExpAdd = false;
+	private float StageAdd = 0.0f;
 	public playerInventoryList PlayerInven;
 	public playerInventoryList QuestPlayer;
 	public InventoryWin invens;
@@ -73,6 +74,7 @@ public class Result : MonoBehaviour {
 				Potal.ResultInit = false;
 				bChkExpAdd = true;
 				RndValue = 0;
+				StageAdd = 0.0f;
 			}
 
 			GUI.DrawTexture(new Rect((Screen.width/2)-399.77f,(Screen.height/2)-208.68f,293,400), BgResultLeft);
@@ -155,7 +157,7 @@ public class Result : MonoBehaviour {
 				RankIndex = 2;
 				PenalyRate = 5;
 			}
-			else if(TotalRate <= 100 - RankRateList[3])
+			else
 			{
 				RankIndex = 3;
 				PenalyRate = 5;
@@ -209,7 +211,6 @@ public class Result : MonoBehaviour {
 			
 			GUI.DrawTexture(new Rect((Screen.width/2)+245.43f,(Screen.height/2)-139.32f,120,120), RankIcon[RankIndex]);
 			
-			float StageAdd = 0.0f;
 			if(bChkExpAdd)
 			{
 				if(Potal.SelectStageIndex == 1)
