@@ -45,6 +45,7 @@ public class Resultsoso : MonoBehaviour {
 	public float[] StageSix;
 	public float[] StageSeven;
 	private bool bChkExpAdd = false;
+	private float StageAdd = 0.0f;
 
 
 	public InventoryWin invens;
@@ -76,6 +77,7 @@ public class Resultsoso : MonoBehaviour {
 			{
 				Potal.ResultInit = false;
 				bChkExpAdd = true;
+				StageAdd = 0.0f;
 				RndValue = 0;
 			}
 			
@@ -163,7 +165,7 @@ public class Resultsoso : MonoBehaviour {
 				RankIndex = 2;
 				PenalyRate = 5;
 			}
-			else if(TotalRate <= 100 - RankRateList[3])
+			else
 			{
 				RankIndex = 3;
 				PenalyRate = 5;
@@ -211,7 +213,6 @@ public class Resultsoso : MonoBehaviour {
 			
 			GUI.DrawTexture(new Rect((Screen.width/2)+245.43f,(Screen.height/2)-139.32f,120,120), RankIcon[RankIndex]);
 			
-			float StageAdd = 0.0f;
 			if(bChkExpAdd)
 			{
 				if(Potal.SelectStageIndex == 1)
