@@ -301,7 +301,7 @@ public class Talk_so4 : MonoBehaviour
 	{
 		if(QuestPlayer.Questinfo.bQuestResultDeliver == true)
 		{
-			int FindChk = QuestPlayer.Questinfo.QuestProgressCount;	//quest count
+			int FindChk = QuestPlayer.Questinfo.QuestProgressListID.Length;	//quest slot count
 			int ii = 0;
 			for(int i = 0 ; i <  FindChk ; i++)
 						{
@@ -343,10 +343,11 @@ public class Talk_so4 : MonoBehaviour
 				}
 			}
 		
-			int FindChk = QuestPlayer.Questinfo.QuestProgressCount;	//quest count
+			int FindChk = QuestPlayer.Questinfo.QuestProgressListID.Length;	//quest slot count
 			for(int i = 0 ; i <  FindChk ; i++)
 			{
 						int QuestListID = QuestPlayer.Questinfo.QuestProgressListID[i];
+						if(QuestListID == 0) continue;
 						WordEntity FindUserData = QuestData.GetInfo(QuestListID);
 						if(FindUserData.NPCID == 7)
 						{
@@ -668,7 +669,7 @@ public class Talk_so4 : MonoBehaviour
 			 if((QuestNextID != 0)&& (bInitChkQuest == false)) 
 			 {
 				 
-				int FindChk2 = QuestPlayer.Questinfo.QuestProgressCount;	//quest count
+				int FindChk2 = QuestPlayer.Questinfo.QuestProgressListID.Length;	//quest slot count
 				bChk = false;
 				
 				WordEntity FindData = QuestData.GetInfo(QuestNextID);
@@ -1406,6 +1407,7 @@ public class Talk_so4 : MonoBehaviour
 			
 			if(bChk == false)
 			{
+				if(EmptyID == -1) return;
 				delId = EmptyID;
 				QuestPlayer.UseItemSlotIndex[delId] = ID;
 				QuestPlayer.UseItemSlotSize[delId] = 1;
