@@ -506,7 +506,9 @@ public class PotalBox : MonoBehaviour
 								thisPotalObj	=	Instantiate (PotalObjArray[0], PotalPos[PotalSpot], PotalObjArray[0].transform.rotation) as GameObject;
 								thisPotalObj1	=	Instantiate (PotalObjArray[2], PotalPosType[1], PotalObjArray[0].transform.rotation) as GameObject;
 								thisPotalObj2	=	Instantiate (PotalObjArray[2], PotalPosType[2], PotalObjArray[0].transform.rotation) as GameObject;
-								
+							}
+							else if(tempR == 1)
+							{
 								thisPotalObj	=	Instantiate (PotalObjArray[0], PotalPosType[1], PotalObjArray[0].transform.rotation) as GameObject;
 								thisPotalObj1	=	Instantiate (PotalObjArray[2], PotalPos[PotalSpot], PotalObjArray[0].transform.rotation) as GameObject;
 							}
