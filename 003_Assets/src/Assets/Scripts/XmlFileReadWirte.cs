@@ -118,7 +118,7 @@ public class XmlFileReadWirte : MonoBehaviour {
 				
 			}
 			invens.bBtnProgress = true;
-			bSelectQuestDlg = true;
+			bSelectQuestDlg = (_SelectWord != null);
 			
 		}
 		
