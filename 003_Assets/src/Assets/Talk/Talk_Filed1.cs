@@ -201,7 +201,7 @@ public class Talk_Filed1 : MonoBehaviour
 			int ArrayListCount;
 			
 			
-			ArrayListCount = QuestPlayer.Questinfo.QuestProgressCount;
+			ArrayListCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			
 			for( ArrayCount= 0; ArrayCount<ArrayListCount; ArrayCount++)
 			{
@@ -237,11 +237,12 @@ public class Talk_Filed1 : MonoBehaviour
             CameraTYPE_NPC.GetComponent<Animation>().Play("NpcCAMDeani");
         }
 		
-		int ProgressCount = QuestPlayer.Questinfo.QuestProgressCount;
+		int ProgressCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 		
 		for(int i =0; i<ProgressCount; i++)
 		{
 			int ProgressListID = QuestPlayer.Questinfo.QuestProgressListID[i];
+			if(ProgressListID == 0) continue;
 			WordEntity FindData = QuestData.GetInfo(ProgressListID);
 			
 			if(FindData.NPCID == 9)
@@ -451,7 +452,7 @@ public class Talk_Filed1 : MonoBehaviour
 		if(QuestNextID != 0 && !bInitChkQuest)
 		{
 			
-			int ProgressCount1 = QuestPlayer.Questinfo.QuestProgressCount;
+			int ProgressCount1 = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			bChk = false;
 			
 			Debug.Log("QuestProgressCount"+ProgressCount1);
@@ -541,9 +542,9 @@ public class Talk_Filed1 : MonoBehaviour
 						CurQuestTalkPage++;
 					}
 					
-					Debug.Log("TalkCount"+CurQuestTalkPage+"  TalkSize"+QuestData._currentWord._QuestTalkSize);
 					if(QuestData._currentWord!= null)
 					{
+						Debug.Log("TalkCount"+CurQuestTalkPage+"  TalkSize"+QuestData._currentWord._QuestTalkSize);
 						if(QuestData._currentWord._QuestTalkSize > CurQuestTalkPage)
 						{
 							if(CurQuestTalkPage == 1)
