@@ -194,7 +194,7 @@ public class Talk_so1 : MonoBehaviour
 	{
 		if(QuestPlayer.Questinfo.bQuestResultDeliver)
 		{
-				int progresscnt =QuestPlayer.Questinfo.QuestProgressCount;
+				int progresscnt =QuestPlayer.Questinfo.QuestProgressListID.Length;
 				int num = 0;
 				for(int i=0;i<progresscnt;i++)
 				{
@@ -232,10 +232,11 @@ public class Talk_so1 : MonoBehaviour
 			CameraTYPE_NPC.GetComponent<Camera>().enabled = true;
 			CameraTYPE_NPC.animation.Play("NpcCAMDemirumil");
 		}
-		int progresscnt =QuestPlayer.Questinfo.QuestProgressCount;
+		int progresscnt =QuestPlayer.Questinfo.QuestProgressListID.Length;
 		for(int i=0;i<progresscnt;i++)
 		{
 			int changenum = QuestPlayer.Questinfo.QuestProgressListID[i];
+			if(changenum == 0) continue;
 			WordEntity FindData = QuestData.GetInfo(changenum);
 			
 			if(FindData.NPCID==5 && CompleteID!=changenum)
@@ -521,7 +522,7 @@ public class Talk_so1 : MonoBehaviour
 			
 		if(QuestNextID!=0  && !bInitChkQuest)
 		{
-			progresscnt =QuestPlayer.Questinfo.QuestProgressCount;
+			progresscnt =QuestPlayer.Questinfo.QuestProgressListID.Length;
 			bChk = false;
 			print ("QuestProgressCount"+progresscnt);
 			WordEntity FindData = QuestData.GetInfo(QuestNextID);
@@ -1410,6 +1411,10 @@ public class Talk_so1 : MonoBehaviour
 					UseItmeMax = i;
 					break;
 				}
+			}
+			if(!MatchChk && MatchIndex==-1)
+			{
+				return;
 			}
 			if(!MatchChk)
 			{
