@@ -219,7 +219,7 @@ public class Talk_Filed2 : MonoBehaviour
 
          if (QuestPlayer.Questinfo.bQuestResultDeliver)
          {
-             int countClear = QuestPlayer.Questinfo.QuestProgressCount;
+             int countClear = QuestPlayer.Questinfo.QuestProgressListID.Length;
              int ClearListID = 0;
              for (int count = 0; count < countClear; count++)
              {
@@ -265,10 +265,11 @@ public class Talk_Filed2 : MonoBehaviour
          //완료하지 않았는지 체크
          //받은상태인지 체크
          //인벤토리에 있는지 체크!!!
-         int countClear = QuestPlayer.Questinfo.QuestProgressCount;
+         int countClear = QuestPlayer.Questinfo.QuestProgressListID.Length;
          for (int count = 0; count < countClear; count++)
          {
              int TempSoue = QuestPlayer.Questinfo.QuestProgressListID[count];
+             if (TempSoue == 0) continue;
              WordEntity findData = QuestData.GetInfo(TempSoue);
              if (findData.NPCID == 10)//Npc가 여기서 준 Quest인지 확인
              {
@@ -540,7 +541,7 @@ public class Talk_Filed2 : MonoBehaviour
 
          if (QuestNextID != 0 && !bInitChkQuest)
          {//다음 퀘스트 가능한지 및 배치된 Npc가 맞는지 판단
-             int countClear2 = QuestPlayer.Questinfo.QuestProgressCount;
+             int countClear2 = QuestPlayer.Questinfo.QuestProgressListID.Length;
              bChk = false;
              Debug.Log("QuestProgressCount" + countClear2);
              WordEntity findData2 = QuestData.GetInfo(QuestNextID);
@@ -636,9 +637,9 @@ public class Talk_Filed2 : MonoBehaviour
                          QuestData.SetInfo(SelectQuestID);
                          CurQuestTalkPage++;
                      }
-                     Debug.Log("TalkCount" + CurQuestTalkPage + "  TalkSize" + QuestData._currentWord._QuestTalkSize);
                      if (QuestData._currentWord != null)
                      {
+                         Debug.Log("TalkCount" + CurQuestTalkPage + "  TalkSize" + QuestData._currentWord._QuestTalkSize);
                          if (QuestData._currentWord._QuestTalkSize > CurQuestTalkPage)
                          {
                              if (CurQuestTalkPage == 1)
