@@ -70,7 +70,7 @@ public class PotalTown2Box : MonoBehaviour {
 				
 				/* 캐릭터의 좌표도 잡아준다*/
 				LoadMap = GameObject.FindGameObjectWithTag("Town_Morina"); 
-				if(LoadMap == null)
+				if(LoadMap == null && LoadTownMap == null)
 				{
 					Application.LoadLevelAdditive("Town_Morina");
 				}
