@@ -26,8 +26,9 @@ namespace UnityEngine
 		/// <summary>A clip that the level did not give a length plays one second.</summary>
 		public float length = 1;
 		public WrapMode wrapMode;
-		[NonSerialized] internal List<AnimationEvent> events = new List<AnimationEvent>();
-		public void AddEvent(AnimationEvent e) { events.Add(e); }
+		[NonSerialized] internal List<AnimationEvent> eventList = new List<AnimationEvent>();
+		public AnimationEvent[] events { get { return eventList.ToArray(); } set { eventList = new List<AnimationEvent>(value); } }
+		public void AddEvent(AnimationEvent e) { eventList.Add(e); }
 	}
 
 	public sealed partial class AnimationState
@@ -94,7 +95,7 @@ namespace UnityEngine
 			{
 				float from = s.time;
 				s.time += dt * s.speed;
-				foreach (AnimationEvent e in s.clip.events.Where(e => e.time >= from && e.time < s.time))
+				foreach (AnimationEvent e in s.clip.eventList.Where(e => e.time >= from && e.time < s.time))
 				{
 					object arg = e.objectReferenceParameter != null ? e.objectReferenceParameter : e.stringParameter != "" ? e.stringParameter : e.intParameter != 0 ? (object)e.intParameter : e.floatParameter;
 					gameObject.SendMessage(e.functionName, arg, SendMessageOptions.DontRequireReceiver);

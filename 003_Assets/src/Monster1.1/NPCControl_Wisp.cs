@@ -26,6 +26,7 @@ public class NPCControl_Wisp : MonoBehaviour {
 		objSpawn = GameObject.FindWithTag("Spawner"); //mine_Enermies //이것으로 unique하건 instance 가 되건 스포너가 소유함.
 		player = GameObject.FindWithTag("Player");
 
+		if (!System.Array.Exists (animation ["attack"].clip.events, e => e.functionName == "NormalAttacks")) {
 		AnimationEvent evt = new AnimationEvent();
 		evt.time = 1.1f;
 		evt.functionName = "NormalAttacks";
@@ -45,6 +46,7 @@ public class NPCControl_Wisp : MonoBehaviour {
 		evt4.time = 0.9f;
 		evt4.functionName = "SkillAttackFour";
 		animation ["attack"].clip.AddEvent (evt4);
+		}
 
 
 		CurMobLife = MobLife;
