@@ -29,6 +29,7 @@ public class NPCControl_Darker : MonoBehaviour {
 		player = GameObject.FindWithTag("Player");
 		
 		// AttackEvent
+		if (!System.Array.Exists(animation["attack_1"].clip.events, e => e.functionName == "NormalAttacks")) {
 		AnimationEvent attackEvent0 = new AnimationEvent();
 		attackEvent0.time = 0.1f;
 		attackEvent0.functionName = "NormalAttacks";
@@ -53,6 +54,7 @@ public class NPCControl_Darker : MonoBehaviour {
 		attackEvent4.time = 0.3f;
 		attackEvent4.functionName = "Die";
 		animation["die"].clip.AddEvent(attackEvent4);
+		}
 		
 		// setLife
 		CurMobLife = MobLife;
