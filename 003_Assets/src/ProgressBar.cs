@@ -506,6 +506,7 @@ public class ProgressBar : MonoBehaviour
 				touchBtn = touch;
 				
 			}
+		}
 			if(invens.bGameSave) 
 			{
 				
@@ -537,7 +538,6 @@ public class ProgressBar : MonoBehaviour
 				Application.LoadLevel("CharicSelect");	//플레이어 케릭 선택 화면으로 돌아간다.
 			}
 			
-		}
 		if(touchBtn.phase == TouchPhase.Ended || touchBtn.phase == TouchPhase.Canceled)	//터치버튼이 끝날경우 
 		{
 			bHpBtn = false;

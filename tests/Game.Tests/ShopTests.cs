@@ -31,7 +31,7 @@ public class ShopTests : Play
 	}
 
 	[Fact]
-	public void GoldBuysAGunAJacketAndStackedUseItemsSavedOnTheNextTouch()
+	public void GoldBuysAGunAJacketAndStackedUseItemsAndSavesThem()
 	{
 		Enter("bQuestSell=true", "QuestSellType=1", "QuestSellId=2");
 		Shop();
@@ -51,8 +51,6 @@ public class ShopTests : Play
 		Assert.Equal(10, Inven.UseItemSlotSize[0]);
 		Assert.Equal(5000 - 2000 - 2000 - 2 * 100, Inven.GameMoney);
 		Assert.True(Inven.Questinfo.bQuestResultSell);
-		Assert.DoesNotContain("<GameMoney>800<", Saved());
-		Touch("700 400");
 		Assert.Contains("<GameMoney>800<", Saved());
 	}
 
