@@ -538,9 +538,9 @@ public class GameSaveLoad : MonoBehaviour {
 		invens.SkillEqCount = 0;
 		for(int i=0; i< 3; i++)
 		{
+			invens.SaveSkillEqIndexArray[i] = myData.StillEqList[i];
 			if(myData.StillEqList[i] != 0)
 			{
-				invens.SaveSkillEqIndexArray[i] = myData.StillEqList[i];
 				invens.SkillEqCount += 1;
 			}
 		}
