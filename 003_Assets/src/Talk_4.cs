@@ -237,7 +237,7 @@ public class Talk_4 : MonoBehaviour {
 			Debug.Log("djdksalkasdf");
 			
 			//퀘스트 진행중인 아이템중 조사된 아이템 퀘스트 인덱스를 찾아낸다
-			int chk = QuestPlayer.Questinfo.QuestProgressCount;
+			int chk = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			int index = 0;
 			for(int i=0;i<chk;i++) {
 				if(DeliverQuestID == QuestPlayer.Questinfo.QuestProgressListID[i]) {
@@ -274,10 +274,11 @@ public class Talk_4 : MonoBehaviour {
 			}
 		}
 		
-		int chk = QuestPlayer.Questinfo.QuestProgressCount;
+		int chk = QuestPlayer.Questinfo.QuestProgressListID.Length;
 		//Quest Check
 		for(int i=0;i<chk;i++) {
 			int temp = QuestPlayer.Questinfo.QuestProgressListID[i];
+			if(temp == 0) continue;
 			WordEntity	FindData = QuestData.GetInfo( temp );
 			
 			if(FindData.NPCID == 1) {
@@ -568,7 +569,7 @@ public class Talk_4 : MonoBehaviour {
 		
 		//Next Quest
 		if(QuestNextID != 0 && !bInitChkQuest) {
-			int chk1 = QuestPlayer.Questinfo.QuestProgressCount;
+			int chk1 = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			bChk = false;
 			
 			WordEntity FindData = QuestData.GetInfo(QuestNextID);
@@ -1162,6 +1163,7 @@ public class Talk_4 : MonoBehaviour {
 			
 			//슬롯인덱스, 사이즈 추가
 			if(!bAddItem) {
+				if(tick == -1) return;
 				useidx = tick;
 				QuestPlayer.UseItemSlotIndex[useidx] = ID;
 				QuestPlayer.UseItemSlotSize[useidx] = 1;
