@@ -178,7 +178,7 @@ public class Talk_so5 : MonoBehaviour {
   }
   public void DeliverQuestComplete() {
   if (QuestPlayer.Questinfo.bQuestResultDeliver) {
-      int size = QuestPlayer.Questinfo.QuestProgressCount;
+      int size = QuestPlayer.Questinfo.QuestProgressListID.GetLength(0);
       int ChkSlot = 0;
       for (int i = 0; i < size; i++)
       {
@@ -210,10 +210,11 @@ public class Talk_so5 : MonoBehaviour {
           CameraTYPE_NPC.animation.Play("NpcCAMTomas");
       }
 
-      int size = QuestPlayer.Questinfo.QuestProgressCount;
+      int size = QuestPlayer.Questinfo.QuestProgressListID.GetLength(0);
       for (int i = 0; i < size; i++)
       {
          int chkQuestID = QuestPlayer.Questinfo.QuestProgressListID[i];
+         if (chkQuestID == 0) continue;
          WordEntity FindData = QuestData.GetInfo(chkQuestID);
          
         if (FindData.NPCID == 8 && CompleteID != chkQuestID) {
@@ -488,7 +489,7 @@ public class Talk_so5 : MonoBehaviour {
       if (QuestNextID != 0) {
         if (!bInitChkQuest) {
           
-          int progressCount = QuestPlayer.Questinfo.QuestProgressCount;
+          int progressCount = QuestPlayer.Questinfo.QuestProgressListID.GetLength(0);
           bChk = false;
           Debug.Log("QuestProgressCount" + progressCount);
 
@@ -566,8 +567,8 @@ public class Talk_so5 : MonoBehaviour {
             QuestData.SetInfo(SelectQuestID);
             CurQuestTalkPage++;
           }
-          Debug.Log("TalkCount"+CurQuestTalkPage +"  TalkSize"+ QuestData._currentWord._QuestTalkSize);
           if (QuestData._currentWord != null) {
+            Debug.Log("TalkCount"+CurQuestTalkPage +"  TalkSize"+ QuestData._currentWord._QuestTalkSize);
             if (QuestData._currentWord._QuestTalkSize > CurQuestTalkPage) {
               if (CurQuestTalkPage == 1) {
                 GUI.Label(new Rect(85f, 378.30f, 600f, 240f), QuestData._currentWord._QuestTalk01);
