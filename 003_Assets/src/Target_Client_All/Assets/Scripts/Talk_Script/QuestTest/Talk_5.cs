@@ -230,7 +230,7 @@ public class Talk_5 : MonoBehaviour {
 	{
 		if(QuestPlayer.Questinfo.bQuestResultDeliver == true)
 		{
-			int CompleteListCount = QuestPlayer.Questinfo.QuestProgressCount;
+			int CompleteListCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			int FindID = 0;
 			for(int k = 0; k < CompleteListCount; k++)
 			{
@@ -275,11 +275,12 @@ public class Talk_5 : MonoBehaviour {
 			}
 		}	
 		
-		int CompleteListCount = QuestPlayer.Questinfo.QuestProgressCount;
+		int CompleteListCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 		
 		for(int j = 0; j < CompleteListCount; j ++)
 		{
 			int ChkData = QuestPlayer.Questinfo.QuestProgressListID[j];
+			if(ChkData == 0) continue;
 			WordEntity CompleteData = QuestData.GetInfo(ChkData);
 			
 			// 1. 내가 해당NPC클리어   2.클리어된데이타가 아니다.  3.현재 진행중이다.
@@ -581,7 +582,7 @@ public class Talk_5 : MonoBehaviour {
 					{
 						// 조합시도 완료.
 						if(QuestPlayer.Questinfo.bQuestCombinCryStalLv == true &&
-						   QuestPlayer.Questinfo.bQuestResultCombinLv ==true)
+						   QuestPlayer.Questinfo.bQuestResultCrytalCombinLv ==true)
 						{
 							CompensationItemType = CompleteData._itemID;
 							CompensationItemID = CompleteData._CompensationItemID;
@@ -606,7 +607,7 @@ public class Talk_5 : MonoBehaviour {
 		// 완료된 퀘스트에대한 다음단계인 퀘스트 처리.
 		if(QuestNextID !=0 && bInitChkQuest ==false)
 		{
-			int TCount = QuestPlayer.Questinfo.QuestProgressCount;
+			int TCount = QuestPlayer.Questinfo.QuestProgressListID.Length;
 			bChk = false;
 			Debug.Log("QuestProgressCount" + TCount);
 			
@@ -706,10 +707,9 @@ public class Talk_5 : MonoBehaviour {
 							CurQuestTalkPage++;
 						}
 
-						Debug.Log ("TalkCount"+CurQuestTalkPage +"  TalkSize"+QuestData._currentWord._QuestTalkSize);
-
 						if(QuestData._currentWord != null)
 						{
+							Debug.Log ("TalkCount"+CurQuestTalkPage +"  TalkSize"+QuestData._currentWord._QuestTalkSize);
 							if(QuestData._currentWord._QuestTalkSize > CurQuestTalkPage)
 							{
 								if(CurQuestTalkPage == 1)
@@ -1292,6 +1292,10 @@ public class Talk_5 : MonoBehaviour {
 				}
 			}
 			
+			if(bFind == false && ArrayUseItemIndex == -1)
+			{
+				return;
+			}
 			if(bFind == false)
 			{
 				 FindIndex = ArrayUseItemIndex;
