@@ -362,7 +362,7 @@ public class Talk_2 : MonoBehaviour
 					CameraTYPE2.GetComponent<Camera>().enabled = true;
 					CameraTYPE2.transform.position = new Vector3(-6.46f, -9.62f, 10.44f);
 				}
-				else
+				else if(CameraTYPE2.GetComponent<Camera>().enabled == false)
 				{
 					CameraTYPE_NPC.GetComponent<Camera>().enabled = true;
 					CameraTYPE2.GetComponent<Camera>().enabled = false;
@@ -1253,12 +1253,14 @@ public class Talk_2 : MonoBehaviour
 						
 						// 구입 무기 정보를 플레이어 정보에 옴기기
 						long Num = playerinven.ItemSlotIndex.GetLongLength(0);
+						bool bBoughtWpn = false;
 							
 						for(int i=0; i<Num; i++)
 						{
 							if(playerinven.ItemSlotIndex[i]==0)
 							{
 								playerinven.ItemSlotIndex[i] = index;
+								bBoughtWpn = true;
 								
 								playerinven.PlayerWeaponItemInfo[i].BulletCount =  playerinven.WeaponItemInfo[index-1].BulletCount;
 								playerinven.PlayerWeaponItemInfo[i].BulletDist = playerinven.WeaponItemInfo[index-1].BulletDist;
@@ -1287,7 +1289,7 @@ public class Talk_2 : MonoBehaviour
 							}
 						}
 						
-						if(playerinven.Questinfo.bQuestSell == true)
+						if(bBoughtWpn && playerinven.Questinfo.bQuestSell == true)
 						{
 							if(playerinven.Questinfo.QuestSellType == 1) // #클라아이템 무기사기 (퀘스트)
 							{
@@ -1380,6 +1382,7 @@ public class Talk_2 : MonoBehaviour
 							Debug.Log("tttsdd"+emptyIndex);
 							if(emptyIndex >= 0 && playerinven.UseItemSlotIndex[emptyIndex] == 0)
 							{
+								buyOk = true;
 								if(playerinven.UseIteminfo[index-1].Flage3 != 0)
 								{
 									playerinven.UseItemSlotIndex[emptyIndex] = playerinven.UseIteminfo[UseItemSelect-1].Flage3;
@@ -1402,7 +1405,7 @@ public class Talk_2 : MonoBehaviour
 							}
 						}
 						
-						if(playerinven.Questinfo.bQuestSell == true)
+						if(buyOk && playerinven.Questinfo.bQuestSell == true)
 						{
 							if(playerinven.Questinfo.QuestSellId == index)
 							{
