@@ -32,9 +32,12 @@ public class MobMissaileAct_c : MonoBehaviour {
 
         if (collision.gameObject.tag != "enemy" && collision.gameObject.tag != "bullet")
         {
-            GameObject hit = (GameObject)Instantiate(explosion, contact.point, Quaternion.identity);
             Destroy(gameObject, DestroyTime);
-            Destroy(hit, 2);
+            if (explosion != null)
+            {
+                GameObject hit = (GameObject)Instantiate(explosion, contact.point, Quaternion.identity);
+                Destroy(hit, 2);
+            }
         }
 
     }
