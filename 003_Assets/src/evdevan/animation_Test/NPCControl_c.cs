@@ -20,10 +20,12 @@ public class NPCControl : MonoBehaviour {
 	objSpawn = GameObject.FindWithTag("Spawner");		
 
 	player = GameObject.FindWithTag("Player");
+	if (!System.Array.Exists(this.animation["attack_A"].clip.events, e => e.functionName == "NormalAttacks")) {
 	AnimationEvent evt_3 = new AnimationEvent();
 	evt_3.time = 0.2f;
 	evt_3.functionName = "NormalAttacks";
 	this.animation["attack_A"].clip.AddEvent (evt_3);
+	}
 
 	Physics.IgnoreLayerCollision(10, 10);    
   }
