@@ -35,9 +35,12 @@ public class moiMissailTrajectory_c : MonoBehaviour {
 
         if (collision.gameObject.tag != "enemy" && collision.gameObject.tag != "bullet" && collision.gameObject.tag != "wall")
         {
-            GameObject hit = (GameObject)Instantiate(explosion, contact.point, Quaternion.identity);
             Destroy(gameObject, DestroyTime);
-            Destroy(hit, 1);
+            if (explosion != null)
+            {
+                GameObject hit = (GameObject)Instantiate(explosion, contact.point, Quaternion.identity);
+                Destroy(hit, 1);
+            }
         }
 
     }
