@@ -333,7 +333,7 @@ public class Talk_so2 : MonoBehaviour {
 					CameraTYPE_NPC.GetComponent<Camera>().enabled = false;
 					CameraTYPE2.GetComponent<Camera>().enabled = true;
 					CameraTYPE2.transform.position = new Vector3(-6.46f,-9.62f,10.44f);			//카메라 위치 조정
-				}else{
+				}else if(!CameraTYPE2.GetComponent<Camera>().enabled){
 					CameraTYPE_NPC.GetComponent<Camera>().enabled = true;
 					CameraTYPE2.GetComponent<Camera>().enabled = false;
 				}
@@ -1097,6 +1097,7 @@ public class Talk_so2 : MonoBehaviour {
 
 						DisplayIndexWpn = SelectItem;
 						long length = playerinven.ItemSlotIndex.GetLongLength(0);
+						bool bAdded = false;
 												
 						for(int i = 0; i < length; ++i)
 						{
@@ -1122,12 +1123,13 @@ public class Talk_so2 : MonoBehaviour {
 								}else{
 									playerinven.CashMoney = playerinven.CashMoney - playerinven.WeaponItemInfo[SelectItem - 1].CashMoney;		//돈 차감
 								}
+								bAdded = true;
 								break;
 							}
 						}
 
 						/*** 퀘스트 아이템 판매 ***/
-						if(playerinven.Questinfo.bQuestSell && playerinven.Questinfo.QuestSellType == 1){
+						if(bAdded && playerinven.Questinfo.bQuestSell && playerinven.Questinfo.QuestSellType == 1){
 							if(playerinven.Questinfo.QuestSellId == 0){
 								playerinven.Questinfo.bQuestResultSell = true;
 							}else{
@@ -1193,6 +1195,8 @@ public class Talk_so2 : MonoBehaviour {
 							}
 						}
 
+						bool bBought = bCombin || focus >= 0;
+
 						/*** 합쳐졌을 경우 조건 ***/
 						if(bCombin){
 							playerinven.UseItemSlotSize[CombinIndex] += playerinven.UseIteminfo[SelectItem - 1].Flage2;
@@ -1222,7 +1226,7 @@ public class Talk_so2 : MonoBehaviour {
 						}
 
 						/*** 퀘스트 아이템 판매 ***/
-						if(playerinven.Questinfo.bQuestSell && playerinven.Questinfo.QuestSellId == SelectItem){
+						if(bBought && playerinven.Questinfo.bQuestSell && playerinven.Questinfo.QuestSellId == SelectItem){
 							playerinven.Questinfo.bQuestResultSell = true;
 						}
 						Invens.bGameSave = true;
