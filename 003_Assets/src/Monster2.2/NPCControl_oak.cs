@@ -26,6 +26,7 @@ public class NPCControl_oak : MonoBehaviour {
 		objSpawn = GameObject.FindWithTag("Spawner"); //mine_Enermies //이것으로 unique하건 instance 가 되건 스포너가 소유함.
 		player = GameObject.FindWithTag("Player");
 		
+		if (!System.Array.Exists (animation ["attack00"].clip.events, e => e.functionName == "NormalAttacks")) {
 		AnimationEvent evt = new AnimationEvent();
 		evt.time = 1.1f;
 		evt.functionName = "NormalAttacks";
@@ -55,6 +56,7 @@ public class NPCControl_oak : MonoBehaviour {
 		evt6.time = 2f;
 		evt6.functionName = "Die";
 		animation ["die"].clip.AddEvent (evt6);
+		}
 		
 		CurMobLife = MobLife;
 		

@@ -24,6 +24,7 @@ public class NPCControl_Bet : MonoBehaviour {
         objSpawn = GameObject.FindWithTag("Spawner");
 
         player = GameObject.FindWithTag("Player");
+        if (!System.Array.Exists(this.animation["attack_A"].clip.events, e => e.functionName == "NormalAttacks")) {
         AnimationEvent evt_3 = new AnimationEvent();
         evt_3.time = 0.2f;
         evt_3.functionName = "NormalAttacks";
@@ -43,6 +44,7 @@ public class NPCControl_Bet : MonoBehaviour {
         evt_6.time = 0.3f;
         evt_6.functionName = "Die";
         this.animation["die"].clip.AddEvent(evt_6);
+        }
 
         CurMobLife = MobLife;
 

@@ -23,6 +23,7 @@ public class NPCControl_Boss : MonoBehaviour {
         objSpawn = GameObject.FindWithTag("Spawner");
 
         player = GameObject.FindWithTag("Player");
+        if (!System.Array.Exists(this.animation["attack01"].clip.events, e => e.functionName == "NormalAttacks")) {
         AnimationEvent evt_3 = new AnimationEvent();
         evt_3.time = 1.1f;
         evt_3.functionName = "NormalAttacks";
@@ -33,6 +34,7 @@ public class NPCControl_Boss : MonoBehaviour {
     	evt_4.time = 1.8f;
     	evt_4.functionName = "SkillAttackTwo";
     	this.animation["attack02"].clip.AddEvent (evt_4);
+        }
 
         CurMobLife = MobLife;
 

@@ -29,6 +29,7 @@ public class NPCControl_Box : MonoBehaviour {
 		player = GameObject.FindWithTag("Player");
 		
 		// AttackEvent
+		if (!System.Array.Exists(animation["attack01"].clip.events, e => e.functionName == "NormalAttacks")) {
 		AnimationEvent attackEvent0 = new AnimationEvent();
 		attackEvent0.time = 1.1f;
 		attackEvent0.functionName = "NormalAttacks";
@@ -38,6 +39,7 @@ public class NPCControl_Box : MonoBehaviour {
 		attackEvent1.time = 1.8f;
 		attackEvent1.functionName = "SkillAttackTwo";
 		animation["attack02"].clip.AddEvent(attackEvent1);
+		}
 		
 		// setLife
 		CurMobLife = MobLife;

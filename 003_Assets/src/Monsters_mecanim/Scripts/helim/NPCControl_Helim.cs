@@ -29,6 +29,7 @@ public class NPCControl_Helim : MonoBehaviour {
 		player = GameObject.FindWithTag("Player");
 		
 		// AttackEvent
+		if (!System.Array.Exists(animation["attack01"].clip.events, e => e.functionName == "NormalAttacks")) {
 		AnimationEvent attackEvent0 = new AnimationEvent();
 		attackEvent0.time = 0.1f;
 		attackEvent0.functionName = "NormalAttacks";
@@ -48,6 +49,7 @@ public class NPCControl_Helim : MonoBehaviour {
 		attackEvent3.time = 0.3f;
 		attackEvent3.functionName = "Die";
 		animation["die"].clip.AddEvent(attackEvent3);
+		}
 		
 		// setLife
 		CurMobLife = MobLife;
