@@ -538,6 +538,8 @@ public class PotalBoxsoso : MonoBehaviour {
 
   		                   thisPotalObj2 =(GameObject)Instantiate(PotalObjArray[2],  PotalPosType[2], PotalObjArray[0].transform.rotation );
 
+                                 }else if( IndexType == 1 ){
+
   		                   thisPotalObj =(GameObject)Instantiate(PotalObjArray[0], PotalPosType[1], PotalObjArray[0].transform.rotation );
 
   		                   thisPotalObj1 =(GameObject)Instantiate(PotalObjArray[2], BossPos[TempArrayIndex], PotalObjArray[0].transform.rotation );
