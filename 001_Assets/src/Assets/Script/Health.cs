@@ -156,7 +156,8 @@ public class Health : MonoBehaviour
 				health -= amount;		
 			}
 		}
-		Spawner.Spawn(damagePrefab, damageEffectTransform.position, damageEffectTransform.rotation);
+		if (damagePrefab)
+			Spawner.Spawn(damagePrefab, damageEffectTransform.position, damageEffectTransform.rotation);
 		damageSignals.SendSignals( this );
 		lastDamageTime = Time.time;
 		HitCount += 1;
