@@ -209,5 +209,9 @@ public class CombatTests : Play
 		var boss = (GameObject)Object.Instantiate(prefab, PlayerAt + new Vector3(0, 0, 2), prefab.transform.rotation);
 		Assert.Equal(prefab.animation["attack01"].length, boss.animation["attack01"].length);
 		Assert.True(Until(() => Drawn("BgDamageEff")));
+		// a second boss shares the prefab's clips: its Start adds no second attack event
+		Object.Instantiate(prefab, PlayerAt + new Vector3(2, 0, 2), prefab.transform.rotation);
+		Do("frames 1");
+		Assert.Single(boss.animation["attack01"].clip.events, e => e.functionName == "NormalAttacks");
 	}
 }

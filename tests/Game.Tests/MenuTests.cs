@@ -152,6 +152,14 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void TheQuestLogWithNoQuestInProgressOpensWithNoMission()
+	{
+		Enter();
+		Menu("MenuQuest");
+		Assert.False(Drawn("For the mission"));
+	}
+
+	[Fact]
 	public void TheQuestLogListsTheQuestsInProgressAndTheCompleted()
 	{
 		Enter("QuestID[0]=1", "QuestID[1]=4", "bQuestHelMobKillCount=true", "QuestHelMobKillCount=3", "QuestCompleteID[0]=2", "QuestCompleteCount=1");

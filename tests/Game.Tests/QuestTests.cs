@@ -163,6 +163,29 @@ public class QuestTests : Play
 	}
 
 	[Fact]
+	public void AQuestPastTheSlotOfAnEarlierOnePaidIsStillPaid()
+	{
+		Enter(HeliumDone.Skip(1).Concat(new[] { "MyLevel=4", "QuestID[0]=19", "QuestID[1]=1", "QuestProgressCount=2", "bQuestSkillLearn=true", "bQuestResultSkillLearn=true" }).ToArray());
+		Talk("FiledNpc1", 1);
+		Click("OkBtn");
+		Talk("Quest04", 1);
+		Click("OkBtn");
+		Assert.Equal(new[] { 19, 1 }, Quests.QuestCompleteListID.Take(2));
+		Assert.Equal(0, Quests.QuestProgressCount);
+	}
+
+	[Fact]
+	public void WithEveryUseItemSlotHeldTheQuestIsStillPaidWithoutItsItem()
+	{
+		Enter(HeliumDone.Concat(Enumerable.Range(0, 18).Select(i => "UseItemSlotIndex[" + i + "]=2")).ToArray());
+		Talk("Quest04", 1);
+		Click("OkBtn");
+		Assert.Equal(5200, Inven.GameMoney);
+		Assert.DoesNotContain(1, Inven.UseItemSlotIndex);
+		Assert.Contains("<QuestCompleteID><int>1</int>", Save(1));
+	}
+
+	[Fact]
 	public void ADeliveredLetterOpensTheSendersRewardAtTheDestination()
 	{
 		Enter();

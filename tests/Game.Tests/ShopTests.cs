@@ -25,6 +25,12 @@ public class ShopTests : Play
 			Click("OkBtn", 2);
 			Assert.True(Drawn("BtnWeapon") && Drawn("BtnCashMoney") && Drawn("5000") && Drawn("WeaponInvenIconSlotEn[6]"));
 			Assert.True(Info<DRATADEXMopubScript>().bShowAD);
+			// the front camera stays on while the shop is open
+			Camera front = (npc == "ItemShop" ? Get<Talk_2>(npc).CameraTYPE2 : Get<Talk_so2>(npc).CameraTYPE2).GetComponent<Camera>();
+			Do("frames 1");
+			Assert.True(front.enabled);
+			Do("frames 1");
+			Assert.True(front.enabled);
 			Click("backBtn", 2);
 			Assert.False(Drawn("ShopMenuBar") || Info<DRATADEXMopubScript>().bShowAD);
 		}
