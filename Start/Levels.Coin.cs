@@ -18,7 +18,7 @@ public static partial class Levels
 		GameObject bossCam = Make("CameraTYPE_Boss");
 		bossCam.AddComponent<Camera>().enabled = false;
 		GameObject effect = Prefab("SpwanEffect");
-		GameObject[] drops = { Drop("DropItem"), Drop("DropItemHp"), Prefab("DamageEffect") };
+		GameObject[] prefabs = { Drop("DropItem"), Drop("DropItemHp"), Prefab("DamageEffect") };
 
 		// the coin dungeon: a trigger around the place the ticket sends the player; the monsters of each step stand
 		// in a row ahead of it, children of the area that hides them
@@ -30,7 +30,7 @@ public static partial class Levels
 		box.size = new Vector3(40, 10, 60);
 		EnemyArea_TimeAttack coin = area.AddComponent<EnemyArea_TimeAttack>();
 		coin.fDisTime = 2;
-		Func<string, int, List<GameObject>> step = (name, n) => new List<GameObject>(Fill(n, i => Mob(name + i, "Helium", 2, coinStart + new Vector3(0, 0, 5 + i), area, drops, coin)));
+		Func<string, int, List<GameObject>> step = (name, n) => new List<GameObject>(Fill(n, i => Mob(name + i, "Helium", 2, coinStart + new Vector3(0, 0, 5 + i), area, prefabs, coin)));
 		coin.affected = step("CoinMob1_", 15);
 		coin.affected2 = step("CoinMob2_", 26);
 		coin.affected3 = step("CoinMob3_", 24);
@@ -59,7 +59,7 @@ public static partial class Levels
 		room.isTrigger = true;
 		room.size = new Vector3(30, 10, 30);
 		EnemyAreaBoss boss = bossRoom.AddComponent<EnemyAreaBoss>();
-		GameObject bossMesh = Mob("BossMesh", "Boss", 100, bossRoom.transform.position + new Vector3(0, 0, 8), bossRoom, drops, null);
+		GameObject bossMesh = Mob("BossMesh", "Boss", 100, bossRoom.transform.position + new Vector3(0, 0, 8), bossRoom, prefabs, null);
 		BossMeshAni ani = bossRoom.AddComponent<BossMeshAni>();
 		boss.BossMesh = ani;
 		ani.Anm = Make("BossMeshAni", "Untagged", bossMesh).AddComponent<Animation>();
@@ -160,7 +160,7 @@ public static partial class Levels
 	}
 
 	/// <summary>A monster as the dungeons hold it: Health with its name and HP, a body, a mesh and animations, and a DestroyObject that its death signals.</summary>
-	static GameObject Mob(string name, string kind, float hp, Vector3 at, GameObject parent, GameObject[] drops, EnemyArea_TimeAttack coin)
+	static GameObject Mob(string name, string kind, float hp, Vector3 at, GameObject parent, GameObject[] prefabs, EnemyArea_TimeAttack coin)
 	{
 		GameObject m = Make(name, "Untagged", parent);
 		m.transform.position = at;
@@ -173,15 +173,15 @@ public static partial class Levels
 		h.health = h.maxHealth = hp;
 		h.Anm = m.animation;
 		h.CoinDengeon = coin;
-		h.DropItemPrefab = h.DropItemMoneyPrefab = drops[0];
-		h.DropItemHpPrefab = drops[1];
-		h.damagePrefab = drops[2];
+		h.DropItemPrefab = h.DropItemMoneyPrefab = prefabs[0];
+		h.DropItemHpPrefab = prefabs[1];
+		h.damagePrefab = prefabs[2];
 		h.MeshObj = Make("Mesh", "Untagged", m);
 		h.MeshObj.AddComponent<MeshRenderer>();
 		if (kind == "Boss") return m;	// the mesh boss stays, BossMeshAni mends it
 		GameObject die = Make("DestroyObject", "Untagged", m);
 		die.AddComponent<DestroyObject>().objectToDestroy = m;
-		h.dieSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = die, action = "OnSignal" } } };
+		h.dieSignals = new SignalSender { receivers = new[] { new ReceiverItem { receiver = die } } };
 		return m;
 	}
 }

@@ -76,8 +76,8 @@ public static partial class Levels
 		Animation anm = m.AddComponent<Animation>();
 		foreach (string c in clips)
 		{
-			string[] nl = c.Split(':');
-			anm.AddClip(new AnimationClip { name = nl[0], length = nl.Length > 1 ? float.Parse(nl[1], System.Globalization.CultureInfo.InvariantCulture) : 1.2f }, nl[0]);
+			string[] parts = c.Split(':');
+			anm.AddClip(new AnimationClip { name = parts[0], length = parts.Length > 1 ? float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) : 1.2f }, parts[0]);
 		}
 		GameObject mesh = Make(name + "Mesh", "Untagged", m);
 		mesh.AddComponent<MeshRenderer>();

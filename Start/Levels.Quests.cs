@@ -11,8 +11,8 @@ public static partial class Levels
 	static partial void QuestParts(GameObject player, GameObject cam)
 	{
 		GameObject effect = Prefab("QuestSelectNpcEff");
-		Vector3[] places = new Vector3[11];
-		for (int n = 1; n <= 10; n++) places[n] = GameObject.Find(questNpcs[n - 1]).transform.position;
+		Vector3[] places = new Vector3[questNpcs.Length + 1];
+		for (int n = 1; n <= questNpcs.Length; n++) places[n] = GameObject.Find(questNpcs[n - 1]).transform.position;
 		foreach (string name in questNpcs)
 		{
 			GameObject npc = GameObject.Find(name);

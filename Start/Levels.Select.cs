@@ -30,7 +30,7 @@ public static partial class Levels
 		cs.FileObj = save;
 		cs.OptSct = info.GetComponent<CrystalOptionSaveLoad>();
 		cs.MakeCharicterPosSet = new[] { new Vector3(-3, 0, 2), new Vector3(0, 0, 2), new Vector3(3, 0, 2) };
-		cs.CenterCharicPos = new Vector3(0, 0, 0);
+		cs.CenterCharicPos = Vector3.zero;
 		// each slot's made model, and the empty one shown while the slot holds no character
 		cs.StmPCLeft = cs.OrgStmPCLeft = Model("PC_Left", cs.MakeCharicterPosSet[0]);
 		cs.StmPC = cs.OrgStmPC = Model("PC_Center", cs.MakeCharicterPosSet[1]);

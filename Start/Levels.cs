@@ -12,7 +12,7 @@ public static partial class Levels
 
 	public static void Register()
 	{
-		builders["StartTouch"] = StartTouchLevel;
+		builders[First] = StartTouchLevel;
 		builders["StartMain"] = StartMainLevel;
 		RegisterSelect();
 		RegisterGame();
