@@ -10,7 +10,7 @@ public class DRATADEXChartboostPlugin : DRATADEXChartboostPluginInterface
 		chartboost = new AndroidJavaObject("com.galrarex.cpi.chartboost.plugin.ChartboostUnityPlugin", currentActivity);
 	}
 		
-	public override int getVersion() { return (int) chartboost.Call<int>("getVersion"); }
+	public override int getVersion() { return chartboost.Call<int>("getVersion"); }
 	public override void setLog(bool isLog) { chartboost.Call("setLog", isLog); }
 	public override void setEnable(bool isEnable) { chartboost.Call("setEnable", isEnable); }
 	public override void setNotifier(string unityObjName, string unityFuncName) { chartboost.Call("setNotifier", unityObjName, unityFuncName); }

@@ -10,7 +10,7 @@ public class DRATADEXNoticePlugin : DRATADEXNoticePluginInterface
 		notice = new AndroidJavaObject("com.galrarex.wrapper.module.Notice", currentActivity);
 	}
 		
-	public override int getVersion() { return (int) notice.Call<int>("getVersion"); }
+	public override int getVersion() { return notice.Call<int>("getVersion"); }
 	public override void setNotifier(string unityObjName, string unityFuncName) { notice.Call("setNotifier", unityObjName, unityFuncName); }
 	
 	public override void initializeNotice(int orientation, int position, int offsetVal) { notice.Call("initializeNotice", orientation, position, offsetVal); }
@@ -28,7 +28,7 @@ public class DRATADEXNoticePlugin : DRATADEXNoticePluginInterface
 	public override void suspend() { notice.Call("suspend"); }
 	public override void resume() { notice.Call("resume"); }
 	
-	public override bool bannerState() { return (bool) notice.Call<bool>("bannerState"); }
+	public override bool bannerState() { return notice.Call<bool>("bannerState"); }
 	
-	public override int getReward() { return (int) notice.Call<int>("getReward"); }
+	public override int getReward() { return notice.Call<int>("getReward"); }
 }

@@ -11,7 +11,7 @@ public class DRATADEXTapjoyPlugin : DRATADEXTapjoyPluginInterface
 		tapjoy = new AndroidJavaObject("com.galrarex.tapjoy.plugin.TapjoyUnityPlugin", currentActivity);
 	}
 		
-	public override int getVersion() { return (int) tapjoy.CallStatic<int>("getVersion"); }
+	public override int getVersion() { return tapjoy.CallStatic<int>("getVersion"); }
 	public override string getOpenUDID() { return string.Empty; }
 
 	public void pause() { tapjoy.Call("pause"); }
