@@ -200,6 +200,19 @@ public class CombatTests : Play
 	}
 
 	[Fact]
+	public void DekerShotOnItsPathSuffersAndThenWalksItsPathAgain()
+	{
+		Enter();
+		Dungeon("Dengeon_Morina");
+		NPCControl_Darker deker = Get<NPCControl_Darker>("Deker");
+		var fsm = (FSMSystem)typeof(NPCControl_Darker).GetField("fsm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(deker);
+		// on its path point, shot from beyond its sight
+		Do("frames 100", "move Player 340 0 -25", "frames 30", "touch 728 78", "frames 5", "touch 728 78 Ended", "frames 1");
+		Assert.Equal(StateID.Suffer_ID, fsm.CurrentState.ID);
+		Assert.True(Until(() => fsm.CurrentState.ID == StateID.FollowingPath_ID, 100));
+	}
+
+	[Fact]
 	public void TheGatesBossKeepsItsClipsAndAttacks()
 	{
 		Enter();

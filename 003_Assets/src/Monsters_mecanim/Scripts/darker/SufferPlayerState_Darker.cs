@@ -12,7 +12,7 @@ using UnityEngine;
 			Debug.Log("suffer");
 			Vector3 velocity = npc.rigidbody.velocity * 0.0f;
 			npc.rigidbody.velocity = velocity;
-			npc.animation.Blend("suffer");
+			npc.animation.Blend("bigimpact");
 		}
 		
 		public override void Act(GameObject player, GameObject npc)
