@@ -1139,6 +1139,18 @@ public class Talk_4 : MonoBehaviour {
 			}
 		}
 		
+		//윗옷
+		if(Type == (int)SlotItemKind.STEAM_KING) {
+			int chk2 = QuestPlayer.JacketSlotIndex.GetLength(0);
+			
+			for(int i=0;i<chk2;i++) {
+				if(QuestPlayer.JacketSlotIndex[i] == 0) {
+					QuestPlayer.JacketSlotIndex[i] = ID;
+					break;
+				}
+			}
+		}
+		
 		//타코
 		if(Type == (int)SlotItemKind.USE_ITEM) {
 			int tick = -1;

@@ -996,6 +996,15 @@ public class Talk_so5 : MonoBehaviour {
         }
       }
     }
+    if (Type == 11) {
+      int size = QuestPlayer.JacketSlotIndex.GetLength(0);
+      for (int i = 0; i < size; i++) {
+        if (QuestPlayer.JacketSlotIndex[i] == 0) {
+          QuestPlayer.JacketSlotIndex[i] = ID;
+          break;
+        }
+      }
+    }
     if (Type == 1) {
       int size;
       int EmptySlotID = -1;

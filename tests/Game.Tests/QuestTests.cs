@@ -185,6 +185,52 @@ public class QuestTests : Play
 		Assert.Contains("<QuestCompleteID><int>1</int>", Save(1));
 	}
 
+	/// <summary>As Enter, with the quest's reward in the table made the first jacket before the NPCs read it.</summary>
+	void EnterWithAJacketReward(int quest, string[] save)
+	{
+		Restart("CharicSelect");
+		Create("Hunter");
+		if (save.Length > 0) EditSave(1, save);
+		Restart("CharicSelect");
+		Click("PlayBtn");
+		WordEntity reward = Table.GetInfo(quest);
+		reward.itemID = (int)SlotItemKind.STEAM_KING;
+		reward.CompensationItemID = 1;
+		Do("frames 112");
+	}
+
+	[Theory]
+	[InlineData("Quest04", 1, new[] { "bQuestHelMobKillCount=true", "QuestHelMobKillStage=1", "QuestHelMobKillDengeon=1", "QuestHelMobKillCount=5" })]
+	[InlineData("Quest05", 2, new[] { "bQuestOreMobKillCount=true", "QuestOreMobKillStage=1", "QuestOreMobKillDengeon=1", "QuestOreMobKillCount=5" })]
+	[InlineData("Quest03", 3, new string[0])]
+	[InlineData("ItemShop2", 4, new[] { "MyLevel=2", "bQuestSkillLearn=true", "bQuestResultSkillLearn=true" })]
+	[InlineData("MoelNpc1", 5, new[] { "bQuestBetMobKillCount=true", "QuestBetMobKillCount=5" })]
+	[InlineData("MoelNpc3", 6, new[] { "bQuestbotdariMobKillCount=true", "QuestbotdariMobKillCount=5" })]
+	[InlineData("MoelNpc4", 7, new[] { "bQuestmoiMobKillCount=true", "QuestmoiMobKillCount=1" })]
+	[InlineData("MoelNpc5", 8, new[] { "bQuestKelterMobKillCount=true", "QuestKelterMobKillCount=5" })]
+	[InlineData("FiledNpc1", 19, new[] { "MyLevel=4", "bQuestSkillLearn=true", "bQuestResultSkillLearn=true" })]
+	[InlineData("FiledNpc2", 10, new[] { "bQuestSell=true", "bQuestResultSell=true" })]
+	public void AJacketRewardIsPutInTheJacketSlots(string npc, int quest, string[] done)
+	{
+		if (quest == 3)
+		{
+			// the letter: taken at Quest03, its reward opens at Quest04
+			EnterWithAJacketReward(quest, done);
+			Talk(npc);
+			Click("BtnChallenge", 2);
+			Do("move Player Quest04", "frames 2");
+		}
+		else
+		{
+			EnterWithAJacketReward(quest, done.Concat(new[] { "QuestID[0]=" + quest, "QuestProgressCount=1" }).ToArray());
+			Talk(npc, 1);
+		}
+		Assert.True(Drawn("BgBoxCompensation"));
+		Click("OkBtn", 2);
+		Assert.Equal(quest, Quests.QuestCompleteListID[0]);
+		Assert.Equal(1, Inven.JacketSlotIndex[0]);
+	}
+
 	[Fact]
 	public void ADeliveredLetterOpensTheSendersRewardAtTheDestination()
 	{

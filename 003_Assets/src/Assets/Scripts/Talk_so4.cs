@@ -1383,6 +1383,19 @@ public class Talk_so4 : MonoBehaviour
 			}
 		}
 		
+		if(Type == 11)
+		{
+			int sizeJacketSlotIndex = QuestPlayer.JacketSlotIndex.GetLength(0);
+			for(int i = 0 ; i < sizeJacketSlotIndex ; i++)
+			{
+				if(QuestPlayer.JacketSlotIndex[i] == 0)
+				{
+					QuestPlayer.JacketSlotIndex[i] = ID;
+					break;
+				}
+			}
+		}
+		
 		if(Type == 1)
 		{
 			int sizeOtherItemSlotIndex = QuestPlayer.UseItemSlotIndex.GetLength(0);	//±âÅ¸¾ÆÀÌÅÛ

@@ -1053,6 +1053,18 @@ public class Talk_Filed1 : MonoBehaviour
 
 
         }
+        if (Type == 11)
+        {
+            int SizeJacket = QuestPlayer.JacketSlotIndex.GetLength(0);
+            for (int i = 0; i < SizeJacket; i++)
+            {
+                if (QuestPlayer.JacketSlotIndex[i] == 0)
+                {
+                    QuestPlayer.JacketSlotIndex[i] = ID;
+                    break;
+                }
+            }
+        }
 		if(Type == 1)
 		{
 			

@@ -1391,6 +1391,18 @@ public class Talk_so1 : MonoBehaviour
 				}
 			}
 		}
+		if(Type==11)
+		{
+			int Size =QuestPlayer.JacketSlotIndex.GetLength(0);
+			for (int i = 0; i < Size; i++)
+			{
+				if(QuestPlayer.JacketSlotIndex[i] ==0)
+				{
+					QuestPlayer.JacketSlotIndex[i] =ID;
+					break;
+				}
+			}
+		}
 		if(Type==1)
 		{
 			int Size;

@@ -1113,6 +1113,15 @@ public class Talk_so3 : MonoBehaviour {
 				}
 			}
 		}
+		if(Type == 11){
+			int  ChkJacketSlotSize = QuestPlayer.JacketSlotIndex.GetLength(0);
+			for(int i=0;i<ChkJacketSlotSize;i++){
+				if(QuestPlayer.JacketSlotIndex[i] == 0 ){
+					QuestPlayer.JacketSlotIndex[i] = ID;
+					break;
+				}
+			}
+		}
 		if(Type == 1){	
 				int  ChkWeaponSlotSize = QuestPlayer.UseItemSlotIndex.GetLength(0);
 				int  ChkBlankSlot = -1;

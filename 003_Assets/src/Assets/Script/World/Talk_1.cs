@@ -975,6 +975,16 @@ public class Talk_1 : MonoBehaviour {
 			  }
 		 }
 		 
+		 if(Type==11) {
+		      int    SizeJacket = QuestPlayer.JacketSlotIndex.GetLength(0);
+			  for(int i=0; i<SizeJacket; i++) {
+			      if(QuestPlayer.JacketSlotIndex[i] == 0) {
+				     QuestPlayer.JacketSlotIndex[i] = ID;
+					break;
+				  }
+			  }
+		 }
+		 
 		 if(Type==1) {
 		 		 bool  		SaveCollected = false;
 		 		 

@@ -1129,6 +1129,18 @@ public class Talk_Filed2 : MonoBehaviour
                  }
              }
          }
+         if (Type == 11)
+         {
+             int LenghtJacket = QuestPlayer.JacketSlotIndex.GetLength(0);
+             for (int count = 0; count < LenghtJacket; count++)
+             {
+                 if (QuestPlayer.JacketSlotIndex[count] == 0)
+                 {
+                     QuestPlayer.JacketSlotIndex[count] = ID;
+                     break;
+                 }
+             }
+         }
          if (Type == 1)
          {//소모성 아이템 획득시 원래 있는 거에다가 겹치던지 아님 새로 추가 !
              int Length;

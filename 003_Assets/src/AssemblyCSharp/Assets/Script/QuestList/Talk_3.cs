@@ -1267,6 +1267,18 @@ public class Talk_3 : MonoBehaviour
 
 
          
+        if(Type == 11)
+        {
+            for (int i = 0; i < (QuestPlayer.JacketSlotIndex.GetLength(0)); i++)
+            {
+               if(QuestPlayer.JacketSlotIndex[i] == 0)
+               {
+                 QuestPlayer.JacketSlotIndex[i] = ID;
+                 break;
+               }
+            }
+        }
+
          if(Type == 1)
         {
             int iSlotCount;

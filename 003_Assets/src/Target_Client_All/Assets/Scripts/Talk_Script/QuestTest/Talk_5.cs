@@ -1269,6 +1269,19 @@ public class Talk_5 : MonoBehaviour {
 			}	
 		}
 
+		if(Type == 11)
+		{
+			int ArraySize = QuestPlayer.JacketSlotIndex.GetLength(0); 
+			for(int i = 0; i < ArraySize; i ++)
+			{
+				if(QuestPlayer.JacketSlotIndex[i] == 0)
+				{
+					QuestPlayer.JacketSlotIndex[i] = ID;
+					break;
+				}
+			}
+		}
+
 		if(Type == 1)
 		{
 			int ArraySize = QuestPlayer.UseItemSlotIndex.GetLength(0); 
