@@ -48,15 +48,19 @@ public abstract class Play : IDisposable
 	protected Vector3 PlayerAt { get { return GameObject.Find("Player").transform.position; } }
 
 	/// <summary>A character made in slot 1, its save changed as play would have, then Play and the loading screen.</summary>
-	protected void Enter(params string[] save)
+	protected void Enter(params string[] save) { Enter(null, save); }
+
+	/// <summary>As Enter, with loaded run once MainGame is loaded, before its objects' first frame.</summary>
+	protected void Enter(Action loaded, params string[] save)
 	{
 		Restart("CharicSelect");
 		Create("Hunter");
 		if (save.Length > 0) EditSave(1, save);
 		Restart("CharicSelect");
-		Click("PlayBtn", 3);
+		Click("PlayBtn");
 		Assert.Equal("MainGame", Application.loadedLevelName);
-		Do("frames 110");
+		if (loaded != null) loaded();
+		Do("frames 112");
 	}
 
 	/// <summary>A touch that begins and ends.</summary>

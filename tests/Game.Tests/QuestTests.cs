@@ -185,18 +185,12 @@ public class QuestTests : Play
 		Assert.Contains("<QuestCompleteID><int>1</int>", Save(1));
 	}
 
-	/// <summary>As Enter, with the quest's reward in the table made the first jacket before the NPCs read it.</summary>
-	void EnterWithAJacketReward(int quest, string[] save)
+	/// <summary>Makes the quest's reward in the table the first jacket (before the NPCs read it).</summary>
+	void JacketReward(int quest)
 	{
-		Restart("CharicSelect");
-		Create("Hunter");
-		if (save.Length > 0) EditSave(1, save);
-		Restart("CharicSelect");
-		Click("PlayBtn");
 		WordEntity reward = Table.GetInfo(quest);
 		reward.itemID = (int)SlotItemKind.STEAM_KING;
 		reward.CompensationItemID = 1;
-		Do("frames 112");
 	}
 
 	[Theory]
@@ -215,14 +209,14 @@ public class QuestTests : Play
 		if (quest == 3)
 		{
 			// the letter: taken at Quest03, its reward opens at Quest04
-			EnterWithAJacketReward(quest, done);
+			Enter(() => JacketReward(quest), done);
 			Talk(npc);
 			Click("BtnChallenge", 2);
 			Do("move Player Quest04", "frames 2");
 		}
 		else
 		{
-			EnterWithAJacketReward(quest, done.Concat(new[] { "QuestID[0]=" + quest, "QuestProgressCount=1" }).ToArray());
+			Enter(() => JacketReward(quest), done.Concat(new[] { "QuestID[0]=" + quest, "QuestProgressCount=1" }).ToArray());
 			Talk(npc, 1);
 		}
 		Assert.True(Drawn("BgBoxCompensation"));
